@@ -11,8 +11,6 @@
 using Android.Content;
 using Android.Database.Sqlite;
 using Android.Graphics;
-using Miratix.Core.HomeNotes;
-using Miratix.Mywork.Core;
 using Mono.Data.Sqlite;
 using System;
 using System.Collections.Generic;
@@ -22,17 +20,7 @@ namespace Miratix.Core
 {
     public partial class StockDatabase
     {
-        /// <summary>
-        /// Reassigned by every method call, so it refers to the connection of the latest call,
-        /// which that call closes before returning its result.
-        /// </summary>
-        public SqliteConnection connection;
 
-        /// <summary>
-        /// File path of the SQLite database; every call builds its connection string from it, so it
-        /// must be set before the first call.
-        /// </summary>
-        public string path;
 
         /// <summary>
         /// Writes item to YearlyTable and returns the row count from ExecuteNonQuery. A non-zero ID
@@ -423,6 +411,55 @@ namespace Miratix.Core
                 }
                 connection.Close();
                 return myda;
+            }
+        }
+
+        /// <summary>
+        /// Same UPDATE-or-INSERT choice on ID as SaveExtraa, applied to HTable; Date is set to now,
+        /// so it is the note's last-modified time.
+        /// </summary>
+        public int NSaveItem(Note item)
+        {
+            lock (locker)
+            {
+                connection = new SqliteConnection("Data Source=" + path);
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = item.ID != 0
+                        ? "UPDATE [HTable] SET [Date] = ?, [Name] = ?, [ExtraA] = ?, [ExtraB] = ?, [ExtraC] = ? WHERE [_id] = ?;"
+                        : "INSERT INTO [HTable] ([Date], [Name], [ExtraA], [ExtraB], [ExtraC]) VALUES (?, ?, ?, ?, ?)";
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.DateTime) { Value = DateTime.Now });
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Name });
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Body });
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Color });
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Pin });
+                    if (item.ID != 0)
+                        command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = item.ID });
+                    var numberreowsupdated = command.ExecuteNonQuery();
+                    connection.Close();
+                    return numberreowsupdated;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Removes the HTable row with this _id; 0 when no such row exists.
+        /// </summary>
+        public int NDeleteItem(int id)
+        {
+            lock (locker)
+            {
+                connection = new SqliteConnection("Data Source=" + path);
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "DELETE FROM [HTable] WHERE [_id] = ?;";
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = id });
+                    var deleted = command.ExecuteNonQuery();
+                    connection.Close();
+                    return deleted;
+                }
             }
         }
     }

@@ -16,17 +16,6 @@ namespace Miratix.Core
 {
     public partial class StockDatabase
     {
-       /// <summary>
-       /// Shared by every getter. Each call overwrites it with a new connection and closes that
-       /// connection before leaving the lock, so between calls it holds the last, already closed
-       /// connection.
-       /// </summary>
-       public SqliteConnection connection;
-        /// <summary>
-        /// Appended after "Data Source=" in every getter, so it must be set before the first query.
-        /// It is read again on each call, so a changed path takes effect on the next query.
-        /// </summary>
-        public string path;
 
         #region Readers
 

@@ -15,16 +15,6 @@ namespace Miratix.Core
 {
     public partial class StockDatabase
     {
-        /// <summary>
-        /// Replaced by a new connection on every call, so after a call returns it refers to that
-        /// call's already closed connection.
-        /// </summary>
-        public SqliteConnection connection;
-        /// <summary>
-        /// File path of the SQLite database, appended to "Data Source=" to build each connection
-        /// string.
-        /// </summary>
-        public string path;
 
         /// <summary>
         /// Returns rows whose Broker equals broker and whose CreateDateString is at or after start,

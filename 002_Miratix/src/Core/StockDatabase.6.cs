@@ -8,7 +8,6 @@
  * Sellextrab13. Each path opens its own connection, runs one non-query, closes the connection and
  * returns the affected-row count.
  */
-using Miratix.Android;
 using Mono.Data.Sqlite;
 using System;
 using System.Data;

@@ -16,16 +16,6 @@ namespace Miratix.Core
     public partial class StockDatabase
     {
 
-        /// <summary>
-        /// Each call replaces this with a new connection and closes it before returning, so it
-        /// holds no open connection between calls.
-        /// </summary>
-        public SqliteConnection connection;
-        /// <summary>
-        /// This must be set before any method runs, because each call builds its connection string
-        /// as Data Source= followed by this value.
-        /// </summary>
-        public string path;
 
         /// <summary>
         /// Saves the strategy.

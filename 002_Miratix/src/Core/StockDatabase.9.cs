@@ -16,17 +16,6 @@ namespace Miratix.Core
 {
     public partial class StockDatabase
     {
-        /// <summary>
-        /// Each method call overwrites this field with a brand-new connection, so after a call it
-        /// holds the last connection used, already closed; callers should not rely on it staying
-        /// open.
-        /// </summary>
-        public SqliteConnection connection;
-        /// <summary>
-        /// Used as the SQLite Data Source for every connection, so it must be set before any method
-        /// here is called.
-        /// </summary>
-        public string path;
 
         /// <summary>
         /// Writes a Money row and returns the number of rows affected: 1 for a successful insert,

@@ -4,7 +4,6 @@
 using Android.Database;
 using Mono.Data.Sqlite;
 using Android.Content;
-using Stocks_50;
 
 namespace Miratix.Core
 {
@@ -15,5 +14,10 @@ namespace Miratix.Core
         /// </summary>
         public SqliteConnection connection;
         public string path;
+
+        /// <summary>
+        /// Serialises every method, since each one swaps the shared connection field.
+        /// </summary>
+        static readonly object locker = new object();
     }
 }

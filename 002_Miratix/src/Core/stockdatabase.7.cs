@@ -23,17 +23,7 @@ namespace Miratix.Core
 {
     public partial class StockDatabase
     {
-        /// <summary>
-        /// Each call replaces this with a new connection inside the lock and closes it before
-        /// returning, so between calls it refers to the last connection, already closed.
-        /// </summary>
-        public SqliteConnection connection;
 
-        /// <summary>
-        /// Used in every connection string as "Data Source=" + path; it must be set before any
-        /// method here is called, because each one opens its connection at once.
-        /// </summary>
-        public string path;
 
         #region Broker
         /// <summary>

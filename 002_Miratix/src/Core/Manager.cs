@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Miratix.Core
 {
@@ -8,29 +9,29 @@ namespace Miratix.Core
     /// Static facade over one StockDatabase; every public method forwards to the single shared
     /// instance built in the static constructor.
     /// </summary>
-    public class StockRepository
+    public class Manager
     {
         StockDatabase db;
 
         protected static string dbLocation;
 
-        protected static StockRepository me;
+        protected static Manager me;
 
 
         /// <summary>
         /// Runs once, on first use of any member, so the database file is opened lazily and only
         /// once per process.
         /// </summary>
-        static StockRepository()
+        static Manager()
         {
-            me = new StockRepository();
+            me = new Manager();
         }
 
         /// <summary>
         /// Protected so the only instance is the one the static constructor creates; dbLocation
         /// must be set before the database is built from it.
         /// </summary>
-        protected StockRepository()
+        protected Manager()
         {
             //// set the db location
             dbLocation = DatabaseFilePath;
@@ -78,96 +79,96 @@ namespace Miratix.Core
             return me.db.GetFirstClosed();
         }
 
-        public static IEnumerable<StockList> GetStocks()
+        public static IList<StockList> GetStocks()
         {
-            return me.db.GetStocks();
+            return me.db.GetStocks().ToList();
         }
 
-        public static IEnumerable<Stock> GetStocksPDFList()
+        public static IList<Stock> GetStocksPDFList()
         {
-            return me.db.GetStocksPDFList();
+            return me.db.GetStocksPDFList().ToList();
         }
 
         /// <summary>
         /// The argument is matched against the stored year-month text, so it must use the same
         /// format as CreateDateYearMonth or the list comes back empty.
         /// </summary>
-        public static IEnumerable<StockList> GetStocksMonthly(String yearmonth)
+        public static IList<StockList> GetStocksMonthly(String yearmonth)
         {
-            return me.db.GetStocksMonthly(yearmonth);
+            return me.db.GetStocksMonthly(yearmonth).ToList();
         }
 
-        public static IEnumerable<Stock> GetStocksMonthlyPDF(String yearmonth)
+        public static IList<Stock> GetStocksMonthlyPDF(String yearmonth)
         {
-            return me.db.GetStocksMonthlyPDF(yearmonth);
+            return me.db.GetStocksMonthlyPDF(yearmonth).ToList();
         }
 
         /// <summary>
         /// Selects by the Pagecode field rather than by date, giving the rows for one saved report.
         /// </summary>
-        public static IEnumerable<Stock> GetStocksMonthlyPDFPageCode(String pagecode)
+        public static IList<Stock> GetStocksMonthlyPDFPageCode(String pagecode)
         {
-            return me.db.GetStocksMonthlyPDFPageCode(pagecode);
+            return me.db.GetStocksMonthlyPDFPageCode(pagecode).ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksYearly(String year)
+        public static IList<StockList> GetStocksYearly(String year)
         {
-            return me.db.GetStocksYearly(year);
+            return me.db.GetStocksYearly(year).ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksCreateDate()
+        public static IList<StockList> GetStocksCreateDate()
         {
-            return me.db.GetStocksCreateDate();
+            return me.db.GetStocksCreateDate().ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksStockCode()
+        public static IList<StockList> GetStocksStockCode()
         {
-            return me.db.GetStocksStockCode();
+            return me.db.GetStocksStockCode().ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksWin()
+        public static IList<StockList> GetStocksWin()
         {
-            return me.db.GetStocksWin();
+            return me.db.GetStocksWin().ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksLoss()
+        public static IList<StockList> GetStocksLoss()
         {
-            return me.db.GetStocksLoss();
+            return me.db.GetStocksLoss().ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksOpen()
+        public static IList<StockList> GetStocksOpen()
         {
-            return me.db.GetStocksOpen();
+            return me.db.GetStocksOpen().ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksBroker()
+        public static IList<StockList> GetStocksBroker()
         {
-            return me.db.GetStocksBroker();
+            return me.db.GetStocksBroker().ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksSavedList()
+        public static IList<StockList> GetStocksSavedList()
         {
-            return me.db.GetStocksSavedList();
+            return me.db.GetStocksSavedList().ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksStartFrom(string starts)
+        public static IList<StockList> GetStocksStartFrom(string starts)
         {
-            return me.db.GetStocksStartFrom(starts);
+            return me.db.GetStocksStartFrom(starts).ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksStartFromBroker(string starts, string broker)
+        public static IList<StockList> GetStocksStartFromBroker(string starts, string broker)
         {
-            return me.db.GetStocksStartFromBroker(starts, broker);
+            return me.db.GetStocksStartFromBroker(starts, broker).ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksBrokerFilter(string number)
+        public static IList<StockList> GetStocksBrokerFilter(string number)
         {
-            return me.db.GetStocksBrokerFilter(number);
+            return me.db.GetStocksBrokerFilter(number).ToList();
         }
 
-        public static IEnumerable<StockList> GetStocksStrategyFilter(string number)
+        public static IList<StockList> GetStocksStrategyFilter(string number)
         {
-            return me.db.GetStocksStrategyFilter(number);
+            return me.db.GetStocksStrategyFilter(number).ToList();
         }
 
         public static int SaveStock(Stock item)
@@ -227,9 +228,9 @@ namespace Miratix.Core
             return me.db.GetMoney(id);
         }
 
-        public static IEnumerable<Money> GetMoneys()
+        public static IList<Money> GetMoneys()
         {
-            return me.db.GetMoneys();
+            return me.db.GetMoneys().ToList();
         }
 
         public static int SaveMoney(Money item)
@@ -256,9 +257,9 @@ namespace Miratix.Core
             return me.db.GetMonthly(id);
         }
 
-        public static IEnumerable<Monthly> GetMonthlys()
+        public static IList<Monthly> GetMonthlys()
         {
-            return me.db.GetMonthlys();
+            return me.db.GetMonthlys().ToList();
         }
 
         public static int SaveMonthly(Monthly item)
@@ -281,9 +282,9 @@ namespace Miratix.Core
             return me.db.GetYearly(id);
         }
 
-        public static IEnumerable<Yearly> GetYearlys()
+        public static IList<Yearly> GetYearlys()
         {
-            return me.db.GetYearlys();
+            return me.db.GetYearlys().ToList();
         }
 
         public static int SaveYearly(Yearly item)
@@ -330,38 +331,38 @@ namespace Miratix.Core
             return me.db.NGetItem(id);
         }
 
-        public static IEnumerable<Note> GetNotes()
+        public static IList<Note> GetNotes()
         {
-            return me.db.NGetItems();
+            return me.db.NGetItems().ToList();
         }
 
         /// <summary>
         /// Each colour filter matches the same names the note adapter switches on for its card
         /// background.
         /// </summary>
-        public static IEnumerable<Note> GetNotesBlue()
+        public static IList<Note> GetNotesBlue()
         {
-            return me.db.NGetItemsBlue();
+            return me.db.NGetItemsBlue().ToList();
         }
 
-        public static IEnumerable<Note> GetNotesGreen()
+        public static IList<Note> GetNotesGreen()
         {
-            return me.db.NGetItemsGreen();
+            return me.db.NGetItemsGreen().ToList();
         }
 
-        public static IEnumerable<Note> GetNotesOrange()
+        public static IList<Note> GetNotesOrange()
         {
-            return me.db.NGetItemsOrange();
+            return me.db.NGetItemsOrange().ToList();
         }
 
-        public static IEnumerable<Note> GetNotesPurple()
+        public static IList<Note> GetNotesPurple()
         {
-            return me.db.NGetItemsPurple();
+            return me.db.NGetItemsPurple().ToList();
         }
 
-        public static IEnumerable<Note> GetNotesRed()
+        public static IList<Note> GetNotesRed()
         {
-            return me.db.NGetItemsRed();
+            return me.db.NGetItemsRed().ToList();
         }
 
         public static int SaveNote(Note item)
@@ -382,9 +383,9 @@ namespace Miratix.Core
             return me.db.GetWatch(id);
         }
 
-        public static IEnumerable<Watch> GetWatches()
+        public static IList<Watch> GetWatches()
         {
-            return me.db.GetWatches();
+            return me.db.GetWatches().ToList();
         }
 
         public static int SaveWatch(Watch item)
