@@ -113,7 +113,7 @@ namespace Miratix.Core
 
         /// <summary>
         /// Builds a Yearly summary from the current row, with the same text handling as
-        /// FromReaderMonthly but with no month field.
+        /// FromReaderMonthly.
         /// </summary>
         private Yearly FromReaderYearly(SqliteDataReader r)
         {
@@ -122,7 +122,7 @@ namespace Miratix.Core
             yea.ID = Convert.ToInt32(r["_id"]);
             yea.Date = Convert.ToDateTime(r["Date"]);
             yea.Year = r["Year"].ToString();
-            yea.Year = r["Year"].ToString();
+            yea.Month = r["Month"].ToString();
             yea.NetProfit = r["NetProfit"].ToString();
             yea.NetGain = r["NetGain"].ToString();
             yea.NetLoss = r["NetLoss"].ToString();

@@ -44,26 +44,26 @@ namespace Miratix.Core
                         // Date is always the save time rather than a value taken from the item, so
                         // every update refreshes it.
                         command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = DateTime.Now });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyA });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyB });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyC });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyD });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyE });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyF });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyG });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyH });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyI });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyJ });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyK });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyL });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyM });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyN });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyO });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyP });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyQ });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyR });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyS });
-                        command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyT });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyA });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyB });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyC });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyD });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyE });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyF });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyG });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyH });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyI });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyJ });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyK });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyL });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyM });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyN });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyO });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyP });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyQ });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyR });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyS });
+                        command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyT });
                         command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = item.ID });
                         // This returns 1 when a row with this ID was found and 0 when none was. In
                         // the second case nothing is written and no insert is tried.
@@ -80,26 +80,26 @@ namespace Miratix.Core
                     // is left out, so the database assigns it.
                     command.CommandText = "INSERT INTO [StrategyTable] ([Date], [StrategyA], [StrategyB], [StrategyC], [StrategyD], [StrategyE], [StrategyF], [StrategyG], [StrategyH], [StrategyI], [StrategyJ], [StrategyK], [StrategyL], [StrategyM], [StrategyN], [StrategyO], [StrategyP], [StrategyQ], [StrategyR], [StrategyS], [StrategyT]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?  )";
                     command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = DateTime.Now });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyA });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyB });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyC });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyD });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyE });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyF });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyG });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyH });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyI });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyJ });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyK });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyL });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyM });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyN });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyO });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyP });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyQ });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyR });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyS });
-                    command.Parameters.Add(new SqliteParameter(DbType.Double) { Value = item.StrategyT });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyA });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyB });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyC });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyD });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyE });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyF });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyG });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyH });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyI });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyJ });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyK });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyL });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyM });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyN });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyO });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyP });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyQ });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyR });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyS });
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.StrategyT });
 
                     // This returns the number of rows inserted, which is 1 on success. item.ID is
                     // not set here, so saving the same object again while its ID is still 0
