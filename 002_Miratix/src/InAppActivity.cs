@@ -12,7 +12,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Miratix.Core;
-using static Android.Provider.Settings;
 
 namespace Miratix
 {

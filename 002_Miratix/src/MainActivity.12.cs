@@ -12,7 +12,6 @@ using Android.Graphics;
 using Android.Text;
 using Android.Graphics.Drawables;
 using Android.Database;
-using Android.Provider;
 using AndroidX.Core.Content;
 using Android.Util;
 using Miratix.Core;

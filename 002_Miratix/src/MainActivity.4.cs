@@ -3,7 +3,6 @@ using Android.Content;
 using Android.OS;
 using Android.Widget;
 using AndroidX.AppCompat.App;
-using AndroidX.AppCompat.Widget;
 using Android;
 using AndroidX.Core.App;
 using Java.Lang;
@@ -16,12 +15,9 @@ using iTextSharp.text.pdf;
 using Xamarin.Essentials;
 using static Android.Views.View;
 using Plugin.CurrentActivity;
-using Android.Graphics.Pdf;
-using Android.Provider;
 using Android.Database;
 using Android.Util;
 using Dropbox.CoreApi.Android.Models;
-using Miratix.Dropbox;
 
 namespace Miratix
 {

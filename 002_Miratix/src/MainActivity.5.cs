@@ -14,20 +14,13 @@ using AndroidX.DrawerLayout.Widget;
 using Google.Android.Material.Navigation;
 using AndroidX.Core.View;
 using Android.Views;
-using Android.Icu.Text;
 using Android.Text;
 using System.IO;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Android.Gms.Ads;
-using AndroidX.AppCompat.Widget;
 using AndroidX.CardView.Widget;
-using Google.Android.Material.TextField;
 using Plugin.CurrentActivity;
-using Google.Android.Material.FloatingActionButton;
-using Android.Locations;
-using Android.Provider;
-using Java.Util;
 using Android.Gms.Ads.Rewarded;
 
 namespace Miratix

@@ -10,18 +10,11 @@ using AndroidX.AppCompat.App;
 using AndroidX.Core.View;
 using Android.Views;
 using Android.Widget;
-using Android.Telephony;
-using Android.Net.Wifi;
 using Android.Views.InputMethods;
 using Android.Text;
 using Android.Graphics;
-using Android.Graphics.Pdf;
-using Java.Lang.Ref;
 using System.Runtime;
-using Java.Util;
 using System.Dynamic;
-using Android.Media;
-using Android.Hardware;
 using Android.Runtime;
 
 namespace Miratix

@@ -8,7 +8,6 @@ using Android.Views;
 using AndroidX.AppCompat.App;
 using AndroidX.CardView.Widget;
 using AndroidX.DrawerLayout.Widget;
-using AndroidX.Fragment.App;
 using Miratix.Core;
 using Google.Android.Material.Navigation;
 using Java.Lang;
@@ -27,7 +26,6 @@ using System.IO;
 using Java.Interop;
 using Xamarin.Essentials;
 using Android.Net;
-using Android.Hardware;
 
 namespace Miratix
 {

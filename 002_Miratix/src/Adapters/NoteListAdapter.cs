@@ -4,7 +4,6 @@ using Android.Graphics.Drawables;
 using Android.Net;
 using Android.Views;
 using Android.Widget;
-using Android.Media;
 using System;
 using System.Collections.Generic;
 using AndroidX.RecyclerView.Widget;

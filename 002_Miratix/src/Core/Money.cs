@@ -1,6 +1,5 @@
 using System;
 using Java.Lang;
-using Java.Util;
 
 namespace Miratix.Core
 {

@@ -1,0 +1,102 @@
+// Stand-in for AndroidX widgets: RecyclerView (binds a holder per item), CardView, DrawerLayout (open/closed), CoordinatorLayout.
+using System.Collections.Generic;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+
+namespace AndroidX.RecyclerView.Widget
+{
+    public class RecyclerView : ViewGroup
+    {
+        public abstract class Adapter : Java.Lang.Object
+        {
+            internal RecyclerView Owner;
+            public abstract int ItemCount { get; }
+            public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+            public virtual int GetItemViewType(int position) { return 0; }
+            public void NotifyDataSetChanged() { Owner?.Rebuild(); }
+            public void NotifyItemChanged(int position) { Owner?.Rebuild(); }
+            public void NotifyItemRemoved(int position) { Owner?.Rebuild(); }
+        }
+
+        public abstract class ViewHolder : Java.Lang.Object
+        {
+            protected ViewHolder(View itemView) { ItemView = itemView; }
+            public View ItemView { get; }
+            internal int Position = -1;
+            public int AdapterPosition => Position;
+            public int LayoutPosition => Position;
+        }
+
+        public abstract class LayoutManager : Java.Lang.Object { }
+
+        internal readonly List<View> Rows = new List<View>();
+        public RecyclerView(Context context) : base(context) { }
+        public Adapter GetAdapter() { return adapter; }
+        Adapter adapter;
+
+        public void SetLayoutManager(LayoutManager layout) { }
+        public void SetAdapter(Adapter a) { adapter = a; if (a != null) a.Owner = this; Rebuild(); }
+        public void ScrollToPosition(int position) { }
+        public bool HasFixedSize { get; set; }
+
+        internal void Rebuild()
+        {
+            Rows.Clear();
+            if (adapter == null) return;
+            for (int i = 0; i < adapter.ItemCount; i++)
+            {
+                var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
+                holder.Position = i;
+                adapter.OnBindViewHolder(holder, i);
+                Rows.Add(holder.ItemView);
+            }
+        }
+
+        internal View RowAt(int n)
+        {
+            if (n < 0 || n >= Rows.Count) throw new System.ArgumentException("no row " + n);
+            return Rows[n];
+        }
+    }
+
+    public class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        public LinearLayoutManager(Context context) { }
+        public bool ReverseLayout { get; set; }
+        public bool StackFromEnd { get; set; }
+    }
+}
+
+namespace AndroidX.CardView.Widget
+{
+    public class CardView : FrameLayout
+    {
+        public CardView(Context context) : base(context) { }
+    }
+}
+
+namespace AndroidX.CoordinatorLayout.Widget
+{
+    public class CoordinatorLayout : ViewGroup
+    {
+        public CoordinatorLayout(Context context) : base(context) { }
+    }
+}
+
+namespace AndroidX.DrawerLayout.Widget
+{
+    public class DrawerLayout : ViewGroup
+    {
+        public DrawerLayout(Context context) : base(context) { }
+        internal bool Open;
+        public void OpenDrawer(int gravity) { Open = true; }
+        public void OpenDrawer(View drawerView) { Open = true; }
+        public void CloseDrawer(View drawerView) { Open = false; }
+        public void CloseDrawer(int gravity) { Open = false; }
+        public void CloseDrawers() { Open = false; }
+        public bool IsDrawerOpen(View drawer) { return Open; }
+        public bool IsDrawerOpen(int gravity) { return Open; }
+    }
+}

@@ -1,0 +1,171 @@
+// Stand-in for Android.App dialogs (Dialog, AlertDialog and its Builder, DatePickerDialog, DialogFragment): shown by the host, buttons run the handlers.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Views;
+
+namespace Android.App
+{
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        internal readonly Dictionary<int, (string text, Action<int> run)> Buttons = new Dictionary<int, (string, Action<int>)>();
+        internal Activity Owner;
+        public Dialog(Context context) { Context = context; Owner = context as Activity ?? Host.Top; }
+        public Context Context { get; }
+        public string Title { get; set; }
+        internal string MessageText;
+        internal string[] ItemTexts;
+        internal Action<int> ItemPicked;
+        public View ContentView { get; private set; }
+        public bool Cancelable { get; private set; } = true;
+        public bool IsShowing { get; private set; }
+        public event EventHandler DismissEvent;
+        public event EventHandler CancelEvent;
+
+        public void SetTitle(string title) { Title = title; }
+        public void SetMessage(string message) { MessageText = message; }
+        public void SetCancelable(bool flag) { Cancelable = flag; }
+        public void SetContentView(View view) { ContentView = view; }
+        public void SetContentView(int layoutResID) { ContentView = ResourceTable.Inflate(Context, layoutResID); }
+        public T FindViewById<T>(int id) where T : View { return (T)ContentView?.FindViewById(id); }
+        public Window Window { get; } = new Window();
+
+        public virtual void Show()
+        {
+            if (IsShowing) return;
+            IsShowing = true;
+            Host.Dialogs.Add(this);
+        }
+
+        public void Dismiss()
+        {
+            if (!IsShowing) return;
+            IsShowing = false;
+            Host.Dialogs.Remove(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Cancel() { CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
+        public void Hide() { Dismiss(); }
+
+        internal string[] ButtonTexts()
+        {
+            var list = new List<string>();
+            foreach (var w in new[] { -1, -2, -3 }) if (Buttons.TryGetValue(w, out var b)) list.Add((w == -1 ? "positive" : w == -2 ? "negative" : "neutral") + "=\"" + b.text.Trim() + "\"");
+            return list.ToArray();
+        }
+
+        internal virtual void Press(int which)
+        {
+            if (!Buttons.TryGetValue(which, out var b)) throw new InvalidOperationException("the dialog has no such button");
+            Dismiss();
+            b.run?.Invoke(which);
+        }
+
+        internal void PickItem(int n)
+        {
+            if (ItemTexts == null || n < 0 || n >= ItemTexts.Length) throw new ArgumentException("no item " + n);
+            Dismiss();
+            ItemPicked?.Invoke(n);
+        }
+
+        public void Dispose(bool disposing) { }
+    }
+
+    // Collects what both AlertDialog builders set, and fills a dialog with it.
+    public class DialogSpec
+    {
+        public string Title, Message;
+        public View View;
+        public bool Cancelable = true;
+        public string[] Items;
+        public EventHandler<DialogClickEventArgs> ItemHandler;
+        public readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
+
+        public void Fill(Dialog d)
+        {
+            d.Title = Title; d.MessageText = Message; d.SetCancelable(Cancelable);
+            if (View != null) d.SetContentView(View);
+            d.ItemTexts = Items;
+            if (ItemHandler != null) d.ItemPicked = n => ItemHandler(d, new DialogClickEventArgs(n));
+            foreach (var b in Buttons) { var h = b.Value.Item2; d.Buttons[b.Key] = (b.Value.Item1, w => h?.Invoke(d, new DialogClickEventArgs(w))); }
+        }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        public AlertDialog(Context context) : base(context) { }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly Context context;
+            readonly DialogSpec spec = new DialogSpec();
+            public Builder(Context context) { this.context = context; }
+            public Builder(Context context, int themeResId) { this.context = context; }
+            public Builder SetTitle(string title) { spec.Title = title; return this; }
+            public Builder SetMessage(string message) { spec.Message = message; return this; }
+            public Builder SetView(View view) { spec.View = view; return this; }
+            public Builder SetCancelable(bool cancelable) { spec.Cancelable = cancelable; return this; }
+            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { spec.Items = items; spec.ItemHandler = handler; return this; }
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-1] = (text, handler); return this; }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-2] = (text, handler); return this; }
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-3] = (text, handler); return this; }
+            public AlertDialog Create() { var d = new AlertDialog(context); spec.Fill(d); return d; }
+            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
+        }
+    }
+
+    public class DatePickerDialog : AlertDialog
+    {
+        public interface IOnDateSetListener { void OnDateSet(Android.Widget.DatePicker view, int year, int month, int dayOfMonth); }
+
+        public class DateSetEventArgs : EventArgs
+        {
+            public DateSetEventArgs(DateTime date) { Date = date; }
+            public DateTime Date { get; }
+        }
+
+        public Android.Widget.DatePicker DatePicker { get; }
+
+        public DatePickerDialog(Context context, EventHandler<DateSetEventArgs> callBack, int year, int monthOfYear, int dayOfMonth) : base(context)
+        {
+            DatePicker = new Android.Widget.DatePicker(context);
+            DatePicker.UpdateDate(year, monthOfYear, dayOfMonth);
+            Title = "date";
+            Buttons[-1] = ("OK", w => callBack?.Invoke(this, new DateSetEventArgs(DatePicker.DateTime)));
+            Buttons[-2] = ("Cancel", null);
+        }
+
+        public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int monthOfYear, int dayOfMonth)
+            : this(context, (EventHandler<DateSetEventArgs>)null, year, monthOfYear, dayOfMonth)
+        {
+            Buttons[-1] = ("OK", w => listener?.OnDateSet(DatePicker, DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth));
+        }
+
+        public void UpdateDate(int year, int month, int dayOfMonth) { DatePicker.UpdateDate(year, month, dayOfMonth); Title = "date " + DatePicker.DateTime.ToString("yyyy-MM-dd"); }
+    }
+
+    public class FragmentManager : Java.Lang.Object { }
+
+    public class Fragment : Java.Lang.Object
+    {
+        public Activity Activity { get; internal set; }
+        public virtual void OnCreate(Android.OS.Bundle savedInstanceState) { }
+    }
+
+    public class DialogFragment : Fragment
+    {
+        public Dialog Dialog { get; private set; }
+        public virtual Dialog OnCreateDialog(Android.OS.Bundle savedInstanceState) { return new Dialog(Activity); }
+
+        public void Show(FragmentManager manager, string tag)
+        {
+            Activity = Host.Top;
+            OnCreate(null);
+            Dialog = OnCreateDialog(null);
+            Dialog.Show();
+        }
+
+        public void Dismiss() { Dialog?.Dismiss(); }
+    }
+}

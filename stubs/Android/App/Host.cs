@@ -1,0 +1,257 @@
+// Stand-in for the Android system host: activity stack, dialogs, toasts, data folder, and the typed commands that drive the screen.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    public static class Host
+    {
+        public static UiLoop Loop { get; private set; } = new UiLoop();
+        public static string DataDir { get; private set; }
+        public static string ExternalDir { get; private set; }
+        public static Assembly AppAssembly { get; private set; }
+        public static Application App { get; private set; }
+        internal static readonly List<Activity> Stack = new List<Activity>();
+        internal static readonly List<Dialog> Dialogs = new List<Dialog>();
+        internal static PopupMenu OpenPopup;
+        static readonly List<string> messages = new List<string>();
+
+        public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
+        public static Dialog TopDialog => Dialogs.Count > 0 ? Dialogs[Dialogs.Count - 1] : null;
+
+        // Makes the data folder, points HOME at it and creates HOME/Documents (SpecialFolder.Personal).
+        public static string PrepareHome(string dataDir)
+        {
+            dataDir = Path.GetFullPath(dataDir);
+            Directory.CreateDirectory(Path.Combine(dataDir, "Documents"));
+            Environment.SetEnvironmentVariable("HOME", dataDir);
+            return dataDir;
+        }
+
+        public static void Start(Assembly appAssembly, string dataDir)
+        {
+            AppAssembly = appAssembly;
+            DataDir = Path.GetFullPath(dataDir);
+            ExternalDir = DataDir.TrimEnd('/') + "-external";
+            Directory.CreateDirectory(DataDir);
+            Directory.CreateDirectory(ExternalDir);
+            Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null;
+            Loop = new UiLoop();
+            Loop.Attach();
+            ResourceTable.Load(appAssembly);
+            App = new Application();
+            Type launcher = appAssembly.GetTypes().FirstOrDefault(t => t.GetCustomAttributes<ActivityAttribute>().Any(a => a.MainLauncher));
+            if (launcher == null) throw new InvalidOperationException("no activity with MainLauncher = true");
+            Run(() => StartActivity(new Intent(App, launcher)));
+        }
+
+        public static void Message(string text) { lock (messages) messages.Add(text); }
+
+        // Runs one host action on the UI thread, then pumps the loop until idle; app exceptions are reported.
+        public static void Run(Action action)
+        {
+            try { action(); Loop.RunUntilIdle(); }
+            catch (Exception e) { Message("app error: " + (e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e)); }
+        }
+
+        internal static void StartActivity(Intent intent)
+        {
+            if (intent.ComponentType == null) { Message("intent: " + intent); return; }
+            Loop.Enqueue(() =>
+            {
+                var below = Top;
+                below?.CallPause();
+                var act = (Activity)Activator.CreateInstance(intent.ComponentType);
+                act.Intent = intent;
+                Stack.Add(act);
+                act.CallCreate();
+                act.CallStart();
+                act.CallResume();
+            });
+        }
+
+        internal static void Finish(Activity act)
+        {
+            Loop.Enqueue(() =>
+            {
+                int i = Stack.IndexOf(act);
+                if (i < 0) return;
+                bool wasTop = i == Stack.Count - 1;
+                if (wasTop && act.Resumed) act.CallPause();
+                Stack.RemoveAt(i);
+                Dialogs.RemoveAll(d => d.Owner == act);
+                act.CallDestroy();
+                if (wasTop && Top != null) { Top.CallStart(); Top.CallResume(); }
+            });
+        }
+
+        static View Find(string idName)
+        {
+            int id = ResourceTable.Id(idName);
+            View v = null;
+            if (TopDialog != null) v = TopDialog.ContentView?.FindViewById(id);
+            if (v == null && Top != null) v = Top.Root?.FindViewById(id);
+            if (v == null) throw new ArgumentException("no view with id " + idName + " on screen");
+            return v;
+        }
+
+        public static void Type(string idName, string text) => Run(() =>
+        {
+            var v = Find(idName);
+            v.RequestFocus();
+            ((TextView)v).Text = text;
+        });
+
+        public static void Tap(string idName) => Run(() => { var v = Find(idName); if (v.Focusable) v.RequestFocus(); v.PerformClick(); });
+        public static void LongTap(string idName) => Run(() => Find(idName).PerformLongClick());
+
+        public static void Row(string listIdName, int n) => Run(() =>
+        {
+            var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
+            if (list == null) throw new ArgumentException(listIdName + " is not a list");
+            list.RowAt(n).PerformClick();
+        });
+
+        public static void Button(string which) => Run(() =>
+        {
+            var d = TopDialog ?? throw new InvalidOperationException("no dialog shown");
+            d.Press(which == "positive" ? -1 : which == "negative" ? -2 : which == "neutral" ? -3 : throw new ArgumentException(which));
+        });
+
+        public static void Item(int n) => Run(() =>
+        {
+            var d = TopDialog ?? throw new InvalidOperationException("no dialog shown");
+            d.PickItem(n);
+        });
+
+        public static void Menu(string title) => Run(() =>
+        {
+            if (OpenPopup != null) { var p = OpenPopup; OpenPopup = null; p.Pick(title); return; }
+            var top = Top;
+            var drawer = top?.Root?.Descendants().OfType<AndroidX.DrawerLayout.Widget.DrawerLayout>().FirstOrDefault(d => d.Open);
+            if (drawer != null)
+            {
+                var nav = drawer.Descendants().OfType<Google.Android.Material.Navigation.NavigationView>().First();
+                drawer.CloseDrawers();
+                nav.Pick(title);
+                return;
+            }
+            top.PickOptionsItem(title);
+        });
+
+        public static void Date(DateTime date) => Run(() =>
+        {
+            var d = TopDialog as DatePickerDialog ?? throw new InvalidOperationException("no date picker shown");
+            d.UpdateDate(date.Year, date.Month - 1, date.Day);
+            d.Press(-1);
+        });
+
+        public static void Back() => Run(() =>
+        {
+            if (OpenPopup != null) { OpenPopup = null; return; }
+            var d = TopDialog;
+            if (d != null) { if (d.Cancelable) d.Cancel(); return; }
+            var top = Top;
+            var drawer = top?.Root?.Descendants().OfType<AndroidX.DrawerLayout.Widget.DrawerLayout>().FirstOrDefault(x => x.Open);
+            if (drawer != null) { drawer.CloseDrawers(); return; }
+            top?.OnBackPressed();
+        });
+
+        // Prints the activity, its visible views with ids, the dialog on top, and the messages since the last call.
+        public static string Screen()
+        {
+            var sb = new StringBuilder();
+            var top = Top;
+            sb.AppendLine(top == null ? "activity: (none, app closed)" : "activity: " + top.GetType().Name);
+            if (top?.Root != null) Describe(top.Root, sb, "  ");
+            if (OpenPopup != null) sb.AppendLine("popup menu: " + string.Join(" | ", OpenPopup.Items.Items.Where(i => i.IsVisible).Select(i => i.ToString())));
+            foreach (var d in Dialogs)
+            {
+                sb.AppendLine("dialog: " + d.Title);
+                if (!string.IsNullOrEmpty(d.MessageText)) sb.AppendLine("  message: " + d.MessageText.Trim().Replace("\n", "\n           "));
+                if (d.ItemTexts != null) for (int i = 0; i < d.ItemTexts.Length; i++) sb.AppendLine("  item " + i + ": " + d.ItemTexts[i]);
+                if (d.ContentView != null) Describe(d.ContentView, sb, "  ");
+                var b = d.ButtonTexts();
+                if (b.Length > 0) sb.AppendLine("  buttons: " + string.Join("  ", b));
+            }
+            lock (messages) { foreach (var m in messages) sb.AppendLine(m); messages.Clear(); }
+            return sb.ToString();
+        }
+
+        static void Describe(View v, StringBuilder sb, string indent)
+        {
+            if (v.Visibility != ViewStates.Visible) return;
+            if (v.Id != View.NoId)
+            {
+                string text = v is TextView tv ? " \"" + tv.Text?.Replace("\n", "\\n") + "\"" : "";
+                if (v is AndroidX.DrawerLayout.Widget.DrawerLayout dl && dl.Open) text += " (drawer open)";
+                sb.AppendLine(indent + ResourceTable.Name(v.Id) + " " + v.GetType().Name + text + (v.Enabled ? "" : " (disabled)"));
+            }
+            if (v is Google.Android.Material.Navigation.NavigationView nav)
+            {
+                var dl = nav.Parent as AndroidX.DrawerLayout.Widget.DrawerLayout;
+                if (dl == null || dl.Open) sb.AppendLine(indent + "  menu: " + string.Join(" | ", nav.MenuItems.Items.Where(i => i.IsVisible).Select(i => i.ToString())));
+                return;
+            }
+            if (v is AndroidX.DrawerLayout.Widget.DrawerLayout && v is ViewGroup g0)
+            {
+                foreach (var c in g0.Children) if (!(c is Google.Android.Material.Navigation.NavigationView) || ((AndroidX.DrawerLayout.Widget.DrawerLayout)v).Open) Describe(c, sb, indent);
+                return;
+            }
+            if (v is AndroidX.RecyclerView.Widget.RecyclerView rv)
+            {
+                for (int i = 0; i < rv.Rows.Count; i++) { sb.AppendLine(indent + "  row " + i + ":"); Describe(rv.Rows[i], sb, indent + "    "); }
+                return;
+            }
+            if (v is ViewGroup g) foreach (var c in g.Children) Describe(c, sb, indent);
+        }
+
+        public static string ScreenText(string idName) => (Find(idName) as TextView)?.Text;
+
+        // Reads commands from the reader, one a line, and writes the screen after each.
+        public static void RunCommands(TextReader input, TextWriter output)
+        {
+            output.Write(Screen());
+            string line;
+            while ((line = input.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0) continue;
+                output.WriteLine("> " + line);
+                string[] p = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                try
+                {
+                    switch (p[0])
+                    {
+                        case "quit": return;
+                        case "screen": break;
+                        case "type": Type(p[1], p.Length > 2 ? p[2] : ""); break;
+                        case "tap": Tap(p[1]); break;
+                        case "longtap": LongTap(p[1]); break;
+                        case "row": Row(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
+                        case "button": Button(p[1]); break;
+                        case "item": Item(int.Parse(p[1], CultureInfo.InvariantCulture)); break;
+                        case "menu": Menu(line.Substring(4).Trim()); break;
+                        case "date": Date(DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
+                        case "back": Back(); break;
+                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
+                    }
+                }
+                catch (Exception e) when (e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException || e is FormatException)
+                {
+                    output.WriteLine("host: " + e.Message);
+                }
+                output.Write(Screen());
+                if (Top == null) return;
+            }
+        }
+    }
+}

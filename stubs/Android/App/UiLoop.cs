@@ -1,0 +1,64 @@
+// Stand-in for Android's main Looper: one UI queue that RunOnUiThread, Handler posts, Java threads and async continuations land on.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+
+namespace Android.App
+{
+    public sealed class UiLoop : SynchronizationContext
+    {
+        readonly object gate = new object();
+        readonly List<(long due, long seq, Action run)> queue = new List<(long, long, Action)>();
+        readonly Stopwatch clock = Stopwatch.StartNew();
+        long seq;
+        int pending;
+        public Thread Thread { get; private set; }
+
+        public UiLoop() { Thread = Thread.CurrentThread; }
+
+        public void Attach() { Thread = Thread.CurrentThread; SetSynchronizationContext(this); }
+
+        public bool OnUiThread => Thread.CurrentThread == Thread;
+
+        public void Enqueue(Action run, long delayMillis = 0)
+        {
+            lock (gate) { queue.Add((clock.ElapsedMilliseconds + Math.Max(0, delayMillis), seq++, run)); Monitor.PulseAll(gate); }
+        }
+
+        public override void Post(SendOrPostCallback d, object state) { Enqueue(() => d(state)); }
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            if (OnUiThread) { d(state); return; }
+            var done = new ManualResetEventSlim();
+            Enqueue(() => { try { d(state); } finally { done.Set(); } });
+            done.Wait();
+        }
+
+        public override SynchronizationContext CreateCopy() { return this; }
+        public override void OperationStarted() { Interlocked.Increment(ref pending); }
+        public override void OperationCompleted() { Interlocked.Decrement(ref pending); lock (gate) Monitor.PulseAll(gate); }
+
+        // Runs every due item; waits while async work started on the loop is still running (up to the limit).
+        public void RunUntilIdle(int waitLimitMillis = 15000)
+        {
+            var limit = Stopwatch.StartNew();
+            while (true)
+            {
+                Action next = null;
+                lock (gate)
+                {
+                    long now = clock.ElapsedMilliseconds;
+                    int best = -1;
+                    for (int i = 0; i < queue.Count; i++)
+                        if (queue[i].due <= now && (best < 0 || queue[i].seq < queue[best].seq)) best = i;
+                    if (best >= 0) { next = queue[best].run; queue.RemoveAt(best); }
+                    else if (Volatile.Read(ref pending) > 0 && limit.ElapsedMilliseconds < waitLimitMillis) { Monitor.Wait(gate, 20); continue; }
+                    else return;
+                }
+                next();
+            }
+        }
+    }
+}

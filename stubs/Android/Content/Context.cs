@@ -1,0 +1,224 @@
+// Stand-in for Android.Content: Context, Intent (extras kept), dialog interfaces, and shared preferences saved to one file per name.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Android.Content
+{
+    public enum FileCreationMode { Private = 0, Append = 32768 }
+
+    public abstract partial class Context : Java.Lang.Object
+    {
+        public const string InputMethodService = "input_method";
+        public const string PrintService = "print";
+        public const string ConnectivityService = "connectivity";
+
+        protected Context() { }
+
+        public virtual Context ApplicationContext => Android.App.Host.App;
+        public Android.Content.Res.Resources Resources { get; } = new Android.Content.Res.Resources();
+        public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
+        public Java.IO.File FilesDir => new Java.IO.File(Path.Combine(Android.App.Host.DataDir, "files"));
+        public string PackageName => "com.example.miratix";
+        public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
+        public ContentResolver ContentResolver { get; } = new ContentResolver();
+
+        public string GetString(int resId) { return Resources.GetString(resId); }
+
+        public virtual void StartActivity(Intent intent) { Android.App.Host.StartActivity(intent); }
+
+        public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) { return SharedPreferences.Open(name); }
+
+        public virtual Java.Lang.Object GetSystemService(string name)
+        {
+            switch (name)
+            {
+                case InputMethodService: return new Android.Views.InputMethods.InputMethodManager();
+                case PrintService: return new Android.Print.PrintManager();
+                default: return null;
+            }
+        }
+    }
+
+    public class ContextWrapper : Context { }
+
+    public class ContentResolver : Java.Lang.Object
+    {
+        public Stream OpenInputStream(Android.Net.Uri uri) { return File.OpenRead(uri.Path ?? uri.ToString()); }
+    }
+
+    public class ActivityNotFoundException : Java.Lang.Exception
+    {
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
+
+    public class Intent : Java.Lang.Object
+    {
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionSendto = "android.intent.action.SENDTO";
+        public const string ExtraText = "android.intent.extra.TEXT";
+        public const string ExtraSubject = "android.intent.extra.SUBJECT";
+        public const string ExtraEmail = "android.intent.extra.EMAIL";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+
+        readonly Dictionary<string, object> extras = new Dictionary<string, object>();
+
+        public Intent() { }
+        public Intent(string action) { Action = action; }
+        public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
+        public Intent(Context packageContext, Type type) { ComponentType = type; }
+
+        public Type ComponentType { get; }
+        public string Action { get; set; }
+        public Android.Net.Uri Data { get; set; }
+        public string Type { get; private set; }
+        public ICollection<string> Categories { get; } = new List<string>();
+        public ActivityFlags Flags { get; private set; }
+
+        public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
+        public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
+        public Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
+        public Intent PutExtra(string name, long value) { extras[name] = value; return this; }
+        public Intent PutExtra(string name, double value) { extras[name] = value; return this; }
+        public Intent PutExtra(string name, string[] value) { extras[name] = value; return this; }
+        public Intent SetType(string type) { Type = type; return this; }
+        public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }
+        public Intent SetAction(string action) { Action = action; return this; }
+        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
+
+        public string GetStringExtra(string name) { return extras.TryGetValue(name, out var v) ? v as string : null; }
+        public int GetIntExtra(string name, int defaultValue) { return extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue; }
+        public bool GetBooleanExtra(string name, bool defaultValue) { return extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue; }
+        public long GetLongExtra(string name, long defaultValue) { return extras.TryGetValue(name, out var v) && v is long l ? l : defaultValue; }
+        public bool HasExtra(string name) { return extras.ContainsKey(name); }
+
+        public static Intent CreateChooser(Intent target, string title) { return target; }
+
+        public override string ToString()
+        {
+            string s = Action + (Data != null ? " " + Data : "") + (Type != null ? " type=" + Type : "");
+            foreach (var e in extras) s += " " + e.Key + "=" + (e.Value is string[] a ? string.Join(",", a) : e.Value);
+            return s;
+        }
+    }
+
+    [Flags]
+    public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, ClearTask = 32768, NoHistory = 1073741824 }
+
+    public interface IDialogInterface
+    {
+        void Dismiss();
+        void Cancel();
+    }
+
+    public interface IDialogInterfaceOnClickListener { void OnClick(IDialogInterface dialog, int which); }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which) { Which = which; }
+        public int Which { get; }
+    }
+
+    public interface ISharedPreferencesEditor
+    {
+        ISharedPreferencesEditor PutString(string key, string value);
+        ISharedPreferencesEditor PutInt(string key, int value);
+        ISharedPreferencesEditor PutLong(string key, long value);
+        ISharedPreferencesEditor PutBoolean(string key, bool value);
+        ISharedPreferencesEditor PutFloat(string key, float value);
+        ISharedPreferencesEditor Remove(string key);
+        ISharedPreferencesEditor Clear();
+        bool Commit();
+        void Apply();
+    }
+
+    public interface ISharedPreferences
+    {
+        string GetString(string key, string defValue);
+        int GetInt(string key, int defValue);
+        long GetLong(string key, long defValue);
+        bool GetBoolean(string key, bool defValue);
+        float GetFloat(string key, float defValue);
+        bool Contains(string key);
+        ISharedPreferencesEditor Edit();
+    }
+
+    // Preferences of one name, kept in memory and written as XML to <data>/shared_prefs/<name>.xml on Apply/Commit.
+    class SharedPreferences : Java.Lang.Object, ISharedPreferences
+    {
+        static readonly Dictionary<string, SharedPreferences> open = new Dictionary<string, SharedPreferences>();
+        readonly string path;
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        internal static SharedPreferences Open(string name)
+        {
+            string path = Path.Combine(Android.App.Host.DataDir, "shared_prefs", name + ".xml");
+            lock (open)
+            {
+                if (!open.TryGetValue(path, out var p)) open[path] = p = new SharedPreferences(path);
+                return p;
+            }
+        }
+
+        SharedPreferences(string path)
+        {
+            this.path = path;
+            if (!File.Exists(path)) return;
+            foreach (var e in XDocument.Load(path).Root.Elements())
+            {
+                string k = (string)e.Attribute("name"), v = (string)e.Attribute("value") ?? e.Value;
+                values[k] = e.Name.LocalName switch
+                {
+                    "int" => int.Parse(v), "long" => long.Parse(v), "boolean" => bool.Parse(v),
+                    "float" => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture), _ => (object)v
+                };
+            }
+        }
+
+        T Get<T>(string key, T def) { lock (values) return values.TryGetValue(key, out var v) ? (T)v : def; }
+        public string GetString(string key, string defValue) { return Get(key, defValue); }
+        public int GetInt(string key, int defValue) { return Get(key, defValue); }
+        public long GetLong(string key, long defValue) { return Get(key, defValue); }
+        public bool GetBoolean(string key, bool defValue) { return Get(key, defValue); }
+        public float GetFloat(string key, float defValue) { return Get(key, defValue); }
+        public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
+        public ISharedPreferencesEditor Edit() { return new Editor(this); }
+
+        void Save(Dictionary<string, object> changes, bool clear)
+        {
+            lock (values)
+            {
+                if (clear) values.Clear();
+                foreach (var c in changes) { if (c.Value == null) values.Remove(c.Key); else values[c.Key] = c.Value; }
+                var root = new XElement("map", values.Select(kv => kv.Value is string s
+                    ? new XElement("string", new XAttribute("name", kv.Key), s)
+                    : new XElement(kv.Value is int ? "int" : kv.Value is long ? "long" : kv.Value is bool ? "boolean" : "float",
+                        new XAttribute("name", kv.Key), new XAttribute("value", Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture).ToLowerInvariant()))));
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                new XDocument(root).Save(path);
+            }
+        }
+
+        class Editor : Java.Lang.Object, ISharedPreferencesEditor
+        {
+            readonly SharedPreferences prefs;
+            readonly Dictionary<string, object> changes = new Dictionary<string, object>();
+            bool clear;
+            public Editor(SharedPreferences prefs) { this.prefs = prefs; }
+            public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
+            public ISharedPreferencesEditor PutInt(string key, int value) { changes[key] = value; return this; }
+            public ISharedPreferencesEditor PutLong(string key, long value) { changes[key] = value; return this; }
+            public ISharedPreferencesEditor PutBoolean(string key, bool value) { changes[key] = value; return this; }
+            public ISharedPreferencesEditor PutFloat(string key, float value) { changes[key] = value; return this; }
+            public ISharedPreferencesEditor Remove(string key) { changes[key] = null; return this; }
+            public ISharedPreferencesEditor Clear() { clear = true; return this; }
+            public bool Commit() { prefs.Save(changes, clear); changes.Clear(); clear = false; return true; }
+            public void Apply() { Commit(); }
+        }
+    }
+}

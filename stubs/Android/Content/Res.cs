@@ -1,0 +1,52 @@
+// Stand-in for Android.Content.Res (Resources, AssetManager, ColorStateList) and Android.Content.PM (permissions, package manager).
+using System.Collections.Generic;
+using System.IO;
+
+namespace Android.Content.Res
+{
+    public class Resources : Java.Lang.Object
+    {
+        public class NotFoundException : Java.Lang.Exception { public NotFoundException(string message) : base(message) { } }
+        public string GetString(int id) { return Android.App.ResourceTable.GetString(id); }
+    }
+
+    // Opens files from the app's Assets folder copied beside the app.
+    public class AssetManager : Java.Lang.Object
+    {
+        public Stream Open(string fileName)
+        {
+            return File.OpenRead(Path.Combine(Path.GetDirectoryName(Android.App.Host.AppAssembly.Location), "Assets", fileName));
+        }
+    }
+
+    public class ColorStateList : Java.Lang.Object
+    {
+        public ColorStateList(int color) { DefaultColor = color; }
+        public int DefaultColor { get; }
+        public static ColorStateList ValueOf(Android.Graphics.Color color) { return new ColorStateList(color.ToArgb()); }
+    }
+}
+
+namespace Android.Content.PM
+{
+    public enum Permission { Denied = -1, Granted = 0 }
+    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
+    public enum PackageInfoFlags { Activities = 1, MetaData = 128 }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string VersionName { get; set; } = "1.0";
+        public int VersionCode { get; set; } = 1;
+        public string PackageName { get; set; }
+    }
+
+    public class ResolveInfo : Java.Lang.Object { }
+
+    public class PackageManager : Java.Lang.Object
+    {
+        public PackageInfo GetPackageInfo(string packageName, int flags) { return new PackageInfo { PackageName = packageName }; }
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) { return new PackageInfo { PackageName = packageName }; }
+        // No other app is installed on the host, so no activity answers an outside intent.
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) { return new List<ResolveInfo>(); }
+    }
+}

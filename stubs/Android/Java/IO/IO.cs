@@ -1,0 +1,74 @@
+// Stand-in for java.io: File over the host's file system, byte streams, and IO exceptions.
+using System.IO;
+
+namespace Java.IO
+{
+    public class File : Java.Lang.Object
+    {
+        public static readonly string Separator = "/";
+        public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
+        public File(string parent, string child) : this(System.IO.Path.Combine(parent, child)) { }
+        public File(File parent, string child) : this(System.IO.Path.Combine(parent.AbsolutePath, child)) { }
+        public string AbsolutePath { get; }
+        public string Path => AbsolutePath;
+        public string Name => System.IO.Path.GetFileName(AbsolutePath);
+        public bool Exists() { return System.IO.File.Exists(AbsolutePath) || Directory.Exists(AbsolutePath); }
+        public bool IsDirectory => Directory.Exists(AbsolutePath);
+        public bool Mkdir() { if (Exists()) return false; Directory.CreateDirectory(AbsolutePath); return true; }
+        public bool Mkdirs() { return Mkdir(); }
+        public bool Delete()
+        {
+            if (System.IO.File.Exists(AbsolutePath)) { System.IO.File.Delete(AbsolutePath); return true; }
+            if (Directory.Exists(AbsolutePath) && Directory.GetFileSystemEntries(AbsolutePath).Length == 0) { Directory.Delete(AbsolutePath); return true; }
+            return false;
+        }
+        public override string ToString() { return AbsolutePath; }
+    }
+
+    public class FileDescriptor : Java.Lang.Object
+    {
+        public FileDescriptor(string path) { Path = path; }
+        internal string Path { get; }
+    }
+
+    public class IOException : Java.Lang.Exception
+    {
+        public IOException() { }
+        public IOException(string message) : base(message) { }
+    }
+
+    public class FileNotFoundException : IOException
+    {
+        public FileNotFoundException(string message) : base(message) { }
+    }
+
+    public abstract class InputStream : Java.Lang.Object
+    {
+        protected Stream Stream;
+        // Returns -1 at the end, as Java does.
+        public int Read(byte[] buffer) { int n = Stream.Read(buffer, 0, buffer.Length); return n == 0 ? -1 : n; }
+        public void Close() { Stream.Dispose(); }
+    }
+
+    public abstract class OutputStream : Java.Lang.Object
+    {
+        protected Stream Stream;
+        public void Write(byte[] buffer, int offset, int count) { Stream.Write(buffer, offset, count); }
+        public void Close() { Stream.Dispose(); }
+    }
+
+    public class FileInputStream : InputStream
+    {
+        public FileInputStream(File file)
+        {
+            if (!System.IO.File.Exists(file.AbsolutePath)) throw new FileNotFoundException(file.AbsolutePath);
+            Stream = System.IO.File.OpenRead(file.AbsolutePath);
+        }
+    }
+
+    public class FileOutputStream : OutputStream
+    {
+        public FileOutputStream(FileDescriptor fd) { Stream = System.IO.File.Create(fd.Path); }
+        public FileOutputStream(File file) { Stream = System.IO.File.Create(file.AbsolutePath); }
+    }
+}

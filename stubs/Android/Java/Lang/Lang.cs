@@ -1,0 +1,66 @@
+// Stand-in for java.lang: strings as char sequences, Integer, Java exceptions, and threads that run on the UI loop.
+using System;
+
+namespace Java.Lang
+{
+    public interface ICharSequence { }
+
+    public sealed class String : Object, ICharSequence
+    {
+        readonly string value;
+        public String(string value) { this.value = value; }
+        public override string ToString() { return value; }
+    }
+
+    public sealed class Integer : Object
+    {
+        public Integer(int value) { Value = value; }
+        public int Value { get; }
+        public int IntValue() { return Value; }
+        public static explicit operator Integer(int value) { return new Integer(value); }
+        public override string ToString() { return Value.ToString(); }
+    }
+
+    public class Throwable : System.Exception
+    {
+        public Throwable() { }
+        public Throwable(string message) : base(message) { }
+        public string LocalizedMessage => Message;
+    }
+
+    public class Exception : Throwable
+    {
+        public Exception() { }
+        public Exception(string message) : base(message) { }
+    }
+
+    public class RuntimeException : Exception
+    {
+        public RuntimeException() { }
+        public RuntimeException(string message) : base(message) { }
+    }
+
+    public class IllegalStateException : RuntimeException
+    {
+        public IllegalStateException() { }
+        public IllegalStateException(string message) : base(message) { }
+    }
+
+    public interface IRunnable { void Run(); }
+
+    public class Runnable : Object, IRunnable
+    {
+        readonly Action action;
+        public Runnable(Action action) { this.action = action; }
+        public void Run() { action(); }
+    }
+
+    // A Java thread of the app: its body is queued on the host's one UI loop.
+    public class Thread : Object
+    {
+        readonly Action body;
+        public Thread(Action body) { this.body = body; }
+        public Thread(IRunnable runnable) { body = runnable.Run; }
+        public void Start() { Android.App.Host.Loop.Enqueue(body); }
+    }
+}

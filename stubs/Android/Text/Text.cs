@@ -1,0 +1,21 @@
+// Stand-in for Android.Text: the text-change event arguments raised by TextView.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Text
+{
+    public class TextChangedEventArgs : EventArgs
+    {
+        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) { Text = text; Start = start; BeforeCount = before; AfterCount = after; }
+        public IEnumerable<char> Text { get; }
+        public int Start { get; }
+        public int BeforeCount { get; }
+        public int AfterCount { get; }
+    }
+
+    public class AfterTextChangedEventArgs : EventArgs
+    {
+        public AfterTextChangedEventArgs(string text) { Editable = text; }
+        public string Editable { get; }
+    }
+}

@@ -1,0 +1,150 @@
+// Stand-in for Android.Widget: text views (TextChanged on every Text set), buttons, images, layouts, toasts, popup menu, date picker.
+using System;
+using Android.Content;
+using Android.Graphics;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public partial class TextView : View
+    {
+        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+
+        string text = "";
+        public TextView(Context context) : base(context) { }
+
+        public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
+        public event EventHandler<Android.Text.AfterTextChangedEventArgs> AfterTextChanged;
+
+        // Every set raises TextChanged, also when the text is the same, as on Android.
+        public string Text
+        {
+            get => text;
+            set
+            {
+                string old = text;
+                text = value ?? "";
+                TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
+                AfterTextChanged?.Invoke(this, new Android.Text.AfterTextChangedEventArgs(text));
+            }
+        }
+
+        internal void SetTextSilently(string value) { text = value ?? ""; }
+
+        public void SetText(string value, BufferType type) { Text = value; }
+        public void SetText(int resid) { Text = Context.GetString(resid); }
+        public string Hint { get; set; }
+        public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
+        public void SetTextColor(Color color) { CurrentTextColor = color.ToArgb(); }
+        public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { TextSize = size; }
+        public float TextSize { get; set; }
+        public PaintFlags PaintFlags { get; set; }
+        public Typeface Typeface { get; set; }
+        public bool Clickable { get; set; }
+        public GravityFlags Gravity { get; set; }
+        public void SetTypeface(Typeface tf, TypefaceStyle style) { Typeface = tf; }
+        public void SetSelection(int index) { }
+    }
+
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context) { Focusable = true; }
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context) { }
+    }
+
+    public class ImageView : View
+    {
+        public ImageView(Context context) : base(context) { }
+        public int ImageResource { get; private set; }
+        public void SetImageResource(int resId) { ImageResource = resId; }
+        public void SetImageBitmap(Bitmap bm) { }
+        public bool Clickable { get; set; }
+    }
+
+    public class ImageButton : ImageView
+    {
+        public ImageButton(Context context) : base(context) { }
+    }
+
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context) { }
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        public LinearLayout(Context context) : base(context) { }
+        public bool Clickable { get; set; }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : base(context) { }
+        public bool Clickable { get; set; }
+    }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context) { }
+        public void FullScroll(FocusSearchDirection direction) { ScrollTo(0, 0); }
+    }
+
+    public class Switch : Button
+    {
+        public Switch(Context context) : base(context) { }
+        public bool Checked { get; set; }
+    }
+
+    public class DatePicker : FrameLayout
+    {
+        public DatePicker(Context context) : base(context) { }
+        public DateTime DateTime { get; private set; } = DateTime.Today;
+        public int Year => DateTime.Year;
+        public int Month => DateTime.Month - 1;
+        public int DayOfMonth => DateTime.Day;
+        public void UpdateDate(int year, int month, int dayOfMonth) { DateTime = new DateTime(year, month + 1, dayOfMonth); }
+    }
+
+    public enum ToastLength { Short = 0, Long = 1 }
+
+    // A toast is printed by the host.
+    public class Toast : Java.Lang.Object
+    {
+        readonly string text;
+        Toast(string text) { this.text = text; }
+        public static Toast MakeText(Context context, string text, ToastLength duration) { return new Toast(text); }
+        public static Toast MakeText(Context context, int resId, ToastLength duration) { return new Toast(context.GetString(resId)); }
+        public void Show() { Android.App.Host.Message("toast: " + text); }
+        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
+    }
+
+    public class PopupMenu : Java.Lang.Object
+    {
+        public class MenuItemClickEventArgs : EventArgs
+        {
+            public MenuItemClickEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; }
+            public bool Handled { get; set; }
+            public IMenuItem Item { get; }
+        }
+
+        readonly Menu menu = new Menu();
+        public PopupMenu(Context context, View anchor) { }
+        public IMenu Menu => menu;
+        internal Menu Items => menu;
+        public MenuInflater MenuInflater { get; } = new MenuInflater();
+        public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
+        public void Inflate(int menuRes) { MenuInflater.Inflate(menuRes, menu); }
+        public void Show() { Android.App.Host.OpenPopup = this; }
+        public void Dismiss() { if (Android.App.Host.OpenPopup == this) Android.App.Host.OpenPopup = null; }
+        internal void Pick(string title) { MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, menu.ByTitle(title))); }
+    }
+}
+
+namespace Android.Views
+{
+    public enum FocusSearchDirection { Up = 33, Down = 130 }
+}
