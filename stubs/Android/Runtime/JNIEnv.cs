@@ -160,8 +160,14 @@ namespace Android.Runtime
 	/// <summary>
 	/// A java.util.Map made from a managed dictionary.
 	/// </summary>
-	public class JavaDictionary<K, V>
+	[Register ("java/util/HashMap", DoNotGenerateAcw = true)]
+	public class JavaDictionary<K, V> : Java.Lang.Object
 	{
+		public JavaDictionary (IDictionary<K, V> items)
+			: base (ToLocalJniHandle (items), JniHandleOwnership.TransferLocalRef)
+		{
+		}
+
 		public static IntPtr ToLocalJniHandle (IDictionary<K, V> dictionary)
 		{
 			if (dictionary == null)

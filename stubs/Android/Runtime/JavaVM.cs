@@ -218,7 +218,7 @@ namespace Java.Interop
 					continue;
 				foreach (var type in assembly.GetTypes ()) {
 					var register = type.GetCustomAttribute<RegisterAttribute> (false);
-					if (register == null || type.IsInterface)
+					if (register == null || type.IsInterface || type.ContainsGenericParameters)
 						continue;
 					lock (gate) {
 						if (!registered.TryGetValue (register.Name, out var list))
