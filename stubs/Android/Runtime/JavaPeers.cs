@@ -1,17 +1,6 @@
-// Stand-in for the java.lang.Integer and java.util.UUID peers: the constructor the runtime wraps a Java object with.
+// Stand-in for the java.util.UUID peer: the constructor the runtime wraps a Java UUID with.
 using System;
 using Android.Runtime;
-
-namespace Java.Lang
-{
-	public partial class Integer : Java.Lang.Object
-	{
-		internal Integer (IntPtr handle, JniHandleOwnership transfer)
-			: base (handle, transfer)
-		{
-		}
-	}
-}
 
 namespace Java.Util
 {

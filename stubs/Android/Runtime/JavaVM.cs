@@ -161,6 +161,13 @@ namespace Java.Interop
 					DeleteRef (handle);
 				return peer;
 			}
+			// A java.lang.Integer peer holds its value, so it is made from the value.
+			var integer = typeof (JavaVM).Assembly.GetType ("Java.Lang.Integer");
+			if (java is int number && integer != null && target.IsAssignableFrom (integer)) {
+				if (transfer == JniHandleOwnership.TransferLocalRef)
+					DeleteRef (handle);
+				return (IJavaObject) Activator.CreateInstance (integer, number);
+			}
 			var type = ManagedTypeFor (ClassNameOf (java), target);
 			try {
 				return (IJavaObject) Activator.CreateInstance (type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
