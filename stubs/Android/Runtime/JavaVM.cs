@@ -215,14 +215,11 @@ namespace Java.Interop
 		/// </summary>
 		static void ScanAssemblies ()
 		{
-			var self = typeof (JavaVM).Assembly;
-			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ()) {
+			foreach (var assembly in BuiltOnRuntime ()) {
 				lock (gate) {
 					if (!scanned.Add (assembly))
 						continue;
 				}
-				if (assembly != self && !assembly.GetReferencedAssemblies ().Any (a => a.Name == self.GetName ().Name))
-					continue;
 				foreach (var type in assembly.GetTypes ()) {
 					var register = type.GetCustomAttribute<RegisterAttribute> (false);
 					if (register == null || type.IsInterface || type.ContainsGenericParameters)
@@ -271,19 +268,15 @@ namespace Java.Interop
 
 		static Type StandIn (string name, bool loadReferences)
 		{
-			var assemblies = AppDomain.CurrentDomain.GetAssemblies ().ToList ();
 			if (loadReferences) {
-				foreach (var reference in assemblies.SelectMany (a => a.GetReferencedAssemblies ()).Select (r => r.FullName).Distinct ().ToList ()) {
+				foreach (var reference in BuiltOnRuntime ().SelectMany (a => a.GetReferencedAssemblies ()).Select (r => r.FullName).Distinct ().ToList ()) {
 					try {
 						Assembly.Load (reference);
-					} catch (System.IO.FileNotFoundException) {
+					} catch (System.IO.IOException) {
 					}
 				}
-				assemblies = AppDomain.CurrentDomain.GetAssemblies ().ToList ();
 			}
-			foreach (var assembly in assemblies) {
-				if (assembly.IsDynamic)
-					continue;
+			foreach (var assembly in BuiltOnRuntime ()) {
 				foreach (var type in assembly.GetTypes ()) {
 					var signature = type.GetCustomAttribute<JniTypeSignatureAttribute> (false);
 					if (signature != null && signature.SimpleReference == name)
@@ -291,6 +284,17 @@ namespace Java.Interop
 				}
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// The loaded assemblies built against this runtime: the app's class path.
+		/// </summary>
+		static List<Assembly> BuiltOnRuntime ()
+		{
+			var self = typeof (JavaVM).Assembly;
+			return AppDomain.CurrentDomain.GetAssemblies ()
+				.Where (a => a == self || (!a.IsDynamic && a.GetReferencedAssemblies ().Any (r => r.Name == self.GetName ().Name)))
+				.ToList ();
 		}
 
 		public static string ClassNameOf (object value)
