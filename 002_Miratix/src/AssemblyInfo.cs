@@ -21,4 +21,3 @@ using System.Reflection;
 //
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
-[assembly: Android.Runtime.ResourceDesigner("Miratix.Resource", IsApplication = true)]
