@@ -9,9 +9,9 @@ namespace Android.Gms.Ads
         public static void Initialize(Context context, string applicationCode) { }
     }
 
-    public class AdView : View
+    public class AdView : ViewGroup
     {
-        public AdView(Context context) : base() { }
+        public AdView(Context context) : base(context) { }
 
         public void LoadAd(AdRequest request) { }
     }

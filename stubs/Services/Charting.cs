@@ -10,11 +10,11 @@ using MikePhil.Charting.Listener;
 
 namespace MikePhil.Charting.Charts
 {
-    public class BarChart : View
+    public class BarChart : ViewGroup
     {
         IOnChartValueSelectedListenerSupport listener;
 
-        public BarChart(Context context) : base() { }
+        public BarChart(Context context) : base(context) { }
 
         public float ExtraTopOffset { get; set; }
         public float ExtraBottomOffset { get; set; }

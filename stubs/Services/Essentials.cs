@@ -12,7 +12,7 @@ namespace Xamarin.Essentials
             CurrentActivity = activity;
         }
 
-        public static Context AppContext => CurrentActivity;
+        public static Context AppContext => Application.Context;
 
         public static Activity CurrentActivity { get; private set; }
     }
