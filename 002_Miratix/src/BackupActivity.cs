@@ -9,6 +9,7 @@ using Android.Widget;
 using Android.Database.Sqlite;
 using Android.Views;
 using Java.IO;
+using Java.Nio.Channels;
 
 using Google.Android.Material.Snackbar;
 using Com.Cloudrail.SI.Services;

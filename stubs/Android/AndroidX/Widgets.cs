@@ -39,6 +39,8 @@ namespace AndroidX.RecyclerView.Widget
         public void SetLayoutManager(LayoutManager layout) { }
         public void SetAdapter(Adapter a) { adapter = a; if (a != null) a.Owner = this; Rebuild(); }
         public void ScrollToPosition(int position) { }
+        public void SmoothScrollToPosition(int position) { }
+        public void ScheduleLayoutAnimation() { }
         public bool HasFixedSize { get; set; }
 
         internal void Rebuild()

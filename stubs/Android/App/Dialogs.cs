@@ -95,6 +95,7 @@ namespace Android.App
     public class AlertDialog : Dialog
     {
         public AlertDialog(Context context) : base(context) { }
+        public void SetView(View view) { SetContentView(view); }
 
         public class Builder : Java.Lang.Object
         {

@@ -22,6 +22,7 @@ namespace Android.Content.Res
     public class ColorStateList : Java.Lang.Object
     {
         public ColorStateList(int color) { DefaultColor = color; }
+        public ColorStateList(int[][] states, int[] colors) { DefaultColor = colors.Length > 0 ? colors[0] : 0; }
         public int DefaultColor { get; }
         public static ColorStateList ValueOf(Android.Graphics.Color color) { return new ColorStateList(color.ToArgb()); }
     }

@@ -113,6 +113,11 @@ namespace Android.Views
             if (this is ViewGroup g) foreach (var c in g.Children.ToList()) foreach (var d in c.Descendants()) yield return d;
         }
 
+        public virtual bool OnTouchEvent(MotionEvent e) { return false; }
+        public void Invalidate() { }
+        public bool PostDelayed(Action action, long delayMillis) { Android.App.Host.Loop.Enqueue(action, delayMillis); return true; }
+        public bool Post(Action action) { Android.App.Host.Loop.Enqueue(action); return true; }
+
         public View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
         public IBinder WindowToken => new IBinder();
     }

@@ -36,6 +36,7 @@ namespace Android.Widget
         public string Hint { get; set; }
         public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
         public void SetTextColor(Color color) { CurrentTextColor = color.ToArgb(); }
+        public void SetTextColor(Android.Content.Res.ColorStateList colors) { CurrentTextColor = colors.DefaultColor; }
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { TextSize = size; }
         public float TextSize { get; set; }
         public PaintFlags PaintFlags { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for java.io: File over the host's file system, byte streams, and IO exceptions.
+// Stand-in for java.io and java.nio.channels: File over the host's file system, byte streams, file channels, and IO exceptions.
 using System.IO;
 
 namespace Java.IO
@@ -48,6 +48,8 @@ namespace Java.IO
         // Returns -1 at the end, as Java does.
         public int Read(byte[] buffer) { int n = Stream.Read(buffer, 0, buffer.Length); return n == 0 ? -1 : n; }
         public void Close() { Stream.Dispose(); }
+        public override void Dispose() { Stream?.Dispose(); }
+        public Java.Nio.Channels.FileChannel Channel => new Java.Nio.Channels.FileChannel(Stream);
     }
 
     public abstract class OutputStream : Java.Lang.Object
@@ -55,6 +57,8 @@ namespace Java.IO
         protected Stream Stream;
         public void Write(byte[] buffer, int offset, int count) { Stream.Write(buffer, offset, count); }
         public void Close() { Stream.Dispose(); }
+        public override void Dispose() { Stream?.Dispose(); }
+        public Java.Nio.Channels.FileChannel Channel => new Java.Nio.Channels.FileChannel(Stream);
     }
 
     public class FileInputStream : InputStream
@@ -70,5 +74,27 @@ namespace Java.IO
     {
         public FileOutputStream(FileDescriptor fd) { Stream = System.IO.File.Create(fd.Path); }
         public FileOutputStream(File file) { Stream = System.IO.File.Create(file.AbsolutePath); }
+        public FileOutputStream(string path) { Stream = System.IO.File.Create(path); }
+    }
+}
+
+namespace Java.Nio.Channels
+{
+    public class FileChannel : Java.Lang.Object
+    {
+        readonly Stream stream;
+        internal FileChannel(Stream stream) { this.stream = stream; }
+        public long Size() { return stream.Length; }
+        public long TransferFrom(FileChannel src, long position, long count)
+        {
+            src.stream.Position = 0;
+            stream.Position = position;
+            var buffer = new byte[81920];
+            long done = 0;
+            int n;
+            while (done < count && (n = src.stream.Read(buffer, 0, (int)System.Math.Min(buffer.Length, count - done))) > 0) { stream.Write(buffer, 0, n); done += n; }
+            return done;
+        }
+        public void Close() { stream.Dispose(); }
     }
 }

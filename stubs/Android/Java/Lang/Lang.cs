@@ -12,7 +12,7 @@ namespace Java.Lang
         public override string ToString() { return value; }
     }
 
-    public sealed class Integer : Object
+    public sealed partial class Integer : Object
     {
         public Integer(int value) { Value = value; }
         public int Value { get; }
@@ -26,6 +26,7 @@ namespace Java.Lang
         public Throwable() { }
         public Throwable(string message) : base(message) { }
         public string LocalizedMessage => Message;
+        public void PrintStackTrace() { System.Console.Error.WriteLine(this); }
     }
 
     public class Exception : Throwable
