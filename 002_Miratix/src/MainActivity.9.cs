@@ -29,7 +29,7 @@ using Color = Android.Graphics.Color;
 
 namespace Miratix
 {
-    [Activity(Label = "@string/app_name", Theme = "@style/AppTheme")]
+    [Activity(Label = "@string/app_name", Theme = "@style/AppTheme", MainLauncher = true)]
     public partial class MainActivity : AppCompatActivity, View.IOnTouchListener
     {     private void SellManualFeetextchanged(EditText sellmfee, EditText sellshare, EditText sellprice, TextView aveprice, TextView netamount, TextView tvcomm, TextView tvvat, TextView tvpse, TextView tvsccp, TextView tvsalestax, TextView tvtotfees, TextView sellgain, TextView sellgainperc, TextView totalaverageprice, TextView sellbuyave, TextView gainlosssulat)
         {
