@@ -58,7 +58,7 @@ namespace AndroidX.RecyclerView.Widget
 
         internal View RowAt(int n)
         {
-            if (n < 0 || n >= Rows.Count) throw new System.ArgumentException("no row " + n);
+            if (n < 0 || n >= Rows.Count) throw new Android.App.HostCommandException("no row " + n);
             return Rows[n];
         }
     }

@@ -57,14 +57,14 @@ namespace Android.App
 
         internal virtual void Press(int which)
         {
-            if (!Buttons.TryGetValue(which, out var b)) throw new InvalidOperationException("the dialog has no such button");
+            if (!Buttons.TryGetValue(which, out var b)) throw new HostCommandException("the dialog has no such button");
             Dismiss();
             b.run?.Invoke(which);
         }
 
         internal void PickItem(int n)
         {
-            if (ItemTexts == null || n < 0 || n >= ItemTexts.Length) throw new ArgumentException("no item " + n);
+            if (ItemTexts == null || n < 0 || n >= ItemTexts.Length) throw new HostCommandException("no item " + n);
             Dismiss();
             ItemPicked?.Invoke(n);
         }
@@ -131,8 +131,7 @@ namespace Android.App
         public DatePickerDialog(Context context, EventHandler<DateSetEventArgs> callBack, int year, int monthOfYear, int dayOfMonth) : base(context)
         {
             DatePicker = new Android.Widget.DatePicker(context);
-            DatePicker.UpdateDate(year, monthOfYear, dayOfMonth);
-            Title = "date";
+            UpdateDate(year, monthOfYear, dayOfMonth);
             Buttons[-1] = ("OK", w => callBack?.Invoke(this, new DateSetEventArgs(DatePicker.DateTime)));
             Buttons[-2] = ("Cancel", null);
         }

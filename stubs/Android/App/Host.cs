@@ -6,12 +6,19 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
 
 namespace Android.App
 {
+    // A command the screen cannot take (no such view, no dialog, no such button or item).
+    public class HostCommandException : Exception
+    {
+        public HostCommandException(string message) : base(message) { }
+    }
+
     public static class Host
     {
         public static UiLoop Loop { get; private set; } = new UiLoop();
@@ -45,7 +52,6 @@ namespace Android.App
             Directory.CreateDirectory(ExternalDir);
             Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null;
             Loop = new UiLoop();
-            Loop.Attach();
             ResourceTable.Load(appAssembly);
             App = new Application();
             Type launcher = appAssembly.GetTypes().FirstOrDefault(t => t.GetCustomAttributes<ActivityAttribute>().Any(a => a.MainLauncher));
@@ -58,8 +64,12 @@ namespace Android.App
         // Runs one host action on the UI thread, then pumps the loop until idle; app exceptions are reported.
         public static void Run(Action action)
         {
+            var previous = SynchronizationContext.Current;
+            Loop.Attach();
             try { action(); Loop.RunUntilIdle(); }
+            catch (HostCommandException) { throw; }
             catch (Exception e) { Message("app error: " + (e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e)); }
+            finally { SynchronizationContext.SetSynchronizationContext(previous); }
         }
 
         internal static void StartActivity(Intent intent)
@@ -93,14 +103,25 @@ namespace Android.App
             });
         }
 
+        // The view with that id that is shown: in the dialog on top, else in the top activity.
         static View Find(string idName)
         {
-            int id = ResourceTable.Id(idName);
-            View v = null;
-            if (TopDialog != null) v = TopDialog.ContentView?.FindViewById(id);
-            if (v == null && Top != null) v = Top.Root?.FindViewById(id);
-            if (v == null) throw new ArgumentException("no view with id " + idName + " on screen");
+            int id;
+            try { id = ResourceTable.Id(idName); } catch (ArgumentException e) { throw new HostCommandException(e.Message); }
+            View root = TopDialog != null ? TopDialog.ContentView : Top?.Root;
+            View v = root?.Descendants().FirstOrDefault(x => x.Id == id && Shown(x));
+            if (v == null) throw new HostCommandException("no view " + idName + " shown");
             return v;
+        }
+
+        static bool Shown(View v)
+        {
+            for (; v != null; v = v.Parent as View)
+            {
+                if (v.Visibility != ViewStates.Visible) return false;
+                if (v is Google.Android.Material.Navigation.NavigationView && v.Parent is AndroidX.DrawerLayout.Widget.DrawerLayout d && !d.Open) return false;
+            }
+            return true;
         }
 
         public static void Type(string idName, string text) => Run(() =>
@@ -116,19 +137,19 @@ namespace Android.App
         public static void Row(string listIdName, int n) => Run(() =>
         {
             var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
-            if (list == null) throw new ArgumentException(listIdName + " is not a list");
+            if (list == null) throw new HostCommandException(listIdName + " is not a list");
             list.RowAt(n).PerformClick();
         });
 
         public static void Button(string which) => Run(() =>
         {
-            var d = TopDialog ?? throw new InvalidOperationException("no dialog shown");
-            d.Press(which == "positive" ? -1 : which == "negative" ? -2 : which == "neutral" ? -3 : throw new ArgumentException(which));
+            var d = TopDialog ?? throw new HostCommandException("no dialog shown");
+            d.Press(which == "positive" ? -1 : which == "negative" ? -2 : which == "neutral" ? -3 : throw new HostCommandException("no button " + which));
         });
 
         public static void Item(int n) => Run(() =>
         {
-            var d = TopDialog ?? throw new InvalidOperationException("no dialog shown");
+            var d = TopDialog ?? throw new HostCommandException("no dialog shown");
             d.PickItem(n);
         });
 
@@ -144,12 +165,13 @@ namespace Android.App
                 nav.Pick(title);
                 return;
             }
+            if (top == null) throw new HostCommandException("no activity");
             top.PickOptionsItem(title);
         });
 
         public static void Date(DateTime date) => Run(() =>
         {
-            var d = TopDialog as DatePickerDialog ?? throw new InvalidOperationException("no date picker shown");
+            var d = TopDialog as DatePickerDialog ?? throw new HostCommandException("no date picker shown");
             d.UpdateDate(date.Year, date.Month - 1, date.Day);
             d.Press(-1);
         });
@@ -214,7 +236,8 @@ namespace Android.App
             if (v is ViewGroup g) foreach (var c in g.Children) Describe(c, sb, indent);
         }
 
-        public static string ScreenText(string idName) => (Find(idName) as TextView)?.Text;
+        // The text of a shown view, for tests.
+        public static string Text(string idName) => (Find(idName) as TextView)?.Text;
 
         // Reads commands from the reader, one a line, and writes the screen after each.
         public static void RunCommands(TextReader input, TextWriter output)
@@ -245,7 +268,7 @@ namespace Android.App
                         default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
                     }
                 }
-                catch (Exception e) when (e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException || e is FormatException)
+                catch (Exception e) when (e is HostCommandException || e is IndexOutOfRangeException || e is FormatException)
                 {
                     output.WriteLine("host: " + e.Message);
                 }

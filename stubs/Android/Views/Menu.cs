@@ -46,7 +46,7 @@ namespace Android.Views
         internal MenuItem ByTitle(string title)
         {
             return Items.FirstOrDefault(i => i.IsVisible && i.Title == title)
-                ?? throw new System.ArgumentException("no menu item \"" + title + "\"");
+                ?? throw new Android.App.HostCommandException("no menu item \"" + title + "\"");
         }
     }
 
