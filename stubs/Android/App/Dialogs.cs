@@ -69,7 +69,6 @@ namespace Android.App
             ItemPicked?.Invoke(n);
         }
 
-        public void Dispose(bool disposing) { }
     }
 
     // Collects what both AlertDialog builders set, and fills a dialog with it.
