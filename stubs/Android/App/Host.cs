@@ -214,6 +214,8 @@ namespace Android.App
             if (v.Id != View.NoId)
             {
                 string text = v is TextView tv ? " \"" + tv.Text?.Replace("\n", "\\n") + "\"" : "";
+                var own = v.GetType().GetMethod("ToString", System.Type.EmptyTypes).DeclaringType;
+                if (own != typeof(object) && own != typeof(Java.Lang.Object)) text += " " + v;
                 if (v is AndroidX.DrawerLayout.Widget.DrawerLayout dl && dl.Open) text += " (drawer open)";
                 sb.AppendLine(indent + ResourceTable.Name(v.Id) + " " + v.GetType().Name + text + (v.Enabled ? "" : " (disabled)"));
             }

@@ -109,6 +109,7 @@ namespace Android.App
             }
             if (tag == "requestFocus") return null;
             var view = (View)Activator.CreateInstance(ViewType(tag, e.HasElements), context);
+            view.Context ??= context;
             Apply(view, e);
             parent?.AddView(view);
             if (view is ViewGroup g) foreach (var c in e.Elements()) Build(context, c, g);
