@@ -39,6 +39,8 @@ namespace AndroidX.RecyclerView.Widget
         public void SetLayoutManager(LayoutManager layout) { }
         public void SetAdapter(Adapter a) { adapter = a; if (a != null) a.Owner = this; Rebuild(); }
         public void ScrollToPosition(int position) { }
+        public void SmoothScrollToPosition(int position) { }
+        public void ScheduleLayoutAnimation() { }
         public bool HasFixedSize { get; set; }
 
         internal void Rebuild()
@@ -56,7 +58,7 @@ namespace AndroidX.RecyclerView.Widget
 
         internal View RowAt(int n)
         {
-            if (n < 0 || n >= Rows.Count) throw new System.ArgumentException("no row " + n);
+            if (n < 0 || n >= Rows.Count) throw new Android.App.HostCommandException("no row " + n);
             return Rows[n];
         }
     }
