@@ -32,7 +32,8 @@ namespace Android.App
         static readonly List<string> messages = new List<string>();
 
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
-        public static Dialog TopDialog => Dialogs.Count > 0 ? Dialogs[Dialogs.Count - 1] : null;
+        // Only the top activity's window shows its dialogs; those of the activities below wait under it.
+        public static Dialog TopDialog => Dialogs.LastOrDefault(d => d.Owner == Top);
 
         // Makes the data folder, points HOME at it and creates HOME/Documents (SpecialFolder.Personal).
         public static string PrepareHome(string dataDir)
@@ -195,7 +196,7 @@ namespace Android.App
             sb.AppendLine(top == null ? "activity: (none, app closed)" : "activity: " + top.GetType().Name);
             if (top?.Root != null) Describe(top.Root, sb, "  ");
             if (OpenPopup != null) sb.AppendLine("popup menu: " + string.Join(" | ", OpenPopup.Items.Items.Where(i => i.IsVisible).Select(i => i.ToString())));
-            foreach (var d in Dialogs)
+            foreach (var d in Dialogs.Where(d => d.Owner == top))
             {
                 sb.AppendLine("dialog: " + d.Title);
                 if (!string.IsNullOrEmpty(d.MessageText)) sb.AppendLine("  message: " + d.MessageText.Trim().Replace("\n", "\n           "));
