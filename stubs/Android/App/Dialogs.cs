@@ -29,10 +29,15 @@ namespace Android.App
         public void SetContentView(int layoutResID) { ContentView = ResourceTable.Inflate(Context, layoutResID); }
         public T FindViewById<T>(int id) where T : View { return (T)ContentView?.FindViewById(id); }
         public Window Window { get; } = new Window();
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<View, Dialog> windows = new System.Runtime.CompilerServices.ConditionalWeakTable<View, Dialog>();
 
         public virtual void Show()
         {
             if (IsShowing) return;
+            // A dialog's window keeps its view as a child, so a second dialog cannot take it.
+            if (ContentView != null && windows.TryGetValue(ContentView, out var holder) && holder != this)
+                throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            if (ContentView != null) windows.AddOrUpdate(ContentView, this);
             IsShowing = true;
             Host.Dialogs.Add(this);
         }
