@@ -114,7 +114,7 @@ namespace Miratix
                         Toast.MakeText(ApplicationContext, display, ToastLength.Long).Show();
                         break;
                     default:
-                        Toast.MakeText(ApplicationContext, purchaseEx.InnerException.ToString(), ToastLength.Long).Show();
+                        Toast.MakeText(ApplicationContext, purchaseEx.InnerException?.ToString() ?? purchaseEx.Message, ToastLength.Long).Show();
                         break;
                 }
                 // Every named case sets display, so this returns false for them; the default case
@@ -127,7 +127,7 @@ namespace Miratix
             catch (Exception ex)
             {
                 System.Console.WriteLine("Issue connecting: " + ex?.ToString());
-                Toast.MakeText(ApplicationContext, ex.InnerException.ToString(), ToastLength.Long).Show();
+                Toast.MakeText(ApplicationContext, ex.InnerException?.ToString() ?? ex.Message, ToastLength.Long).Show();
             }
             finally
             {
@@ -151,7 +151,7 @@ namespace Miratix
             catch (Exception ex)
             {
                 System.Console.WriteLine("Issue connecting: " + ex?.ToString());
-                Toast.MakeText(ApplicationContext, ex.InnerException.ToString(), ToastLength.Long).Show();
+                Toast.MakeText(ApplicationContext, ex.InnerException?.ToString() ?? ex.Message, ToastLength.Long).Show();
             }
 
             return false;
