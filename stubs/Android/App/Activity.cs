@@ -58,6 +58,7 @@ namespace Android.App
         internal void CallResume() { Resumed = true; OnResume(); }
         internal void CallPause() { Resumed = false; OnPause(); }
         internal void CallDestroy() { OnStop(); OnDestroy(); }
+        internal void CallNewIntent(Intent intent) { OnNewIntent(intent); }
 
         public void SetContentView(int layoutResID) { SetContentView(ResourceTable.Inflate(this, layoutResID)); }
         public void SetContentView(View view) { Root = view; optionsMenu = null; }

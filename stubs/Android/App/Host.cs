@@ -74,9 +74,18 @@ namespace Android.App
 
         internal static void StartActivity(Intent intent)
         {
-            if (intent.ComponentType == null) { Message("intent: " + intent); return; }
+            if (intent.ComponentType == null && !Deliver(intent)) { Message("intent: " + intent); return; }
             Loop.Enqueue(() =>
             {
+                var single = Stack.FirstOrDefault(a => a.GetType() == intent.ComponentType && a.GetType().GetCustomAttribute<ActivityAttribute>()?.LaunchMode == Android.Content.PM.LaunchMode.SingleTask);
+                if (single != null)
+                {
+                    foreach (var above in Stack.Skip(Stack.IndexOf(single) + 1).ToArray()) above.Finish();
+                    if (single.Resumed) single.CallPause();
+                    single.CallNewIntent(intent);
+                    if (single == Top) single.CallResume();
+                    return;
+                }
                 var below = Top;
                 below?.CallPause();
                 var act = (Activity)Activator.CreateInstance(intent.ComponentType);
@@ -86,6 +95,17 @@ namespace Android.App
                 act.CallStart();
                 act.CallResume();
             });
+        }
+
+        // An intent with no class (a browser redirect) goes to the app's activity whose intent filter takes its action and scheme.
+        static bool Deliver(Intent intent)
+        {
+            string scheme = intent.Data?.Scheme;
+            var target = AppAssembly?.GetTypes().FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>()
+                .Any(f => f.Actions.Contains(intent.Action) && f.DataScheme != null && f.DataScheme == scheme));
+            if (target == null) return false;
+            intent.ComponentType = target;
+            return true;
         }
 
         internal static void Finish(Activity act)

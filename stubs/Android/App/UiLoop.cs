@@ -12,12 +12,20 @@ namespace Android.App
         readonly List<(long due, long seq, Action run)> queue = new List<(long, long, Action)>();
         readonly Stopwatch clock = Stopwatch.StartNew();
         long seq;
-        int pending;
+        int pending, workers;
+
+        // Threads the app starts (and pool work) carry this loop in their execution context: the loop waits while one runs.
+        static readonly AsyncLocal<UiLoop> flow = new AsyncLocal<UiLoop>(a =>
+        {
+            if (!a.ThreadContextChanged) return;
+            if (a.PreviousValue == null && a.CurrentValue != null && !a.CurrentValue.OnUiThread) Interlocked.Increment(ref a.CurrentValue.workers);
+            if (a.PreviousValue != null && a.CurrentValue == null && !a.PreviousValue.OnUiThread) a.PreviousValue.OperationCompleted(ref a.PreviousValue.workers);
+        });
         public Thread Thread { get; private set; }
 
         public UiLoop() { Thread = Thread.CurrentThread; }
 
-        public void Attach() { Thread = Thread.CurrentThread; SetSynchronizationContext(this); }
+        public void Attach() { Thread = Thread.CurrentThread; SetSynchronizationContext(this); flow.Value = this; }
 
         public bool OnUiThread => Thread.CurrentThread == Thread;
 
@@ -38,12 +46,14 @@ namespace Android.App
 
         public override SynchronizationContext CreateCopy() { return this; }
         public override void OperationStarted() { Interlocked.Increment(ref pending); }
-        public override void OperationCompleted() { Interlocked.Decrement(ref pending); lock (gate) Monitor.PulseAll(gate); }
+        public override void OperationCompleted() { OperationCompleted(ref pending); }
+        void OperationCompleted(ref int count) { Interlocked.Decrement(ref count); lock (gate) Monitor.PulseAll(gate); }
 
         // Runs every due item; waits while async work started on the loop is still running (up to the limit).
         public void RunUntilIdle(int waitLimitMillis = 15000)
         {
             var limit = Stopwatch.StartNew();
+            int settle = 2;  // a thread just started may not carry the context yet
             while (true)
             {
                 Action next = null;
@@ -54,7 +64,7 @@ namespace Android.App
                     for (int i = 0; i < queue.Count; i++)
                         if (queue[i].due <= now && (best < 0 || queue[i].seq < queue[best].seq)) best = i;
                     if (best >= 0) { next = queue[best].run; queue.RemoveAt(best); }
-                    else if (Volatile.Read(ref pending) > 0 && limit.ElapsedMilliseconds < waitLimitMillis) { Monitor.Wait(gate, 20); continue; }
+                    else if ((Volatile.Read(ref pending) > 0 || Volatile.Read(ref workers) > 0 || settle-- > 0) && limit.ElapsedMilliseconds < waitLimitMillis) { Monitor.Wait(gate, settle >= 0 ? 1 : 20); continue; }
                     else return;
                 }
                 next();

@@ -72,7 +72,7 @@ namespace Android.Content
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context packageContext, Type type) { ComponentType = type; }
 
-        public Type ComponentType { get; }
+        public Type ComponentType { get; internal set; }
         public string Action { get; set; }
         public Android.Net.Uri Data { get; set; }
         public string Type { get; private set; }
