@@ -19,17 +19,23 @@ namespace Com.Cloudrail.SI.Services
 {
     /// <summary>
     /// A Dropbox account kept in a local folder: the folder named by the environment variable
-    /// CLOUD_DROPBOX_DIR, or else the folder "Dropbox" beside HOME. Login signs in at once as the
-    /// local user with a new access token (no browser); the other calls sign in the same way
-    /// when needed, as the library does. The persisted state is {"accessToken":"..."}.
+    /// CLOUD_DROPBOX_DIR, or else the folder "Dropbox" beside HOME. Login signs in as the local user
+    /// with a new access token once the sign-in redirect has come back to the app (no browser);
+    /// the other calls sign in the same way when needed, as the library does. The persisted state is {"accessToken":"..."}.
     /// </summary>
     public class Dropbox
     {
         static readonly object gate = new object();
 
         string accessToken;
+        readonly Context context;
+        readonly string redirectUri;
 
-        public Dropbox(Context context, string clientId, string clientSecret, string redirectUri, string state) { }
+        public Dropbox(Context context, string clientId, string clientSecret, string redirectUri, string state)
+        {
+            this.context = context;
+            this.redirectUri = redirectUri;
+        }
 
         public string UserLogin => LoggedIn ? Environment.UserName : null;
 
@@ -45,8 +51,29 @@ namespace Com.Cloudrail.SI.Services
             {
                 if (LoggedIn)
                     return;
+            }
+            WaitForRedirect();
+            lock (gate)
+            {
                 Directory.CreateDirectory(Root);
                 accessToken = Guid.NewGuid().ToString("N");
+            }
+        }
+
+        // The sign-in page sends the browser back to the app's scheme (the redirect URI's last
+        // segment); the app's activity hands that intent to CloudRail.AuthenticationResponse.
+        void WaitForRedirect()
+        {
+            CloudRail.AuthenticationResponse = null;
+            string scheme = redirectUri.TrimEnd('/').Substring(redirectUri.TrimEnd('/').LastIndexOf('/') + 1);
+            var redirect = new Intent(Intent.ActionView, Android.Net.Uri.Parse(scheme + "://auth"));
+            redirect.Categories.Add(Intent.CategoryBrowsable);
+            context.StartActivity(redirect);
+            for (int waited = 0; CloudRail.AuthenticationResponse == null; waited += 10)
+            {
+                if (waited >= 10000)
+                    throw new InvalidOperationException("Authentication was not completed.");
+                System.Threading.Thread.Sleep(10);
             }
         }
 

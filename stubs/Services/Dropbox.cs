@@ -16,8 +16,8 @@ namespace Dropbox.CoreApi.Android
     }
 
     /// <summary>
-    /// StartOAuth2Authentication records a pending sign-in, as the library does when it opens
-    /// its sign-in screen; the next AuthenticationSuccessful reports it and FinishAuthentication
+    /// StartOAuth2Authentication records a pending sign-in and opens the sign-in screen; back in the
+    /// app, the next AuthenticationSuccessful reports it and FinishAuthentication
     /// links the session with a new access token.
     /// </summary>
     public class AndroidAuthSession : Java.Lang.Object, ISession
@@ -38,9 +38,12 @@ namespace Dropbox.CoreApi.Android
 
         public bool IsLinked => !string.IsNullOrEmpty(OAuth2AccessToken);
 
+        // Opens the library's sign-in screen over the app; it closes at once, so the app resumes
+        // as it does after the user signs in.
         public void StartOAuth2Authentication(Context context)
         {
             pending = true;
+            context.StartActivity(new Intent(context, typeof(AuthActivity)));
         }
 
         public bool AuthenticationSuccessful() => pending;
@@ -56,6 +59,19 @@ namespace Dropbox.CoreApi.Android
         public void Unlink()
         {
             OAuth2AccessToken = null;
+        }
+    }
+}
+
+namespace Dropbox.CoreApi.Android
+{
+    // The library's sign-in screen: sign-in is not rebuilt, so it finishes as soon as it opens.
+    public class AuthActivity : global::Android.App.Activity
+    {
+        protected override void OnCreate(global::Android.OS.Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            Finish();
         }
     }
 }
