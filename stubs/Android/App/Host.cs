@@ -29,6 +29,7 @@ namespace Android.App
         internal static readonly List<Activity> Stack = new List<Activity>();
         internal static readonly List<Dialog> Dialogs = new List<Dialog>();
         internal static PopupMenu OpenPopup;
+        internal static Action SnackbarAction;
         static readonly List<string> messages = new List<string>();
 
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
@@ -50,7 +51,7 @@ namespace Android.App
             ExternalDir = DataDir.TrimEnd('/') + "-external";
             Directory.CreateDirectory(DataDir);
             Directory.CreateDirectory(ExternalDir);
-            Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null;
+            Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null; SnackbarAction = null;
             Loop = new UiLoop();
             ResourceTable.Load(appAssembly);
             App = new Application();
@@ -159,6 +160,21 @@ namespace Android.App
             var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
             if (list == null) throw new HostCommandException(listIdName + " is not a list");
             list.RowAt(n).PerformClick();
+        });
+
+        public static void LongRow(string listIdName, int n) => Run(() =>
+        {
+            var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
+            if (list == null) throw new HostCommandException(listIdName + " is not a list");
+            list.RowAt(n).PerformLongClick();
+        });
+
+        // Taps the action of the last snackbar shown.
+        public static void Snackbar() => Run(() =>
+        {
+            var action = SnackbarAction ?? throw new HostCommandException("no snackbar action shown");
+            SnackbarAction = null;
+            action();
         });
 
         public static void Button(string which) => Run(() =>
@@ -282,12 +298,14 @@ namespace Android.App
                         case "tap": Tap(p[1]); break;
                         case "longtap": LongTap(p[1]); break;
                         case "row": Row(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
+                        case "longrow": LongRow(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
                         case "button": Button(p[1]); break;
+                        case "snackbar": Snackbar(); break;
                         case "item": Item(int.Parse(p[1], CultureInfo.InvariantCulture)); break;
                         case "menu": Menu(line.Substring(4).Trim()); break;
                         case "date": Date(DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
                         case "back": Back(); break;
-                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
+                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, longrow <list id> <n>, snackbar, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
                     }
                 }
                 catch (Exception e) when (e is HostCommandException || e is IndexOutOfRangeException || e is FormatException)

@@ -30,10 +30,16 @@ namespace Google.Android.Material.Snackbar
         public const int LengthShort = -1;
         public const int LengthLong = 0;
         readonly string text;
+        readonly View view;
         string action;
-        Snackbar(string text) { this.text = text; }
-        public static Snackbar Make(View view, string text, int duration) { return new Snackbar(text); }
-        public Snackbar SetAction(string text, Action<View> clickHandler) { action = text; return this; }
-        public void Show() { global::Android.App.Host.Message("snackbar: " + text + (action != null ? " [" + action + "]" : "")); }
+        Action<View> handler;
+        Snackbar(View view, string text) { this.view = view; this.text = text; }
+        public static Snackbar Make(View view, string text, int duration) { return new Snackbar(view, text); }
+        public Snackbar SetAction(string text, Action<View> clickHandler) { action = text; handler = clickHandler; return this; }
+        public void Show()
+        {
+            global::Android.App.Host.Message("snackbar: " + text + (action != null ? " [" + action + "]" : ""));
+            if (handler != null) global::Android.App.Host.SnackbarAction = () => handler(view);
+        }
     }
 }
