@@ -46,7 +46,7 @@ namespace Android.Content
 
     public class ContentResolver : Java.Lang.Object
     {
-        public Stream OpenInputStream(Android.Net.Uri uri) { return File.OpenRead(uri.Path ?? uri.ToString()); }
+        public Stream OpenInputStream(Android.Net.Uri uri) { return new FileStream(uri.Path ?? uri.ToString(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete); }
     }
 
     public class ActivityNotFoundException : Java.Lang.Exception

@@ -55,6 +55,8 @@ namespace Java.IO
     public abstract class OutputStream : Java.Lang.Object
     {
         protected Stream Stream;
+        // Java opens files without locking them.
+        internal const FileShare Shared = FileShare.ReadWrite | FileShare.Delete;
         public void Write(byte[] buffer, int offset, int count) { Stream.Write(buffer, offset, count); }
         public void Close() { Stream.Dispose(); }
         public override void Dispose() { Stream?.Dispose(); }
@@ -66,15 +68,15 @@ namespace Java.IO
         public FileInputStream(File file)
         {
             if (!System.IO.File.Exists(file.AbsolutePath)) throw new FileNotFoundException(file.AbsolutePath);
-            Stream = System.IO.File.OpenRead(file.AbsolutePath);
+            Stream = new FileStream(file.AbsolutePath, FileMode.Open, FileAccess.Read, OutputStream.Shared);
         }
     }
 
     public class FileOutputStream : OutputStream
     {
-        public FileOutputStream(FileDescriptor fd) { Stream = System.IO.File.Create(fd.Path); }
-        public FileOutputStream(File file) { Stream = System.IO.File.Create(file.AbsolutePath); }
-        public FileOutputStream(string path) { Stream = System.IO.File.Create(path); }
+        public FileOutputStream(FileDescriptor fd) : this(fd.Path) { }
+        public FileOutputStream(File file) : this(file.AbsolutePath) { }
+        public FileOutputStream(string path) { Stream = new FileStream(path, FileMode.Create, FileAccess.Write, Shared); }
     }
 }
 
