@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.App;
 using Miratix.Core;
 using Xunit;
@@ -17,28 +18,36 @@ namespace Miratix.Tests
             Host.Start(typeof(MainActivity).Assembly, TestHome.Folder);
         }
 
-        // Names a broker and a trade set-up with its details in Settings, then goes back.
+        // Names a broker in Settings, then goes back.
         static void SaveSettings()
         {
             Drawer("Settings");
             Host.Type("setbroker1", "Alpha Securities");
-            Host.Type("setsetup1", "Breakout");
-            Host.Type("setdetail1", "Buy above resistance");
             Host.Tap("btnsavesettings");
             Host.Back();
         }
 
         [Fact]
-        public void SetupSavedInSettingsIsOfferedOnTheJournal()
+        public void BrokerSavedInSettingsIsOfferedWhenSavingATrade()
         {
+            // The free version saves only while fewer than 3 trades are closed.
+            foreach (StockList closed in Manager.GetStocks().Where(st => st.Gainlossstatus != "open"))
+            {
+                Manager.DeleteStock(closed.ID);
+            }
             Start();
             SaveSettings();
+            Host.Tap("btnoption");
+            Host.Menu("New");
+            Host.Button("positive");
             Host.Tap("btndown");
-            Host.Tap("btnsetup");
-            Assert.Contains("item 0: Breakout", Host.Screen());
-            Host.Item(0);
-            Host.Tap("tvsetup");
-            Assert.Contains("message: Buy above resistance", Host.Screen());
+            Host.Type("tvstockcode", "SET1");
+            Host.Back();
+            Host.Type("buyshares1", "1000");
+            Host.Type("buyprice1", "10");
+            Host.Tap("btnoption");
+            Host.Menu("Save");
+            Assert.Contains("item 0: Alpha Securities", Host.Screen());
         }
 
         [Fact]
