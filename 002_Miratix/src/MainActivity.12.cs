@@ -10,7 +10,6 @@ using Android.Views;
 using Android.Net;
 using Android.Graphics;
 using Android.Text;
-using Android.Graphics.Drawables;
 using Android.Database;
 using AndroidX.Core.Content;
 using Android.Util;

@@ -18,7 +18,6 @@ using AndroidX.CoordinatorLayout.Widget;
 using Mono.Data.Sqlite;
 using Android.Database;
 using Android.Content.Res;
-using Android.Graphics.Drawables;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Android.Runtime;

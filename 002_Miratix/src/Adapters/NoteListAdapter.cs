@@ -1,6 +1,5 @@
 using Android.App;
 using Android.Content;
-using Android.Graphics.Drawables;
 using Android.Net;
 using Android.Views;
 using Android.Widget;

@@ -55,6 +55,5 @@ namespace AndroidX.Core.View
     public static class GravityCompat
     {
         public const int Start = (int)GravityFlags.Start;
-        public const int End = (int)GravityFlags.End;
     }
 }

@@ -16,8 +16,6 @@ namespace AndroidX.RecyclerView.Widget
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public virtual int GetItemViewType(int position) { return 0; }
             public void NotifyDataSetChanged() { Owner?.Rebuild(); }
-            public void NotifyItemChanged(int position) { Owner?.Rebuild(); }
-            public void NotifyItemRemoved(int position) { Owner?.Rebuild(); }
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -26,14 +24,12 @@ namespace AndroidX.RecyclerView.Widget
             public View ItemView { get; }
             internal int Position = -1;
             public int AdapterPosition => Position;
-            public int LayoutPosition => Position;
         }
 
         public abstract class LayoutManager : Java.Lang.Object { }
 
         internal readonly List<View> Rows = new List<View>();
         public RecyclerView(Context context) : base(context) { }
-        public Adapter GetAdapter() { return adapter; }
         Adapter adapter;
 
         public void SetLayoutManager(LayoutManager layout) { }
@@ -66,8 +62,6 @@ namespace AndroidX.RecyclerView.Widget
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
         public LinearLayoutManager(Context context) { }
-        public bool ReverseLayout { get; set; }
-        public bool StackFromEnd { get; set; }
     }
 }
 
@@ -94,11 +88,8 @@ namespace AndroidX.DrawerLayout.Widget
         public DrawerLayout(Context context) : base(context) { }
         internal bool Open;
         public void OpenDrawer(int gravity) { Open = true; }
-        public void OpenDrawer(View drawerView) { Open = true; }
         public void CloseDrawer(View drawerView) { Open = false; }
-        public void CloseDrawer(int gravity) { Open = false; }
         public void CloseDrawers() { Open = false; }
         public bool IsDrawerOpen(View drawer) { return Open; }
-        public bool IsDrawerOpen(int gravity) { return Open; }
     }
 }

@@ -11,13 +11,8 @@ namespace Android.App
     {
         public string Label { get; set; }
         public string Theme { get; set; }
-        public string Icon { get; set; }
         public bool MainLauncher { get; set; }
-        public bool Exported { get; set; }
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
-        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
-        public bool NoHistory { get; set; }
     }
 
     public class Application : ContextWrapper
@@ -33,10 +28,7 @@ namespace Android.App
         public Window Window { get; } = new Window();
         public View CurrentFocus { get; private set; }
         public LayoutInflater LayoutInflater => new LayoutInflater(this);
-        public MenuInflater MenuInflater { get; } = new MenuInflater();
         public FragmentManager FragmentManager { get; } = new FragmentManager();
-        public Activity Parent => null;
-        public bool IsFinishing { get; private set; }
         internal View Root { get; private set; }
         internal bool Resumed { get; private set; }
         Menu optionsMenu;
@@ -45,7 +37,6 @@ namespace Android.App
         protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnNewIntent(Intent intent) { }
         public virtual void OnBackPressed() { Finish(); }
@@ -57,7 +48,7 @@ namespace Android.App
         internal void CallStart() { OnStart(); }
         internal void CallResume() { Resumed = true; OnResume(); }
         internal void CallPause() { Resumed = false; OnPause(); }
-        internal void CallDestroy() { OnStop(); OnDestroy(); }
+        internal void CallDestroy() { OnDestroy(); }
 
         public void SetContentView(int layoutResID) { SetContentView(ResourceTable.Inflate(this, layoutResID)); }
         public void SetContentView(View view) { Root = view; optionsMenu = null; }
@@ -65,8 +56,7 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View { return (T)Root?.FindViewById(id); }
         public View FindViewById(int id) { return Root?.FindViewById(id); }
 
-        public void Finish() { IsFinishing = true; Host.Finish(this); }
-        public void FinishAffinity() { foreach (var a in Host.Stack.ToArray()) a.Finish(); }
+        public void Finish() { Host.Finish(this); }
 
         public void RunOnUiThread(Action action)
         {
@@ -96,13 +86,5 @@ namespace Android.App
             if (optionsMenu == null) { optionsMenu = new Menu(); OnCreateOptionsMenu(optionsMenu); }
             OnOptionsItemSelected(optionsMenu.ByTitle(title));
         }
-
-        public void InvalidateOptionsMenu() { optionsMenu = null; }
     }
-}
-
-namespace Android.Content.PM
-{
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
-    [System.Flags] public enum ConfigChanges { Orientation = 128, ScreenSize = 1024, Keyboard = 16, KeyboardHidden = 32 }
 }

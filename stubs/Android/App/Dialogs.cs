@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public class Dialog : Java.Lang.Object
     {
         internal readonly Dictionary<int, (string text, Action<int> run)> Buttons = new Dictionary<int, (string, Action<int>)>();
         internal Activity Owner;
@@ -18,35 +18,26 @@ namespace Android.App
         internal Action<int> ItemPicked;
         public View ContentView { get; private set; }
         public bool Cancelable { get; private set; } = true;
-        public bool IsShowing { get; private set; }
-        public event EventHandler DismissEvent;
-        public event EventHandler CancelEvent;
+        bool showing;
 
-        public void SetTitle(string title) { Title = title; }
-        public void SetMessage(string message) { MessageText = message; }
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetContentView(View view) { ContentView = view; }
-        public void SetContentView(int layoutResID) { ContentView = ResourceTable.Inflate(Context, layoutResID); }
-        public T FindViewById<T>(int id) where T : View { return (T)ContentView?.FindViewById(id); }
-        public Window Window { get; } = new Window();
 
         public virtual void Show()
         {
-            if (IsShowing) return;
-            IsShowing = true;
+            if (showing) return;
+            showing = true;
             Host.Dialogs.Add(this);
         }
 
         public void Dismiss()
         {
-            if (!IsShowing) return;
-            IsShowing = false;
+            if (!showing) return;
+            showing = false;
             Host.Dialogs.Remove(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
-        public void Cancel() { CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
-        public void Hide() { Dismiss(); }
+        internal void Cancel() { Dismiss(); }
 
         internal string[] ButtonTexts()
         {
@@ -119,26 +110,14 @@ namespace Android.App
     {
         public interface IOnDateSetListener { void OnDateSet(Android.Widget.DatePicker view, int year, int month, int dayOfMonth); }
 
-        public class DateSetEventArgs : EventArgs
-        {
-            public DateSetEventArgs(DateTime date) { Date = date; }
-            public DateTime Date { get; }
-        }
-
         public Android.Widget.DatePicker DatePicker { get; }
 
-        public DatePickerDialog(Context context, EventHandler<DateSetEventArgs> callBack, int year, int monthOfYear, int dayOfMonth) : base(context)
+        public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int monthOfYear, int dayOfMonth) : base(context)
         {
             DatePicker = new Android.Widget.DatePicker(context);
             UpdateDate(year, monthOfYear, dayOfMonth);
-            Buttons[-1] = ("OK", w => callBack?.Invoke(this, new DateSetEventArgs(DatePicker.DateTime)));
-            Buttons[-2] = ("Cancel", null);
-        }
-
-        public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int monthOfYear, int dayOfMonth)
-            : this(context, (EventHandler<DateSetEventArgs>)null, year, monthOfYear, dayOfMonth)
-        {
             Buttons[-1] = ("OK", w => listener?.OnDateSet(DatePicker, DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth));
+            Buttons[-2] = ("Cancel", null);
         }
 
         public void UpdateDate(int year, int month, int dayOfMonth) { DatePicker.UpdateDate(year, month, dayOfMonth); Title = "date " + DatePicker.DateTime.ToString("yyyy-MM-dd"); }
@@ -146,25 +125,15 @@ namespace Android.App
 
     public class FragmentManager : Java.Lang.Object { }
 
-    public class Fragment : Java.Lang.Object
+    public class DialogFragment : Java.Lang.Object
     {
-        public Activity Activity { get; internal set; }
-        public virtual void OnCreate(Android.OS.Bundle savedInstanceState) { }
-    }
-
-    public class DialogFragment : Fragment
-    {
-        public Dialog Dialog { get; private set; }
+        public Activity Activity { get; private set; }
         public virtual Dialog OnCreateDialog(Android.OS.Bundle savedInstanceState) { return new Dialog(Activity); }
 
         public void Show(FragmentManager manager, string tag)
         {
             Activity = Host.Top;
-            OnCreate(null);
-            Dialog = OnCreateDialog(null);
-            Dialog.Show();
+            OnCreateDialog(null).Show();
         }
-
-        public void Dismiss() { Dialog?.Dismiss(); }
     }
 }

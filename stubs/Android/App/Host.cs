@@ -61,12 +61,16 @@ namespace Android.App
 
         public static void Message(string text) { lock (messages) messages.Add(text); }
 
+        // Time the UI loop's clock moves on with each command (a user's step), for delayed posts.
+        public const int CommandMillis = 1000;
+
         // Runs one host action on the UI thread, then pumps the loop until idle; app exceptions are reported.
         public static void Run(Action action)
         {
             var previous = SynchronizationContext.Current;
             Loop.Attach();
-            try { action(); Loop.RunUntilIdle(); }
+            Loop.Advance(CommandMillis);
+            try { Loop.RunUntilIdle(); action(); Loop.RunUntilIdle(); }
             catch (HostCommandException) { throw; }
             catch (Exception e) { Message("app error: " + (e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e)); }
             finally { SynchronizationContext.SetSynchronizationContext(previous); }

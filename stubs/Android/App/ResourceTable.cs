@@ -128,8 +128,6 @@ namespace Android.App
             {
                 string text = (string)e.Attribute(A + "text");
                 if (text != null) tv.SetTextSilently(Resolve(text));
-                string hint = (string)e.Attribute(A + "hint");
-                if (hint != null) tv.Hint = Resolve(hint);
             }
             if (view is Google.Android.Material.Navigation.NavigationView nav)
             {

@@ -10,8 +10,7 @@ namespace Android.App
     {
         readonly object gate = new object();
         readonly List<(long due, long seq, Action run)> queue = new List<(long, long, Action)>();
-        readonly Stopwatch clock = Stopwatch.StartNew();
-        long seq;
+        long now, seq;
         int pending;
         public Thread Thread { get; private set; }
 
@@ -23,7 +22,7 @@ namespace Android.App
 
         public void Enqueue(Action run, long delayMillis = 0)
         {
-            lock (gate) { queue.Add((clock.ElapsedMilliseconds + Math.Max(0, delayMillis), seq++, run)); Monitor.PulseAll(gate); }
+            lock (gate) { queue.Add((now + Math.Max(0, delayMillis), seq++, run)); Monitor.PulseAll(gate); }
         }
 
         public override void Post(SendOrPostCallback d, object state) { Enqueue(() => d(state)); }
@@ -40,6 +39,10 @@ namespace Android.App
         public override void OperationStarted() { Interlocked.Increment(ref pending); }
         public override void OperationCompleted() { Interlocked.Decrement(ref pending); lock (gate) Monitor.PulseAll(gate); }
 
+        // The loop's clock moves only when the host says time has passed (one step per command), so delayed
+        // posts run in the same order whatever the speed of the machine or of the typing.
+        public void Advance(long millis) { lock (gate) now += millis; }
+
         // Runs every due item; waits while async work started on the loop is still running (up to the limit).
         public void RunUntilIdle(int waitLimitMillis = 15000)
         {
@@ -49,7 +52,6 @@ namespace Android.App
                 Action next = null;
                 lock (gate)
                 {
-                    long now = clock.ElapsedMilliseconds;
                     int best = -1;
                     for (int i = 0; i < queue.Count; i++)
                         if (queue[i].due <= now && (best < 0 || queue[i].seq < queue[best].seq)) best = i;

@@ -13,7 +13,6 @@ namespace Android.Content
     {
         public const string InputMethodService = "input_method";
         public const string PrintService = "print";
-        public const string ConnectivityService = "connectivity";
 
         protected Context() { }
 
@@ -46,7 +45,11 @@ namespace Android.Content
 
     public class ContentResolver : Java.Lang.Object
     {
-        public Stream OpenInputStream(Android.Net.Uri uri) { return File.OpenRead(uri.Path ?? uri.ToString()); }
+        public Stream OpenInputStream(Android.Net.Uri uri)
+        {
+            string s = uri.ToString();
+            return File.OpenRead(s.StartsWith("file://") ? new System.Uri(s).LocalPath : s);
+        }
     }
 
     public class ActivityNotFoundException : Java.Lang.Exception
@@ -58,10 +61,7 @@ namespace Android.Content
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ExtraText = "android.intent.extra.TEXT";
-        public const string ExtraSubject = "android.intent.extra.SUBJECT";
-        public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
 
@@ -77,46 +77,22 @@ namespace Android.Content
         public Android.Net.Uri Data { get; set; }
         public string Type { get; private set; }
         public ICollection<string> Categories { get; } = new List<string>();
-        public ActivityFlags Flags { get; private set; }
 
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
         public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, long value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, double value) { extras[name] = value; return this; }
-        public Intent PutExtra(string name, string[] value) { extras[name] = value; return this; }
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }
         public Intent SetAction(string action) { Action = action; return this; }
-        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 
-        public string GetStringExtra(string name) { return extras.TryGetValue(name, out var v) ? v as string : null; }
         public int GetIntExtra(string name, int defaultValue) { return extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue; }
-        public bool GetBooleanExtra(string name, bool defaultValue) { return extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue; }
-        public long GetLongExtra(string name, long defaultValue) { return extras.TryGetValue(name, out var v) && v is long l ? l : defaultValue; }
-        public bool HasExtra(string name) { return extras.ContainsKey(name); }
-
-        public static Intent CreateChooser(Intent target, string title) { return target; }
 
         public override string ToString()
         {
             string s = Action + (Data != null ? " " + Data : "") + (Type != null ? " type=" + Type : "");
-            foreach (var e in extras) s += " " + e.Key + "=" + (e.Value is string[] a ? string.Join(",", a) : e.Value);
+            foreach (var e in extras) s += " " + e.Key + "=" + e.Value;
             return s;
         }
     }
-
-    [Flags]
-    public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, ClearTask = 32768, NoHistory = 1073741824 }
-
-    public interface IDialogInterface
-    {
-        void Dismiss();
-        void Cancel();
-    }
-
-    public interface IDialogInterfaceOnClickListener { void OnClick(IDialogInterface dialog, int which); }
 
     public class DialogClickEventArgs : EventArgs
     {
@@ -127,11 +103,8 @@ namespace Android.Content
     public interface ISharedPreferencesEditor
     {
         ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor PutLong(string key, long value);
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
-        ISharedPreferencesEditor Remove(string key);
         ISharedPreferencesEditor Clear();
         bool Commit();
         void Apply();
@@ -140,11 +113,8 @@ namespace Android.Content
     public interface ISharedPreferences
     {
         string GetString(string key, string defValue);
-        int GetInt(string key, int defValue);
         long GetLong(string key, long defValue);
         bool GetBoolean(string key, bool defValue);
-        float GetFloat(string key, float defValue);
-        bool Contains(string key);
         ISharedPreferencesEditor Edit();
     }
 
@@ -172,21 +142,14 @@ namespace Android.Content
             foreach (var e in XDocument.Load(path).Root.Elements())
             {
                 string k = (string)e.Attribute("name"), v = (string)e.Attribute("value") ?? e.Value;
-                values[k] = e.Name.LocalName switch
-                {
-                    "int" => int.Parse(v), "long" => long.Parse(v), "boolean" => bool.Parse(v),
-                    "float" => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture), _ => (object)v
-                };
+                values[k] = e.Name.LocalName switch { "long" => long.Parse(v), "boolean" => bool.Parse(v), _ => (object)v };
             }
         }
 
         T Get<T>(string key, T def) { lock (values) return values.TryGetValue(key, out var v) ? (T)v : def; }
         public string GetString(string key, string defValue) { return Get(key, defValue); }
-        public int GetInt(string key, int defValue) { return Get(key, defValue); }
         public long GetLong(string key, long defValue) { return Get(key, defValue); }
         public bool GetBoolean(string key, bool defValue) { return Get(key, defValue); }
-        public float GetFloat(string key, float defValue) { return Get(key, defValue); }
-        public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
         public ISharedPreferencesEditor Edit() { return new Editor(this); }
 
         void Save(Dictionary<string, object> changes, bool clear)
@@ -197,8 +160,7 @@ namespace Android.Content
                 foreach (var c in changes) { if (c.Value == null) values.Remove(c.Key); else values[c.Key] = c.Value; }
                 var root = new XElement("map", values.Select(kv => kv.Value is string s
                     ? new XElement("string", new XAttribute("name", kv.Key), s)
-                    : new XElement(kv.Value is int ? "int" : kv.Value is long ? "long" : kv.Value is bool ? "boolean" : "float",
-                        new XAttribute("name", kv.Key), new XAttribute("value", Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture).ToLowerInvariant()))));
+                    : new XElement(kv.Value is long ? "long" : "boolean", new XAttribute("name", kv.Key), new XAttribute("value", kv.Value.ToString().ToLowerInvariant()))));
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 new XDocument(root).Save(path);
             }
@@ -211,11 +173,8 @@ namespace Android.Content
             bool clear;
             public Editor(SharedPreferences prefs) { this.prefs = prefs; }
             public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor PutInt(string key, int value) { changes[key] = value; return this; }
             public ISharedPreferencesEditor PutLong(string key, long value) { changes[key] = value; return this; }
             public ISharedPreferencesEditor PutBoolean(string key, bool value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor PutFloat(string key, float value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor Remove(string key) { changes[key] = null; return this; }
             public ISharedPreferencesEditor Clear() { clear = true; return this; }
             public bool Commit() { prefs.Save(changes, clear); changes.Clear(); clear = false; return true; }
             public void Apply() { Commit(); }

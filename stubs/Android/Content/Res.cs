@@ -21,10 +21,8 @@ namespace Android.Content.Res
 
     public class ColorStateList : Java.Lang.Object
     {
-        public ColorStateList(int color) { DefaultColor = color; }
         public ColorStateList(int[][] states, int[] colors) { DefaultColor = colors.Length > 0 ? colors[0] : 0; }
         public int DefaultColor { get; }
-        public static ColorStateList ValueOf(Android.Graphics.Color color) { return new ColorStateList(color.ToArgb()); }
     }
 }
 
@@ -32,21 +30,17 @@ namespace Android.Content.PM
 {
     public enum Permission { Denied = -1, Granted = 0 }
     public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
-    public enum PackageInfoFlags { Activities = 1, MetaData = 128 }
 
     public class PackageInfo : Java.Lang.Object
     {
         public string VersionName { get; set; } = "1.0";
-        public int VersionCode { get; set; } = 1;
-        public string PackageName { get; set; }
     }
 
     public class ResolveInfo : Java.Lang.Object { }
 
     public class PackageManager : Java.Lang.Object
     {
-        public PackageInfo GetPackageInfo(string packageName, int flags) { return new PackageInfo { PackageName = packageName }; }
-        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) { return new PackageInfo { PackageName = packageName }; }
+        public PackageInfo GetPackageInfo(string packageName, int flags) { return new PackageInfo(); }
         // No other app is installed on the host, so no activity answers an outside intent.
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) { return new List<ResolveInfo>(); }
     }

@@ -3,7 +3,6 @@ namespace Android.Database.Sqlite
 {
     public class SQLiteException : Java.Lang.Exception
     {
-        public SQLiteException() { }
         public SQLiteException(string message) : base(message) { }
     }
 }

@@ -27,8 +27,6 @@ namespace Google.Android.Material.Snackbar
     public class Snackbar : Java.Lang.Object
     {
         public const int LengthIndefinite = -2;
-        public const int LengthShort = -1;
-        public const int LengthLong = 0;
         readonly string text;
         string action;
         Snackbar(string text) { this.text = text; }

@@ -1,4 +1,4 @@
-// Stand-in for Android.Graphics: Color as a plain ARGB value, paint flags, typefaces and bitmaps the app names.
+// Stand-in for Android.Graphics: Color as a plain ARGB value, and paint flags.
 using System;
 using System.Globalization;
 
@@ -8,7 +8,6 @@ namespace Android.Graphics
     {
         readonly int argb;
         public Color(int argb) { this.argb = argb; }
-        public Color(byte r, byte g, byte b) { argb = unchecked((int)0xFF000000) | r << 16 | g << 8 | b; }
         public int ToArgb() { return argb; }
         public static implicit operator int(Color c) { return c.argb; }
 
@@ -31,31 +30,8 @@ namespace Android.Graphics
         public static Color ForestGreen => Rgb(0x228B22);
         public static Color DarkGoldenrod => Rgb(0xB8860B);
         public static Color SteelBlue => Rgb(0x4682B4);
-        public static Color Transparent => new Color(0);
-
-        public override string ToString() { return "#" + argb.ToString("X8"); }
     }
 
     [Flags]
-    public enum PaintFlags { AntiAlias = 1, UnderlineText = 8, StrikeThruText = 16 }
-
-    public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
-
-    public class Typeface : Java.Lang.Object
-    {
-        public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) { return new Typeface(); }
-    }
-
-    public class Bitmap : Java.Lang.Object { }
-}
-
-namespace Android.Graphics.Drawables
-{
-    public class Drawable : Java.Lang.Object { }
-
-    public class ColorDrawable : Drawable
-    {
-        public ColorDrawable(Color color) { Color = color; }
-        public Color Color { get; }
-    }
+    public enum PaintFlags { UnderlineText = 8 }
 }

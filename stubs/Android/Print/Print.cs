@@ -12,21 +12,19 @@ namespace Android.Print
         }
     }
 
-    public enum PrintContentType { Document = 0, Photo = 1, Unknown = -1 }
+    public enum PrintContentType { Document = 0 }
 
     public class PrintDocumentInfo : Java.Lang.Object
     {
         public const int PageCountUnknown = -1;
         public string Name { get; private set; }
-        public PrintContentType ContentType { get; private set; }
-        public int PageCount { get; private set; }
 
         public class Builder : Java.Lang.Object
         {
             readonly PrintDocumentInfo info = new PrintDocumentInfo();
             public Builder(string name) { info.Name = name; }
-            public Builder SetContentType(PrintContentType type) { info.ContentType = type; return this; }
-            public Builder SetPageCount(int pageCount) { info.PageCount = pageCount; return this; }
+            public Builder SetContentType(PrintContentType type) { return this; }
+            public Builder SetPageCount(int pageCount) { return this; }
             public PrintDocumentInfo Build() { return info; }
         }
     }
@@ -54,10 +52,7 @@ namespace Android.Print
 
         public abstract void OnLayout(PrintAttributes oldAttributes, PrintAttributes newAttributes, CancellationSignal cancellationSignal, LayoutResultCallback callback, Bundle extras);
         public abstract void OnWrite(PageRange[] pages, ParcelFileDescriptor destination, CancellationSignal cancellationSignal, WriteResultCallback callback);
-        public virtual void OnFinish() { }
     }
-
-    public class PrintJob : Java.Lang.Object { }
 
     public class PrintManager : Java.Lang.Object
     {
@@ -77,21 +72,19 @@ namespace Android.Print
             public override void OnWriteFailed(string error) { Error = error; }
         }
 
-        public PrintJob Print(string printJobName, PrintDocumentAdapter documentAdapter, PrintAttributes attributes)
+        public void Print(string printJobName, PrintDocumentAdapter documentAdapter, PrintAttributes attributes)
         {
             var signal = new CancellationSignal();
             var layout = new Layout();
             documentAdapter.OnLayout(null, attributes, signal, layout, null);
-            if (layout.Info == null) { Android.App.Host.Message("print failed: " + (layout.Error ?? "layout cancelled")); return null; }
+            if (layout.Info == null) { Android.App.Host.Message("print failed: " + (layout.Error ?? "layout cancelled")); return; }
             string folder = Path.Combine(Android.App.Host.DataDir, "print");
             Directory.CreateDirectory(folder);
             string name = Path.GetFileName(layout.Info.Name ?? printJobName);
             string path = Path.Combine(folder, name.EndsWith(".pdf") ? name : name + ".pdf");
             var write = new Write();
             documentAdapter.OnWrite(new[] { PageRange.AllPages }, new ParcelFileDescriptor(path), signal, write);
-            documentAdapter.OnFinish();
             Android.App.Host.Message(write.Done ? "printed: " + path : "print failed: " + write.Error);
-            return new PrintJob();
         }
     }
 }

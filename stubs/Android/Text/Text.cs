@@ -12,10 +12,4 @@ namespace Android.Text
         public int BeforeCount { get; }
         public int AfterCount { get; }
     }
-
-    public class AfterTextChangedEventArgs : EventArgs
-    {
-        public AfterTextChangedEventArgs(string text) { Editable = text; }
-        public string Editable { get; }
-    }
 }

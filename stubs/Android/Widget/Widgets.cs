@@ -14,7 +14,6 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
 
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
-        public event EventHandler<Android.Text.AfterTextChangedEventArgs> AfterTextChanged;
 
         // Every set raises TextChanged, also when the text is the same, as on Android.
         public string Text
@@ -25,26 +24,17 @@ namespace Android.Widget
                 string old = text;
                 text = value ?? "";
                 TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
-                AfterTextChanged?.Invoke(this, new Android.Text.AfterTextChangedEventArgs(text));
             }
         }
 
         internal void SetTextSilently(string value) { text = value ?? ""; }
 
         public void SetText(string value, BufferType type) { Text = value; }
-        public void SetText(int resid) { Text = Context.GetString(resid); }
-        public string Hint { get; set; }
         public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
         public void SetTextColor(Color color) { CurrentTextColor = color.ToArgb(); }
         public void SetTextColor(Android.Content.Res.ColorStateList colors) { CurrentTextColor = colors.DefaultColor; }
-        public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { TextSize = size; }
-        public float TextSize { get; set; }
         public PaintFlags PaintFlags { get; set; }
-        public Typeface Typeface { get; set; }
         public bool Clickable { get; set; }
-        public GravityFlags Gravity { get; set; }
-        public void SetTypeface(Typeface tf, TypefaceStyle style) { Typeface = tf; }
-        public void SetSelection(int index) { }
     }
 
     public class EditText : TextView
@@ -60,9 +50,6 @@ namespace Android.Widget
     public class ImageView : View
     {
         public ImageView(Context context) : base(context) { }
-        public int ImageResource { get; private set; }
-        public void SetImageResource(int resId) { ImageResource = resId; }
-        public void SetImageBitmap(Bitmap bm) { }
         public bool Clickable { get; set; }
     }
 
@@ -91,13 +78,6 @@ namespace Android.Widget
     public class ScrollView : FrameLayout
     {
         public ScrollView(Context context) : base(context) { }
-        public void FullScroll(FocusSearchDirection direction) { ScrollTo(0, 0); }
-    }
-
-    public class Switch : Button
-    {
-        public Switch(Context context) : base(context) { }
-        public bool Checked { get; set; }
     }
 
     public class DatePicker : FrameLayout
@@ -118,7 +98,6 @@ namespace Android.Widget
         readonly string text;
         Toast(string text) { this.text = text; }
         public static Toast MakeText(Context context, string text, ToastLength duration) { return new Toast(text); }
-        public static Toast MakeText(Context context, int resId, ToastLength duration) { return new Toast(context.GetString(resId)); }
         public void Show() { Android.App.Host.Message("toast: " + text); }
         public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
     }
@@ -134,18 +113,10 @@ namespace Android.Widget
 
         readonly Menu menu = new Menu();
         public PopupMenu(Context context, View anchor) { }
-        public IMenu Menu => menu;
         internal Menu Items => menu;
-        public MenuInflater MenuInflater { get; } = new MenuInflater();
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
-        public void Inflate(int menuRes) { MenuInflater.Inflate(menuRes, menu); }
+        public void Inflate(int menuRes) { Android.App.ResourceTable.InflateMenu(menuRes, menu); }
         public void Show() { Android.App.Host.OpenPopup = this; }
-        public void Dismiss() { if (Android.App.Host.OpenPopup == this) Android.App.Host.OpenPopup = null; }
         internal void Pick(string title) { MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, menu.ByTitle(title))); }
     }
-}
-
-namespace Android.Views
-{
-    public enum FocusSearchDirection { Up = 33, Down = 130 }
 }

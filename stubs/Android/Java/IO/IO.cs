@@ -8,12 +8,9 @@ namespace Java.IO
         public static readonly string Separator = "/";
         public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
         public File(string parent, string child) : this(System.IO.Path.Combine(parent, child)) { }
-        public File(File parent, string child) : this(System.IO.Path.Combine(parent.AbsolutePath, child)) { }
         public string AbsolutePath { get; }
         public string Path => AbsolutePath;
-        public string Name => System.IO.Path.GetFileName(AbsolutePath);
         public bool Exists() { return System.IO.File.Exists(AbsolutePath) || Directory.Exists(AbsolutePath); }
-        public bool IsDirectory => Directory.Exists(AbsolutePath);
         public bool Mkdir() { if (Exists()) return false; Directory.CreateDirectory(AbsolutePath); return true; }
         public bool Mkdirs() { return Mkdir(); }
         public bool Delete()
@@ -33,7 +30,6 @@ namespace Java.IO
 
     public class IOException : Java.Lang.Exception
     {
-        public IOException() { }
         public IOException(string message) : base(message) { }
     }
 

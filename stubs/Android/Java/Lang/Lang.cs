@@ -16,7 +16,6 @@ namespace Java.Lang
     {
         public Integer(int value) { Value = value; }
         public int Value { get; }
-        public int IntValue() { return Value; }
         public static explicit operator Integer(int value) { return new Integer(value); }
         public override string ToString() { return Value.ToString(); }
     }
@@ -35,25 +34,9 @@ namespace Java.Lang
         public Exception(string message) : base(message) { }
     }
 
-    public class RuntimeException : Exception
+    public class IllegalStateException : Exception
     {
-        public RuntimeException() { }
-        public RuntimeException(string message) : base(message) { }
-    }
-
-    public class IllegalStateException : RuntimeException
-    {
-        public IllegalStateException() { }
         public IllegalStateException(string message) : base(message) { }
-    }
-
-    public interface IRunnable { void Run(); }
-
-    public class Runnable : Object, IRunnable
-    {
-        readonly Action action;
-        public Runnable(Action action) { this.action = action; }
-        public void Run() { action(); }
     }
 
     // A Java thread of the app: its body is queued on the host's one UI loop.
@@ -61,7 +44,6 @@ namespace Java.Lang
     {
         readonly Action body;
         public Thread(Action body) { this.body = body; }
-        public Thread(IRunnable runnable) { body = runnable.Run; }
         public void Start() { Android.App.Host.Loop.Enqueue(body); }
     }
 }
