@@ -17,7 +17,7 @@ namespace Android.Content
         protected Context() { }
 
         public virtual Context ApplicationContext => Android.App.Host.App;
-        public Android.Content.Res.Resources Resources { get; } = new Android.Content.Res.Resources();
+        internal Android.Content.Res.Resources Resources { get; } = new Android.Content.Res.Resources();
         public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
         public Java.IO.File FilesDir => new Java.IO.File(Directory.CreateDirectory(Path.Combine(Android.App.Host.DataDir, "files")).FullName);
         public string PackageName => "com.example.miratix";

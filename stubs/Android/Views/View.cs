@@ -28,6 +28,7 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public bool Focusable { get; set; }
+        public bool Clickable { get; set; }
         public IViewParent Parent { get; internal set; }
         public int BackgroundColor { get; private set; }
         public int BackgroundResource { get; private set; }

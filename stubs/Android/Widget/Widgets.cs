@@ -34,7 +34,6 @@ namespace Android.Widget
         public void SetTextColor(Color color) { CurrentTextColor = color.ToArgb(); }
         public void SetTextColor(Android.Content.Res.ColorStateList colors) { CurrentTextColor = colors.DefaultColor; }
         public PaintFlags PaintFlags { get; set; }
-        public bool Clickable { get; set; }
     }
 
     public class EditText : TextView
@@ -50,7 +49,6 @@ namespace Android.Widget
     public class ImageView : View
     {
         public ImageView(Context context) : base(context) { }
-        public bool Clickable { get; set; }
     }
 
     public class ImageButton : ImageView
@@ -66,13 +64,11 @@ namespace Android.Widget
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context) { }
-        public bool Clickable { get; set; }
     }
 
     public class RelativeLayout : ViewGroup
     {
         public RelativeLayout(Context context) : base(context) { }
-        public bool Clickable { get; set; }
     }
 
     public class ScrollView : FrameLayout
