@@ -138,6 +138,15 @@ namespace Android.App
         public static void Tap(string idName) => Run(() => { var v = Find(idName); if (v.Focusable) v.RequestFocus(); v.PerformClick(); });
         public static void LongTap(string idName) => Run(() => Find(idName).PerformLongClick());
 
+        // The user scrolls a view to y, or drags a finger on it from one y to another.
+        public static void Scroll(string idName, int y) => Run(() => { var v = Find(idName); v.ScrollY = y; v.ViewTreeObserver.RaiseScrollChanged(v); });
+        public static void Drag(string idName, float fromY, float toY) => Run(() =>
+        {
+            var v = Find(idName);
+            foreach (var e in new[] { (MotionEventActions.Down, fromY), (MotionEventActions.Move, toY), (MotionEventActions.Up, toY) })
+                v.DispatchTouchEvent(new MotionEvent(e.Item1, e.Item2));
+        });
+
         public static void Row(string listIdName, int n) => Run(() =>
         {
             var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
@@ -271,7 +280,9 @@ namespace Android.App
                         case "menu": Menu(line.Substring(4).Trim()); break;
                         case "date": Date(DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
                         case "back": Back(); break;
-                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
+                        case "scroll": Scroll(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
+                        case "drag": { var y = p[2].Split(' '); Drag(p[1], float.Parse(y[0], CultureInfo.InvariantCulture), float.Parse(y[1], CultureInfo.InvariantCulture)); break; }
+                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, scroll <id> <y>, drag <id> <from y> <to y>, quit"); continue;
                     }
                 }
                 catch (Exception e) when (e is HostCommandException || e is IndexOutOfRangeException || e is FormatException)

@@ -98,11 +98,12 @@ namespace Android.Views
 
     public class IBinder : Java.Lang.Object { }
 
-    // The host has no scrolling, so the handlers are kept and never called.
+    // The host raises ScrollChanged when the user scrolls a view.
     public class ViewTreeObserver : Java.Lang.Object
     {
         EventHandler scrollChanged;
         public event EventHandler ScrollChanged { add { scrollChanged += value; } remove { scrollChanged -= value; } }
+        internal void RaiseScrollChanged(View v) { scrollChanged?.Invoke(v, EventArgs.Empty); }
     }
 
     public partial class ViewGroup : View, IViewParent
