@@ -390,17 +390,14 @@ namespace Miratix.Tests
         public void J13_BackTwiceLeavesAndCardBarFollowsScrollAndDrag()
         {
             Start();
-            var cardbar = Host.Top.FindViewById<View>(Resource.Id.cardbar);
-            var scroll = Host.Top.FindViewById<ScrollView>(Resource.Id.scrollview);
-            var panel = Host.Top.FindViewById<View>(Resource.Id.stocky1);
-            cardbar.Height = 120; // as laid out on a device
-            Host.Run(() => scroll.ScrollTo(0, 300));
+            Host.Top.FindViewById<View>(Resource.Id.cardbar).Height = 120; // as laid out on a device
+            Host.Scroll("scrollview", 300);
             Assert.False(Shown(Resource.Id.cardbar));
-            Host.Run(() => scroll.ScrollTo(0, 0));
+            Host.Scroll("scrollview", 0);
             Assert.True(Shown(Resource.Id.cardbar));
-            Host.Run(() => { panel.DispatchTouch(new MotionEvent(MotionEventActions.Down, 0, 500)); panel.DispatchTouch(new MotionEvent(MotionEventActions.Move, 0, 400)); });
+            Host.Drag("stocky1", 500, 400);
             Assert.False(Shown(Resource.Id.cardbar));
-            Host.Run(() => panel.DispatchTouch(new MotionEvent(MotionEventActions.Move, 0, 480)));
+            Host.Drag("stocky1", 400, 480);
             Assert.True(Shown(Resource.Id.cardbar));
 
             Host.Screen();
