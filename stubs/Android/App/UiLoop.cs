@@ -10,8 +10,7 @@ namespace Android.App
     {
         readonly object gate = new object();
         readonly List<(long due, long seq, Action run)> queue = new List<(long, long, Action)>();
-        readonly Stopwatch clock = Stopwatch.StartNew();
-        long seq;
+        long now, seq;
         int pending, workers;
 
         // Threads the app starts (and pool work) carry this loop in their execution context: the loop waits while one runs.
@@ -31,7 +30,7 @@ namespace Android.App
 
         public void Enqueue(Action run, long delayMillis = 0)
         {
-            lock (gate) { queue.Add((clock.ElapsedMilliseconds + Math.Max(0, delayMillis), seq++, run)); Monitor.PulseAll(gate); }
+            lock (gate) { queue.Add((now + Math.Max(0, delayMillis), seq++, run)); Monitor.PulseAll(gate); }
         }
 
         public override void Post(SendOrPostCallback d, object state) { Enqueue(() => d(state)); }
@@ -49,6 +48,10 @@ namespace Android.App
         public override void OperationCompleted() { OperationCompleted(ref pending); }
         void OperationCompleted(ref int count) { Interlocked.Decrement(ref count); lock (gate) Monitor.PulseAll(gate); }
 
+        // The loop's clock moves only when the host says time has passed (one step per command), so delayed
+        // posts run in the same order whatever the speed of the machine or of the typing.
+        public void Advance(long millis) { lock (gate) now += millis; }
+
         // Runs every due item; waits while async work started on the loop is still running (up to the limit).
         public void RunUntilIdle(int waitLimitMillis = 15000)
         {
@@ -59,7 +62,6 @@ namespace Android.App
                 Action next = null;
                 lock (gate)
                 {
-                    long now = clock.ElapsedMilliseconds;
                     int best = -1;
                     for (int i = 0; i < queue.Count; i++)
                         if (queue[i].due <= now && (best < 0 || queue[i].seq < queue[best].seq)) best = i;
