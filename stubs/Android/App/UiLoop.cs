@@ -56,7 +56,7 @@ namespace Android.App
         public void RunUntilIdle(int waitLimitMillis = 15000)
         {
             var limit = Stopwatch.StartNew();
-            int settle = 2;  // a thread just started may not carry the context yet
+            var idle = Stopwatch.StartNew();  // a thread just started may not carry the context yet: give it a moment
             while (true)
             {
                 Action next = null;
@@ -66,10 +66,11 @@ namespace Android.App
                     for (int i = 0; i < queue.Count; i++)
                         if (queue[i].due <= now && (best < 0 || queue[i].seq < queue[best].seq)) best = i;
                     if (best >= 0) { next = queue[best].run; queue.RemoveAt(best); }
-                    else if ((Volatile.Read(ref pending) > 0 || Volatile.Read(ref workers) > 0 || settle-- > 0) && limit.ElapsedMilliseconds < waitLimitMillis) { Monitor.Wait(gate, settle >= 0 ? 1 : 20); continue; }
+                    else if ((Volatile.Read(ref pending) > 0 || Volatile.Read(ref workers) > 0 || idle.ElapsedMilliseconds < 20) && limit.ElapsedMilliseconds < waitLimitMillis) { Monitor.Wait(gate, 2); continue; }
                     else return;
                 }
                 next();
+                idle.Restart();
             }
         }
     }
