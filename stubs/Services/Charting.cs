@@ -40,6 +40,21 @@ namespace MikePhil.Charting.Charts
 
         public void SetOnChartValueSelectedListener(IOnChartValueSelectedListenerSupport l) { listener = l; }
 
+        // A tap on the chart: one x unit per bar, so the touch's x names the bar.
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            HighlightValue(e.GetX(), 0, true);
+            return true;
+        }
+
+        // What the chart would draw: each data set's bars as x, value and colour.
+        public override string ToString()
+        {
+            if (Data == null) return "(no data)";
+            return string.Join("; ", Data.DataSets.OfType<BarDataSet>().Select(s => s.Label + ": " + string.Join(" | ",
+                s.Values.Select((e, i) => "x=" + e.GetX() + " " + e.GetY().ToString("0.00") + (i < s.Colors.Count ? " #" + (s.Colors[i].IntValue() & 0xFFFFFF).ToString("X6") : "")))));
+        }
+
         /// <summary>
         /// A tap on the bar at x in the given data set: the listener gets the entry and its
         /// highlight, or OnNothingSelected when there is no such bar.
