@@ -38,8 +38,9 @@ namespace AndroidX.RecyclerView.Widget
 
         public void SetLayoutManager(LayoutManager layout) { }
         public void SetAdapter(Adapter a) { adapter = a; if (a != null) a.Owner = this; Rebuild(); }
-        public void ScrollToPosition(int position) { }
-        public void SmoothScrollToPosition(int position) { }
+        internal int ScrolledTo = -1;
+        public void ScrollToPosition(int position) { ScrolledTo = position; }
+        public void SmoothScrollToPosition(int position) { ScrolledTo = position; }
         public void ScheduleLayoutAnimation() { }
         public bool HasFixedSize { get; set; }
 

@@ -136,9 +136,18 @@ namespace Android.App
 
         public static void Row(string listIdName, int n) => Run(() =>
         {
-            var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
+            var v = Find(listIdName);
+            var list = v as AndroidX.RecyclerView.Widget.RecyclerView;
+            if (list == null && v.OnTouchEvent(new MotionEvent(MotionEventActions.Up, n, 0))) return;
             if (list == null) throw new HostCommandException(listIdName + " is not a list");
             list.RowAt(n).PerformClick();
+        });
+
+        public static void LongRow(string listIdName, int n) => Run(() =>
+        {
+            var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
+            if (list == null) throw new HostCommandException(listIdName + " is not a list");
+            list.RowAt(n).PerformLongClick();
         });
 
         public static void Button(string which) => Run(() =>
@@ -232,6 +241,7 @@ namespace Android.App
             }
             if (v is AndroidX.RecyclerView.Widget.RecyclerView rv)
             {
+                if (rv.ScrolledTo >= 0) sb.AppendLine(indent + "  scrolled to row " + rv.ScrolledTo);
                 for (int i = 0; i < rv.Rows.Count; i++) { sb.AppendLine(indent + "  row " + i + ":"); Describe(rv.Rows[i], sb, indent + "    "); }
                 return;
             }
@@ -260,14 +270,14 @@ namespace Android.App
                         case "screen": break;
                         case "type": Type(p[1], p.Length > 2 ? p[2] : ""); break;
                         case "tap": Tap(p[1]); break;
-                        case "longtap": LongTap(p[1]); break;
+                        case "longtap": if (p.Length > 2) LongRow(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); else LongTap(p[1]); break;
                         case "row": Row(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
                         case "button": Button(p[1]); break;
                         case "item": Item(int.Parse(p[1], CultureInfo.InvariantCulture)); break;
                         case "menu": Menu(line.Substring(4).Trim()); break;
                         case "date": Date(DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
                         case "back": Back(); break;
-                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
+                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, longtap <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
                     }
                 }
                 catch (Exception e) when (e is HostCommandException || e is IndexOutOfRangeException || e is FormatException)
