@@ -46,9 +46,8 @@ namespace Miratix.Adapters
 
 
            
-            // Only the click listener is registered, so OnLongClick is never called for these
-            // cards and long presses do nothing here.
             itemView.SetOnClickListener(this);     
+            itemView.SetOnLongClickListener(this);
 
         }
 
