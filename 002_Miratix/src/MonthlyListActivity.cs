@@ -444,8 +444,8 @@ namespace Miratix
                     //custom fonts
                     var url_GillSans = Common.Common.GetFilePath(this, "BOOKOS.TTF");
                     var url_GillSansB = Common.Common.GetFilePath(this, "BOOKOSB.TTF");
-                    BaseFont unicode_GillSans = BaseFont.CreateFont(url_GillSans, "UTF-8", true);
-                    BaseFont unicode_GillSansB = BaseFont.CreateFont(url_GillSansB, "UTF-8", true);
+                    BaseFont unicode_GillSans = BaseFont.CreateFont(url_GillSans, BaseFont.CP1252, true);
+                    BaseFont unicode_GillSansB = BaseFont.CreateFont(url_GillSansB, BaseFont.CP1252, true);
                     iTextSharp.text.Font fontb = new iTextSharp.text.Font(unicode_GillSansB, 13, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);
                     iTextSharp.text.Font fonts = new iTextSharp.text.Font(unicode_GillSans, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);
                     iTextSharp.text.Font fontbs = new iTextSharp.text.Font(unicode_GillSansB, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);
@@ -612,9 +612,9 @@ namespace Miratix
                     var url_GillSans = Common.Common.GetFilePath(this, "BOOKOS.TTF");
                     var url_GillSansB = Common.Common.GetFilePath(this, "BOOKOSB.TTF");
                     var url_GillSansAristo = Common.Common.GetFilePath(this, "ARISTO.ttf");
-                    BaseFont unicode_GillSans = BaseFont.CreateFont(url_GillSans, "UTF-8", true);
-                    BaseFont unicode_GillSansB = BaseFont.CreateFont(url_GillSansB, "UTF-8", true);
-                    BaseFont unicode_GillSansAristo = BaseFont.CreateFont(url_GillSansAristo, "UTF-8", true);
+                    BaseFont unicode_GillSans = BaseFont.CreateFont(url_GillSans, BaseFont.CP1252, true);
+                    BaseFont unicode_GillSansB = BaseFont.CreateFont(url_GillSansB, BaseFont.CP1252, true);
+                    BaseFont unicode_GillSansAristo = BaseFont.CreateFont(url_GillSansAristo, BaseFont.CP1252, true);
                     iTextSharp.text.Font fontb = new iTextSharp.text.Font(unicode_GillSansB, 13, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);//title
                     iTextSharp.text.Font fonts = new iTextSharp.text.Font(unicode_GillSans, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);//details
                     iTextSharp.text.Font fontbs = new iTextSharp.text.Font(unicode_GillSansB, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);//buy sell title
@@ -881,9 +881,9 @@ namespace Miratix
                     var url_GillSans = Common.Common.GetFilePath(this, "BOOKOS.TTF");
                     var url_GillSansB = Common.Common.GetFilePath(this, "BOOKOSB.TTF");
                     var url_GillSansAristo = Common.Common.GetFilePath(this, "ARISTO.ttf");
-                    BaseFont unicode_GillSans = BaseFont.CreateFont(url_GillSans, "UTF-8", true);
-                    BaseFont unicode_GillSansB = BaseFont.CreateFont(url_GillSansB, "UTF-8", true);
-                    BaseFont unicode_GillSansAristo = BaseFont.CreateFont(url_GillSansAristo, "UTF-8", true);
+                    BaseFont unicode_GillSans = BaseFont.CreateFont(url_GillSans, BaseFont.CP1252, true);
+                    BaseFont unicode_GillSansB = BaseFont.CreateFont(url_GillSansB, BaseFont.CP1252, true);
+                    BaseFont unicode_GillSansAristo = BaseFont.CreateFont(url_GillSansAristo, BaseFont.CP1252, true);
                     iTextSharp.text.Font fontb = new iTextSharp.text.Font(unicode_GillSansB, 13, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);//title
                     iTextSharp.text.Font fonts = new iTextSharp.text.Font(unicode_GillSans, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);//details
                     iTextSharp.text.Font fontbs = new iTextSharp.text.Font(unicode_GillSansB, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK);//buy sell title
