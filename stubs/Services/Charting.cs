@@ -52,7 +52,7 @@ namespace MikePhil.Charting.Charts
         {
             if (Data == null) return "(no data)";
             return string.Join("; ", Data.DataSets.OfType<BarDataSet>().Select(s => s.Label + ": " + string.Join(" | ",
-                s.Values.Select((e, i) => "x=" + e.GetX() + " " + e.GetY().ToString("0.00") + (i < s.Colors.Count ? " #" + (s.Colors[i].IntValue() & 0xFFFFFF).ToString("X6") : "")))));
+                s.Values.Select((e, i) => "x=" + e.GetX() + " " + e.GetY().ToString("0.00") + (i < s.Colors.Count ? " #" + (s.Colors[i].Value & 0xFFFFFF).ToString("X6") : "")))));
         }
 
         /// <summary>
