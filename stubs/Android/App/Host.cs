@@ -29,6 +29,7 @@ namespace Android.App
         internal static readonly List<Activity> Stack = new List<Activity>();
         internal static readonly List<Dialog> Dialogs = new List<Dialog>();
         internal static PopupMenu OpenPopup;
+        internal static Action SnackbarAction;
         static readonly List<string> messages = new List<string>();
 
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
@@ -50,7 +51,7 @@ namespace Android.App
             ExternalDir = DataDir.TrimEnd('/') + "-external";
             Directory.CreateDirectory(DataDir);
             Directory.CreateDirectory(ExternalDir);
-            Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null;
+            Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null; SnackbarAction = null;
             Loop = new UiLoop();
             ResourceTable.Load(appAssembly);
             App = new Application();
@@ -78,9 +79,18 @@ namespace Android.App
 
         internal static void StartActivity(Intent intent)
         {
-            if (intent.ComponentType == null) { Message("intent: " + intent); return; }
+            if (intent.ComponentType == null && !Deliver(intent)) { Message("intent: " + intent); return; }
             Loop.Enqueue(() =>
             {
+                var single = Stack.FirstOrDefault(a => a.GetType() == intent.ComponentType && a.GetType().GetCustomAttribute<ActivityAttribute>()?.LaunchMode == Android.Content.PM.LaunchMode.SingleTask);
+                if (single != null)
+                {
+                    foreach (var above in Stack.Skip(Stack.IndexOf(single) + 1).ToArray()) above.Finish();
+                    if (single.Resumed) single.CallPause();
+                    single.CallNewIntent(intent);
+                    if (single == Top) single.CallResume();
+                    return;
+                }
                 var below = Top;
                 below?.CallPause();
                 var act = (Activity)Activator.CreateInstance(intent.ComponentType);
@@ -90,6 +100,18 @@ namespace Android.App
                 act.CallStart();
                 act.CallResume();
             });
+        }
+
+        // An intent with no class (a browser redirect) goes to the app's activity whose intent filter takes its action and scheme.
+        static bool Deliver(Intent intent)
+        {
+            string data = intent.Data?.ToString() ?? "";
+            string scheme = data.Contains(':') ? data.Substring(0, data.IndexOf(':')) : null;
+            var target = AppAssembly?.GetTypes().FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>()
+                .Any(f => f.Actions.Contains(intent.Action) && f.DataScheme != null && f.DataScheme == scheme));
+            if (target == null) return false;
+            intent.ComponentType = target;
+            return true;
         }
 
         internal static void Finish(Activity act)
@@ -161,6 +183,14 @@ namespace Android.App
             var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
             if (list == null) throw new HostCommandException(listIdName + " is not a list");
             list.RowAt(n).PerformLongClick();
+        });
+
+        // Taps the action of the last snackbar shown.
+        public static void Snackbar() => Run(() =>
+        {
+            var action = SnackbarAction ?? throw new HostCommandException("no snackbar action shown");
+            SnackbarAction = null;
+            action();
         });
 
         public static void Button(string which) => Run(() =>
@@ -283,16 +313,18 @@ namespace Android.App
                         case "screen": break;
                         case "type": Type(p[1], p.Length > 2 ? p[2] : ""); break;
                         case "tap": Tap(p[1]); break;
-                        case "longtap": if (p.Length > 2) LongRow(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); else LongTap(p[1]); break;
+                        case "longtap": LongTap(p[1]); break;
                         case "row": Row(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
+                        case "longrow": LongRow(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
                         case "button": Button(p[1]); break;
+                        case "snackbar": Snackbar(); break;
                         case "item": Item(int.Parse(p[1], CultureInfo.InvariantCulture)); break;
                         case "menu": Menu(line.Substring(4).Trim()); break;
                         case "date": Date(DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
                         case "back": Back(); break;
                         case "scroll": Scroll(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
                         case "drag": { var y = p[2].Split(' '); Drag(p[1], float.Parse(y[0], CultureInfo.InvariantCulture), float.Parse(y[1], CultureInfo.InvariantCulture)); break; }
-                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, longtap <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, scroll <id> <y>, drag <id> <from y> <to y>, quit"); continue;
+                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, longrow <list id> <n>, snackbar, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, scroll <id> <y>, drag <id> <from y> <to y>, quit"); continue;
                     }
                 }
                 catch (Exception e) when (e is HostCommandException || e is IndexOutOfRangeException || e is FormatException)
