@@ -171,7 +171,9 @@ namespace Android.App
 
         public static void Row(string listIdName, int n) => Run(() =>
         {
-            var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
+            var v = Find(listIdName);
+            var list = v as AndroidX.RecyclerView.Widget.RecyclerView;
+            if (list == null && v.OnTouchEvent(new MotionEvent(MotionEventActions.Up, n, 0))) return;
             if (list == null) throw new HostCommandException(listIdName + " is not a list");
             list.RowAt(n).PerformClick();
         });
@@ -282,6 +284,7 @@ namespace Android.App
             }
             if (v is AndroidX.RecyclerView.Widget.RecyclerView rv)
             {
+                if (rv.ScrolledTo >= 0) sb.AppendLine(indent + "  scrolled to row " + rv.ScrolledTo);
                 for (int i = 0; i < rv.Rows.Count; i++) { sb.AppendLine(indent + "  row " + i + ":"); Describe(rv.Rows[i], sb, indent + "    "); }
                 return;
             }

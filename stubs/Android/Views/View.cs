@@ -126,9 +126,11 @@ namespace Android.Views
 
     public class MotionEvent : Java.Lang.Object
     {
-        readonly float y;
+        readonly float x, y;
         public MotionEvent(MotionEventActions action, float y) { Action = action; this.y = y; }
+        public MotionEvent(MotionEventActions action, float x, float y) : this(action, y) { this.x = x; }
         public MotionEventActions Action { get; }
+        public float GetX() { return x; }
         public float GetY() { return y; }
     }
 
