@@ -84,17 +84,7 @@ namespace Miratix
         private void Adapter_ItemLongClick(object sender, int position)
         {
             StockList item = stocks[position];
-            new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle)
-                .SetTitle("Delete")
-                .SetMessage("\nDelete " + item.Filename + "?\n")
-                .SetPositiveButton("Delete", (s, e) =>
-                {
-                    Manager.DeleteStock(item.ID);
-                    Load();
-                    Toast.MakeText(this, "Deleted", ToastLength.Short).Show();
-                })
-                .SetNegativeButton("Cancel", (s, e) => { })
-                .Show();
+            Common.Common.ConfirmDelete(this, "Delete " + item.Filename + "?", () => { Manager.DeleteStock(item.ID); Load(); });
         }
 
         public override void OnBackPressed()

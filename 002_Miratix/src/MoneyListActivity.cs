@@ -124,17 +124,7 @@ namespace Miratix
 
         private void Delete(Money money)
         {
-            new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle)
-                .SetTitle("Delete")
-                .SetMessage("\nDelete this " + money.Type + " of ₱" + money.Net + "?\n")
-                .SetPositiveButton("Delete", (s, e) =>
-                {
-                    Manager.DeleteMoney(money.ID);
-                    Load();
-                    Toast.MakeText(this, "Deleted", ToastLength.Short).Show();
-                })
-                .SetNegativeButton("Cancel", (s, e) => { })
-                .Show();
+            Common.Common.ConfirmDelete(this, "Delete this " + money.Type + " of ₱" + money.Net + "?", () => { Manager.DeleteMoney(money.ID); Load(); });
         }
 
         public override void OnBackPressed()

@@ -122,17 +122,7 @@ namespace Miratix
 
         private void Delete(Note note)
         {
-            new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle)
-                .SetTitle("Delete")
-                .SetMessage("\nDelete the note " + note.Name + "?\n")
-                .SetPositiveButton("Delete", (s, e) =>
-                {
-                    Manager.DeleteNote(note.ID);
-                    Load();
-                    Toast.MakeText(this, "Deleted", ToastLength.Short).Show();
-                })
-                .SetNegativeButton("Cancel", (s, e) => { })
-                .Show();
+            Common.Common.ConfirmDelete(this, "Delete the note " + note.Name + "?", () => { Manager.DeleteNote(note.ID); Load(); });
         }
 
         public override void OnBackPressed()

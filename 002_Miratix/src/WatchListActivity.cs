@@ -95,17 +95,7 @@ namespace Miratix
 
         private void Delete(Watch watch)
         {
-            new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle)
-                .SetTitle("Delete")
-                .SetMessage("\nRemove " + watch.Stockode + " from the watchlist?\n")
-                .SetPositiveButton("Delete", (s, e) =>
-                {
-                    Manager.DeleteWatch(watch.ID);
-                    Load();
-                    Toast.MakeText(this, "Deleted", ToastLength.Short).Show();
-                })
-                .SetNegativeButton("Cancel", (s, e) => { })
-                .Show();
+            Common.Common.ConfirmDelete(this, "Remove " + watch.Stockode + " from the watchlist?", () => { Manager.DeleteWatch(watch.ID); Load(); });
         }
 
         public override void OnBackPressed()

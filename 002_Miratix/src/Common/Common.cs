@@ -12,6 +12,24 @@ namespace Miratix.Common
     public class Common
     {
         public static string fileName;
+
+        /// <summary>
+        /// Asks before a list entry is deleted; Delete runs the deletion (which reloads the list)
+        /// and says so.
+        /// </summary>
+        public static void ConfirmDelete(Android.App.Activity activity, string message, System.Action delete)
+        {
+            new Android.App.AlertDialog.Builder(activity, Resource.Style.MyAlertDialogStyle)
+                .SetTitle("Delete")
+                .SetMessage("\n" + message + "\n")
+                .SetPositiveButton("Delete", (s, e) =>
+                {
+                    delete();
+                    Android.Widget.Toast.MakeText(activity, "Deleted", Android.Widget.ToastLength.Short).Show();
+                })
+                .SetNegativeButton("Cancel", (s, e) => { })
+                .Show();
+        }
         public static string GetAppPath(Context context)
         {
             // Builds a folder named after the app at the root of external storage; the
