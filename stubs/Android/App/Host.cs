@@ -29,6 +29,7 @@ namespace Android.App
         internal static readonly List<Activity> Stack = new List<Activity>();
         internal static readonly List<Dialog> Dialogs = new List<Dialog>();
         internal static PopupMenu OpenPopup;
+        internal static Action SnackbarAction;
         static readonly List<string> messages = new List<string>();
 
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
@@ -51,7 +52,7 @@ namespace Android.App
             ExternalDir = DataDir.TrimEnd('/') + "-external";
             Directory.CreateDirectory(DataDir);
             Directory.CreateDirectory(ExternalDir);
-            Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null;
+            Stack.Clear(); Dialogs.Clear(); messages.Clear(); OpenPopup = null; SnackbarAction = null;
             Loop = new UiLoop();
             ResourceTable.Load(appAssembly);
             App = new Application();
@@ -62,12 +63,16 @@ namespace Android.App
 
         public static void Message(string text) { lock (messages) messages.Add(text); }
 
+        // Time the UI loop's clock moves on with each command (a user's step), for delayed posts.
+        public const int CommandMillis = 1000;
+
         // Runs one host action on the UI thread, then pumps the loop until idle; app exceptions are reported.
         public static void Run(Action action)
         {
             var previous = SynchronizationContext.Current;
             Loop.Attach();
-            try { action(); Loop.RunUntilIdle(); }
+            Loop.Advance(CommandMillis);
+            try { Loop.RunUntilIdle(); action(); Loop.RunUntilIdle(); }
             catch (HostCommandException) { throw; }
             catch (Exception e) { Message("app error: " + (e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e)); }
             finally { SynchronizationContext.SetSynchronizationContext(previous); }
@@ -75,9 +80,18 @@ namespace Android.App
 
         internal static void StartActivity(Intent intent)
         {
-            if (intent.ComponentType == null) { Message("intent: " + intent); return; }
+            if (intent.ComponentType == null && !Deliver(intent)) { Message("intent: " + intent); return; }
             Loop.Enqueue(() =>
             {
+                var single = Stack.FirstOrDefault(a => a.GetType() == intent.ComponentType && a.GetType().GetCustomAttribute<ActivityAttribute>()?.LaunchMode == Android.Content.PM.LaunchMode.SingleTask);
+                if (single != null)
+                {
+                    foreach (var above in Stack.Skip(Stack.IndexOf(single) + 1).ToArray()) above.Finish();
+                    if (single.Resumed) single.CallPause();
+                    single.CallNewIntent(intent);
+                    if (single == Top) single.CallResume();
+                    return;
+                }
                 var below = Top;
                 below?.CallPause();
                 var act = (Activity)Activator.CreateInstance(intent.ComponentType);
@@ -87,6 +101,18 @@ namespace Android.App
                 act.CallStart();
                 act.CallResume();
             });
+        }
+
+        // An intent with no class (a browser redirect) goes to the app's activity whose intent filter takes its action and scheme.
+        static bool Deliver(Intent intent)
+        {
+            string data = intent.Data?.ToString() ?? "";
+            string scheme = data.Contains(':') ? data.Substring(0, data.IndexOf(':')) : null;
+            var target = AppAssembly?.GetTypes().FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>()
+                .Any(f => f.Actions.Contains(intent.Action) && f.DataScheme != null && f.DataScheme == scheme));
+            if (target == null) return false;
+            intent.ComponentType = target;
+            return true;
         }
 
         internal static void Finish(Activity act)
@@ -135,11 +161,37 @@ namespace Android.App
         public static void Tap(string idName) => Run(() => { var v = Find(idName); if (v.Focusable) v.RequestFocus(); v.PerformClick(); });
         public static void LongTap(string idName) => Run(() => Find(idName).PerformLongClick());
 
+        // The user scrolls a view to y, or drags a finger on it from one y to another.
+        public static void Scroll(string idName, int y) => Run(() => { var v = Find(idName); v.ScrollY = y; v.ViewTreeObserver.RaiseScrollChanged(v); });
+        public static void Drag(string idName, float fromY, float toY) => Run(() =>
+        {
+            var v = Find(idName);
+            foreach (var e in new[] { (MotionEventActions.Down, fromY), (MotionEventActions.Move, toY), (MotionEventActions.Up, toY) })
+                v.DispatchTouchEvent(new MotionEvent(e.Item1, e.Item2));
+        });
+
         public static void Row(string listIdName, int n) => Run(() =>
+        {
+            var v = Find(listIdName);
+            var list = v as AndroidX.RecyclerView.Widget.RecyclerView;
+            if (list == null && v.OnTouchEvent(new MotionEvent(MotionEventActions.Up, n, 0))) return;
+            if (list == null) throw new HostCommandException(listIdName + " is not a list");
+            list.RowAt(n).PerformClick();
+        });
+
+        public static void LongRow(string listIdName, int n) => Run(() =>
         {
             var list = Find(listIdName) as AndroidX.RecyclerView.Widget.RecyclerView;
             if (list == null) throw new HostCommandException(listIdName + " is not a list");
-            list.RowAt(n).PerformClick();
+            list.RowAt(n).PerformLongClick();
+        });
+
+        // Taps the action of the last snackbar shown.
+        public static void Snackbar() => Run(() =>
+        {
+            var action = SnackbarAction ?? throw new HostCommandException("no snackbar action shown");
+            SnackbarAction = null;
+            action();
         });
 
         public static void Button(string which) => Run(() =>
@@ -233,6 +285,7 @@ namespace Android.App
             }
             if (v is AndroidX.RecyclerView.Widget.RecyclerView rv)
             {
+                if (rv.ScrolledTo >= 0) sb.AppendLine(indent + "  scrolled to row " + rv.ScrolledTo);
                 for (int i = 0; i < rv.Rows.Count; i++) { sb.AppendLine(indent + "  row " + i + ":"); Describe(rv.Rows[i], sb, indent + "    "); }
                 return;
             }
@@ -263,12 +316,16 @@ namespace Android.App
                         case "tap": Tap(p[1]); break;
                         case "longtap": LongTap(p[1]); break;
                         case "row": Row(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
+                        case "longrow": LongRow(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
                         case "button": Button(p[1]); break;
+                        case "snackbar": Snackbar(); break;
                         case "item": Item(int.Parse(p[1], CultureInfo.InvariantCulture)); break;
                         case "menu": Menu(line.Substring(4).Trim()); break;
                         case "date": Date(DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
                         case "back": Back(); break;
-                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, quit"); continue;
+                        case "scroll": Scroll(p[1], int.Parse(p[2], CultureInfo.InvariantCulture)); break;
+                        case "drag": { var y = p[2].Split(' '); Drag(p[1], float.Parse(y[0], CultureInfo.InvariantCulture), float.Parse(y[1], CultureInfo.InvariantCulture)); break; }
+                        default: output.WriteLine("commands: screen, type <id> <text>, tap <id>, longtap <id>, row <list id> <n>, longrow <list id> <n>, snackbar, button positive|negative|neutral, item <n>, menu <title>, date <yyyy-mm-dd>, back, scroll <id> <y>, drag <id> <from y> <to y>, quit"); continue;
                     }
                 }
                 catch (Exception e) when (e is HostCommandException || e is IndexOutOfRangeException || e is FormatException)

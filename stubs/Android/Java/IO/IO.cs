@@ -8,12 +8,9 @@ namespace Java.IO
         public static readonly string Separator = "/";
         public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
         public File(string parent, string child) : this(System.IO.Path.Combine(parent, child)) { }
-        public File(File parent, string child) : this(System.IO.Path.Combine(parent.AbsolutePath, child)) { }
         public string AbsolutePath { get; }
         public string Path => AbsolutePath;
-        public string Name => System.IO.Path.GetFileName(AbsolutePath);
         public bool Exists() { return System.IO.File.Exists(AbsolutePath) || Directory.Exists(AbsolutePath); }
-        public bool IsDirectory => Directory.Exists(AbsolutePath);
         public bool Mkdir() { if (Exists()) return false; Directory.CreateDirectory(AbsolutePath); return true; }
         public bool Mkdirs() { return Mkdir(); }
         public bool Delete()
@@ -33,7 +30,6 @@ namespace Java.IO
 
     public class IOException : Java.Lang.Exception
     {
-        public IOException() { }
         public IOException(string message) : base(message) { }
     }
 
@@ -55,6 +51,8 @@ namespace Java.IO
     public abstract class OutputStream : Java.Lang.Object
     {
         protected Stream Stream;
+        // Java opens files without locking them.
+        internal const FileShare Shared = FileShare.ReadWrite | FileShare.Delete;
         public void Write(byte[] buffer, int offset, int count) { Stream.Write(buffer, offset, count); }
         public void Close() { Stream.Dispose(); }
         public override void Dispose() { Stream?.Dispose(); }
@@ -66,15 +64,15 @@ namespace Java.IO
         public FileInputStream(File file)
         {
             if (!System.IO.File.Exists(file.AbsolutePath)) throw new FileNotFoundException(file.AbsolutePath);
-            Stream = System.IO.File.OpenRead(file.AbsolutePath);
+            Stream = new FileStream(file.AbsolutePath, FileMode.Open, FileAccess.Read, OutputStream.Shared);
         }
     }
 
     public class FileOutputStream : OutputStream
     {
-        public FileOutputStream(FileDescriptor fd) { Stream = System.IO.File.Create(fd.Path); }
-        public FileOutputStream(File file) { Stream = System.IO.File.Create(file.AbsolutePath); }
-        public FileOutputStream(string path) { Stream = System.IO.File.Create(path); }
+        public FileOutputStream(FileDescriptor fd) : this(fd.Path) { }
+        public FileOutputStream(File file) : this(file.AbsolutePath) { }
+        public FileOutputStream(string path) { Stream = new FileStream(path, FileMode.Create, FileAccess.Write, Shared); }
     }
 }
 
