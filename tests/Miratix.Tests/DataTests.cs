@@ -63,9 +63,9 @@ namespace Miratix.Tests
         public void PurchaseRecordAndYearlyRowReadBack()
         {
             var when = new DateTime(2024, 3, 4, 5, 6, 7);
-            Manager.SaveExtraa(new Extraa { Isteyt = "Purchased", Pradakaydi = "monthly", Deytyutisi = when, Deytlokkal = when });
+            Manager.SaveExtraa(new Extraa { Isteyt = "Pending", Pradakaydi = "monthly", Deytyutisi = when, Deytlokkal = when });
             Extraa record = Manager.GetLatestExtraa();
-            Assert.Equal("Purchased", record.Isteyt);
+            Assert.Equal("Pending", record.Isteyt);
             Assert.Equal(when, record.Deytyutisi);
 
             Manager.SaveYearly(new Yearly { Year = "2023", Month = "12", NetProfit = "100", Number = 1 });
