@@ -390,7 +390,6 @@ namespace Miratix.Tests
         public void J13_BackTwiceLeavesAndCardBarFollowsScrollAndDrag()
         {
             Start();
-            Host.Top.FindViewById<View>(Resource.Id.cardbar).Height = 120; // as laid out on a device
             Host.Scroll("scrollview", 300);
             Assert.False(Shown(Resource.Id.cardbar));
             Host.Scroll("scrollview", 0);

@@ -124,6 +124,8 @@ namespace Android.App
             if (vis == "gone") view.Visibility = ViewStates.Gone;
             if (vis == "invisible") view.Visibility = ViewStates.Invisible;
             if ((string)e.Attribute(A + "enabled") == "false") view.Enabled = false;
+            string height = (string)e.Attribute(A + "layout_height");  // no layout pass: a fixed height in dp is the view's height
+            if (height != null && height.EndsWith("dp")) view.Height = int.Parse(height.Substring(0, height.Length - 2));
             if (view is TextView tv)
             {
                 string text = (string)e.Attribute(A + "text");
