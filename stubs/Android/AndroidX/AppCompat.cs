@@ -12,22 +12,11 @@ namespace AndroidX.AppCompat.App
     {
         public AlertDialog(Context context) : base(context) { }
 
-        public class Builder : Java.Lang.Object
+        public class Builder : DialogBuilder<Builder, AlertDialog>
         {
-            readonly Context context;
-            readonly DialogSpec spec = new DialogSpec();
-            public Builder(Context context) { this.context = context; }
-            public Builder(Context context, int themeResId) { this.context = context; }
-            public Builder SetTitle(string title) { spec.Title = title; return this; }
-            public Builder SetMessage(string message) { spec.Message = message; return this; }
-            public Builder SetView(View view) { spec.View = view; return this; }
-            public Builder SetCancelable(bool cancelable) { spec.Cancelable = cancelable; return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { spec.Items = items; spec.ItemHandler = handler; return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-1] = (text, handler); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-2] = (text, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-3] = (text, handler); return this; }
-            public AlertDialog Create() { var d = new AlertDialog(context); spec.Fill(d); return d; }
-            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
+            public Builder(Context context) : base(context) { }
+            public Builder(Context context, int themeResId) : base(context) { }
+            protected override AlertDialog NewDialog(Context context) { return new AlertDialog(context); }
         }
     }
 }

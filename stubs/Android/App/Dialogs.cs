@@ -67,24 +67,42 @@ namespace Android.App
 
     }
 
-    // Collects what both AlertDialog builders set, and fills a dialog with it.
-    public class DialogSpec
+    // What both AlertDialog builders (Android.App's and AndroidX's) set; Create fills a new dialog with it.
+    public abstract class DialogBuilder<TBuilder, TDialog> : Java.Lang.Object where TBuilder : DialogBuilder<TBuilder, TDialog> where TDialog : Dialog
     {
-        public string Title, Message;
-        public View View;
-        public bool Cancelable = true;
-        public string[] Items;
-        public EventHandler<DialogClickEventArgs> ItemHandler;
-        public readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
+        readonly Context context;
+        string title, message;
+        View view;
+        bool cancelable = true;
+        string[] items;
+        EventHandler<DialogClickEventArgs> itemHandler;
+        readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
 
-        public void Fill(Dialog d)
+        protected DialogBuilder(Context context) { this.context = context; }
+        protected abstract TDialog NewDialog(Context context);
+        TBuilder Set(Action set) { set(); return (TBuilder)this; }
+
+        public TBuilder SetTitle(string title) => Set(() => this.title = title);
+        public TBuilder SetMessage(string message) => Set(() => this.message = message);
+        public TBuilder SetView(View view) => Set(() => this.view = view);
+        public TBuilder SetCancelable(bool cancelable) => Set(() => this.cancelable = cancelable);
+        public TBuilder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) => Set(() => { this.items = items; itemHandler = handler; });
+        public TBuilder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Set(() => buttons[-1] = (text, handler));
+        public TBuilder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Set(() => buttons[-2] = (text, handler));
+        public TBuilder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Set(() => buttons[-3] = (text, handler));
+
+        public TDialog Create()
         {
-            d.Title = Title; d.MessageText = Message; d.SetCancelable(Cancelable);
-            if (View != null) d.SetContentView(View);
-            d.ItemTexts = Items;
-            if (ItemHandler != null) d.ItemPicked = n => ItemHandler(d, new DialogClickEventArgs(n));
-            foreach (var b in Buttons) { var h = b.Value.Item2; d.Buttons[b.Key] = (b.Value.Item1, w => h?.Invoke(d, new DialogClickEventArgs(w))); }
+            var d = NewDialog(context);
+            d.Title = title; d.MessageText = message; d.SetCancelable(cancelable);
+            if (view != null) d.SetContentView(view);
+            d.ItemTexts = items;
+            if (itemHandler != null) d.ItemPicked = n => itemHandler(d, new DialogClickEventArgs(n));
+            foreach (var b in buttons) { var h = b.Value.Item2; d.Buttons[b.Key] = (b.Value.Item1, w => h?.Invoke(d, new DialogClickEventArgs(w))); }
+            return d;
         }
+
+        public TDialog Show() { var d = Create(); d.Show(); return d; }
     }
 
     public class AlertDialog : Dialog
@@ -92,22 +110,11 @@ namespace Android.App
         public AlertDialog(Context context) : base(context) { }
         public void SetView(View view) { SetContentView(view); }
 
-        public class Builder : Java.Lang.Object
+        public class Builder : DialogBuilder<Builder, AlertDialog>
         {
-            readonly Context context;
-            readonly DialogSpec spec = new DialogSpec();
-            public Builder(Context context) { this.context = context; }
-            public Builder(Context context, int themeResId) { this.context = context; }
-            public Builder SetTitle(string title) { spec.Title = title; return this; }
-            public Builder SetMessage(string message) { spec.Message = message; return this; }
-            public Builder SetView(View view) { spec.View = view; return this; }
-            public Builder SetCancelable(bool cancelable) { spec.Cancelable = cancelable; return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { spec.Items = items; spec.ItemHandler = handler; return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-1] = (text, handler); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-2] = (text, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { spec.Buttons[-3] = (text, handler); return this; }
-            public AlertDialog Create() { var d = new AlertDialog(context); spec.Fill(d); return d; }
-            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
+            public Builder(Context context) : base(context) { }
+            public Builder(Context context, int themeResId) : base(context) { }
+            protected override AlertDialog NewDialog(Context context) { return new AlertDialog(context); }
         }
     }
 
