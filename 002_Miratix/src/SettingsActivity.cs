@@ -22,7 +22,8 @@ namespace Miratix
             Resource.Id.setcomm, Resource.Id.setcommvat, Resource.Id.setpse, Resource.Id.setsccp, Resource.Id.setsalestax, Resource.Id.settargetperc, Resource.Id.setcutlossperc };
         static readonly int[] detailids = { Resource.Id.setdetail1, Resource.Id.setdetail2, Resource.Id.setdetail3, Resource.Id.setdetail4,
             Resource.Id.setdetail5, Resource.Id.setdetail6, Resource.Id.setdetail7, Resource.Id.setdetail8 };
-        // Position of the first fee rate in keys; the journal parses these as numbers.
+        // Positions of the first set-up and the first fee rate in keys; the journal parses the fees as numbers.
+        const int firstsetup = 5;
         const int firstfee = 13;
 
         ISharedPreferences prefsettings;
@@ -75,6 +76,11 @@ namespace Miratix
                 }
             }
 
+            // The journal's pickers skip empty slots and read a picked position back as the slot:
+            // fill the empty slots from below, each set-up's details moving with it.
+            FillGaps(0, firstsetup, null);
+            FillGaps(firstsetup, firstfee, details);
+
             ISharedPreferencesEditor editor = prefsettings.Edit();
             for (int i = 0; i < keys.Length; i++)
             {
@@ -95,6 +101,26 @@ namespace Miratix
             strategy = Manager.GetLatestStrategy();
 
             Toast.MakeText(this, "Saved", ToastLength.Short).Show();
+        }
+
+        void FillGaps(int first, int end, EditText[] moved)
+        {
+            for (int i = first, slot = first; i < end; i++)
+            {
+                if (fields[i].Text.Trim() == "")
+                    continue;
+                Swap(fields, i, slot);
+                if (moved != null)
+                    Swap(moved, i - first, slot - first);
+                slot++;
+            }
+        }
+
+        static void Swap(EditText[] views, int a, int b)
+        {
+            string text = views[a].Text;
+            views[a].Text = views[b].Text;
+            views[b].Text = text;
         }
 
         public override void OnBackPressed()

@@ -37,6 +37,18 @@ namespace Miratix.Tests
             }
             Start();
             SaveSettings();
+            // Empty slots are filled on save, so a picked position is the slot read back.
+            Drawer("Settings");
+            Host.Type("setbroker2", "");
+            Host.Type("setbroker3", "Gamma Securities");
+            Host.Type("setsetup1", "Breakout");
+            Host.Type("setsetup2", "");
+            Host.Type("setsetup3", "Gap up");
+            Host.Type("setdetail3", "Buy the opening gap");
+            Host.Tap("btnsavesettings");
+            Assert.Equal(("Gamma Securities", "Gap up", "Buy the opening gap", ""),
+                (Host.Text("setbroker2"), Host.Text("setsetup2"), Host.Text("setdetail2"), Host.Text("setsetup3")));
+            Host.Back();
             Host.Tap("btnoption");
             Host.Menu("New");
             Host.Button("positive");
@@ -45,9 +57,25 @@ namespace Miratix.Tests
             Host.Back();
             Host.Type("buyshares1", "1000");
             Host.Type("buyprice1", "10");
+            Host.Tap("btnsetup");
+            Host.Item(1);
+            Host.Tap("tvsetup");
+            Assert.Contains("Buy the opening gap", Host.Screen());
+            Host.Button("positive");
             Host.Tap("btnoption");
             Host.Menu("Save");
-            Assert.Contains("item 0: Alpha Securities", Host.Screen());
+            Assert.Contains("item 0: Alpha Securities\n  item 1: Gamma Securities", Host.Screen());
+            Host.Item(1);
+
+            Start();
+            Drawer("Trading Journal");
+            Host.Button("positive");
+            Host.Row("recyclerView", 0);
+            Host.Tap("btndown");
+            Assert.Equal(("SET1", "Gamma Securities", "Gap up"), (Host.Text("tvstockcode"), Host.Text("tvbroker"), Host.Text("tvsetup")));
+            Host.Tap("btnoption");
+            Host.Menu("Save");
+            Assert.Single(Manager.GetStocks(), st => st.Filename == "SET1");
         }
 
         [Fact]
