@@ -425,6 +425,7 @@ namespace Miratix
                             contactus.SetView(content);
                             contactus.Show();
                             btndonate.Click += Btndonate_Click;
+                            btnfacebook.Click += Btnfacebook_Click;
                             btnfacebook.PaintFlags = PaintFlags.UnderlineText;
                         }
                         catch (Exception ex)

@@ -101,6 +101,16 @@ namespace Miratix.Tests
         }
 
         [Fact]
+        public void ContactDeveloperFacebookLinkOpensThePage()
+        {
+            Host.Start(typeof(MainActivity).Assembly, TestHome.Folder);
+            Host.Tap("climage");
+            Host.Menu("Contact Developer");
+            Host.Tap("btnfacebook");
+            Assert.Contains("intent: android.intent.action.VIEW http://www.facebook.com/examplepage", Host.Screen());
+        }
+
+        [Fact]
         public void RatingPromptShowsOnTheSeventhLaunch()
         {
             Host.Start(typeof(MainActivity).Assembly, TestHome.Folder);

@@ -21,6 +21,7 @@ namespace Android.App
         static Dictionary<string, Type> viewTypes;
         static int nextId = 0x7e000000;
         public static string Folder { get; private set; }
+        public static XElement Manifest { get; private set; }
 
         public static void Load(Assembly app)
         {
@@ -36,6 +37,7 @@ namespace Android.App
                         names.TryAdd((kind.Name, value), f.Name);
                     }
             Folder = Path.Combine(Path.GetDirectoryName(app.Location), "Resources");
+            Manifest = XDocument.Load(Path.Combine(Path.GetDirectoryName(app.Location), "Properties", "AndroidManifest.xml")).Root;
             string values = Path.Combine(Folder, "values");
             if (Directory.Exists(values))
                 foreach (var file in Directory.GetFiles(values, "*.xml"))

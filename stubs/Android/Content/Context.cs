@@ -20,7 +20,7 @@ namespace Android.Content
         internal Android.Content.Res.Resources Resources { get; } = new Android.Content.Res.Resources();
         public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
         public Java.IO.File FilesDir => new Java.IO.File(Directory.CreateDirectory(Path.Combine(Android.App.Host.DataDir, "files")).FullName);
-        public string PackageName => "com.example.miratix";
+        public string PackageName => (string)Android.App.ResourceTable.Manifest.Attribute("package");
         public Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
         public ContentResolver ContentResolver { get; } = new ContentResolver();
 

@@ -1,6 +1,7 @@
 // Stand-in for Android.Content.Res (Resources, AssetManager, ColorStateList) and Android.Content.PM (permissions, package manager).
 using System.Collections.Generic;
 using System.IO;
+using System.Xml.Linq;
 
 namespace Android.Content.Res
 {
@@ -33,7 +34,7 @@ namespace Android.Content.PM
 
     public class PackageInfo : Java.Lang.Object
     {
-        public string VersionName { get; set; } = "1.0";
+        public string VersionName { get; set; } = (string)Android.App.ResourceTable.Manifest.Attribute(XName.Get("versionName", "http://schemas.android.com/apk/res/android"));
     }
 
     public class ResolveInfo : Java.Lang.Object { }
