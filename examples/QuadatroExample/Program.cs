@@ -25,7 +25,9 @@ class Program
 		quadatro.PurchaserInfoUpdated += (sender, e) => Console.WriteLine ("purchaser info updated: " + e.PurchaserInfo);
 
 		Quadatro.Identify ("user-2", new Callback ("identify"));
-		Quadatro.UpdateProfile ("user-2", "ana@example.com", "+63 900 000 0000", null, null, null, null, null, "Ana", "Cruz", "female", "1990-04-01", new Callback ("updateProfile"));
+		Quadatro.UpdateProfile ("user-2", "ana@example.com", "+63 900 000 0000", null, null, null, null, null, null, null, "Ana", "Cruz", "female", "1990-04-01",
+				new Dictionary<string, Java.Lang.Object> { { "plan", new Java.Lang.String ("gold") }, { "visits", new Java.Lang.Integer (3) } }, new Callback ("updateProfile"));
+		Console.WriteLine ("updateProfile sent: " + com.quadatro.Quadatro.Requests [^1]);
 		Quadatro.UpdateAttribution (new JavaDictionary<string, string> (new Dictionary<string, string> { { "campaign", "spring" } }), "appsflyer", "af-1");
 		Quadatro.SendSyncMetaInstallRequest ();
 		Console.WriteLine ("updateAttribution, sendSyncMetaInstallRequest: sent");

@@ -153,13 +153,14 @@ namespace ComQuadatro.Tests
 		public void UpdateProfile_KeepsEachFieldInItsPlace ()
 		{
 			var answer = new Answer ();
-			var custom = new Dictionary<string, Java.Lang.Object> { { "plan", null } };
+			var custom = new Dictionary<string, Java.Lang.Object> { { "plan", new Java.Lang.String ("gold") }, { "visits", new Java.Lang.Integer (3) } };
 			Quadatro.UpdateProfile ("u", "e@x.com", "+1", "fb", "mp", "au", "ad", "af", "amp", "amd", "Ana", "Cruz", "female", "1990-04-01", custom, answer);
 			Assert.Equal (new object [] { null }, answer.Args);
 			Assert.Equal (new [] { "u", "e@x.com", "+1", "fb", "mp", "au", "ad", "af", "amp", "amd", "Ana", "Cruz", "female", "1990-04-01" },
 					new [] { "customerUserId", "email", "phoneNumber", "facebookUserId", "mixpanelUserId", "amplitudeUserId", "amplitudeDeviceId", "appsflyerId",
 						"appmetricaProfileId", "appmetricaDeviceId", "firstName", "lastName", "gender", "birthday" }.Select (f => Sdk.Profile [f]));
-			Assert.True (((System.Collections.IDictionary) Sdk.Profile ["customAttributes"]).Contains ("plan"));
+			var attributes = (System.Collections.IDictionary) Sdk.Profile ["customAttributes"];
+			Assert.Equal (new object [] { "gold", 3 }, new [] { attributes ["plan"], attributes ["visits"] });
 
 			Quadatro.Companion.UpdateProfile ("u2", "e2", "p2", "fb2", "mp2", "au2", "ad2", "af2", "Bea", "Reyes", "f", "2000-01-01", answer);
 			Assert.Equal (("Bea", "amp"), (Sdk.Profile ["firstName"], Sdk.Profile ["appmetricaProfileId"]));

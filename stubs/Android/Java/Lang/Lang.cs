@@ -10,6 +10,7 @@ namespace Java.Lang
         readonly string value;
         public String(string value) { this.value = value; }
         public override string ToString() { return value; }
+        internal override object JavaValue => value;
     }
 
     public sealed partial class Integer : Object
@@ -18,6 +19,7 @@ namespace Java.Lang
         public int Value { get; }
         public static explicit operator Integer(int value) { return new Integer(value); }
         public override string ToString() { return Value.ToString(); }
+        internal override object JavaValue => Value;
     }
 
     public class Throwable : System.Exception

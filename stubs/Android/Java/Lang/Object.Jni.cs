@@ -22,10 +22,13 @@ namespace Java.Lang
 				SetHandle (handle, transfer);
 		}
 
+		// The Java value of a java.lang.String or Integer made in managed code; others have none.
+		internal virtual object JavaValue => null;
+
 		public IntPtr Handle {
 			get {
 				if (handle == IntPtr.Zero && !bound)
-					SetHandle (JavaVM.NewRef (new CallableWrapper (JavaVM.JavaNameOf (GetType ()), this)), JniHandleOwnership.TransferLocalRef);
+					SetHandle (JavaVM.NewRef (JavaValue ?? new CallableWrapper (JavaVM.JavaNameOf (GetType ()), this)), JniHandleOwnership.TransferLocalRef);
 				return handle;
 			}
 		}
