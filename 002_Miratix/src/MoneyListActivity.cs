@@ -93,33 +93,25 @@ namespace Miratix
                 broker.Text = "Broker: " + brokers[chosen];
             };
 
-            new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle)
-                .SetTitle(type)
-                .SetView(view)
-                .SetPositiveButton("Save", (s, e) =>
-                {
-                    double amt, fee = 0;
-                    if (!double.TryParse(amount.Text.Trim(), out amt) || (fees.Text.Trim() != "" && !double.TryParse(fees.Text.Trim(), out fee)))
-                    {
-                        Toast.MakeText(this, "Amount and fees must be numbers.", ToastLength.Short).Show();
-                        return;
-                    }
-                    Money money = new Money();
-                    money.Date = DateTime.Now;
-                    money.Type = type;
-                    money.Amount = amt.ToString("0.00");
-                    money.Fees = fee.ToString("0.00");
-                    money.Net = (amt - fee).ToString("0.00");
-                    money.StockCode = type == "Dividend" ? stock.Text.Trim().ToUpper() : "";
-                    money.Notes = notes.Text.Trim();
-                    money.Broker = chosen >= 0 ? chosen.ToString() : "";
-                    money.Brokername = chosen >= 0 ? brokers[chosen] : "";
-                    Manager.SaveMoney(money);
-                    Load();
-                    Toast.MakeText(this, "Saved", ToastLength.Short).Show();
-                })
-                .SetNegativeButton("Cancel", (s, e) => { })
-                .Show();
+            Common.Common.ShowSaveDialog(this, type, view, () =>
+            {
+                double amt, fee = 0;
+                if (!double.TryParse(amount.Text.Trim(), out amt) || (fees.Text.Trim() != "" && !double.TryParse(fees.Text.Trim(), out fee)))
+                    return "Amount and fees must be numbers.";
+                Money money = new Money();
+                money.Date = DateTime.Now;
+                money.Type = type;
+                money.Amount = amt.ToString("0.00");
+                money.Fees = fee.ToString("0.00");
+                money.Net = (amt - fee).ToString("0.00");
+                money.StockCode = type == "Dividend" ? stock.Text.Trim().ToUpper() : "";
+                money.Notes = notes.Text.Trim();
+                money.Broker = chosen >= 0 ? chosen.ToString() : "";
+                money.Brokername = chosen >= 0 ? brokers[chosen] : "";
+                Manager.SaveMoney(money);
+                Load();
+                return null;
+            });
         }
 
         private void Delete(Money money)

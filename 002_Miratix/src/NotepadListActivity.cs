@@ -98,26 +98,18 @@ namespace Miratix
                 pin.Text = pinned == "1" ? "Pinned" : "Not pinned";
             };
 
-            new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle)
-                .SetTitle(note.ID == 0 ? "New Note" : "Edit Note")
-                .SetView(view)
-                .SetPositiveButton("Save", (s, e) =>
-                {
-                    if (name.Text.Trim() == "" && body.Text.Trim() == "")
-                    {
-                        Toast.MakeText(this, "Nothing to save.", ToastLength.Short).Show();
-                        return;
-                    }
-                    note.Name = name.Text.Trim();
-                    note.Body = body.Text.Trim();
-                    note.Color = chosen;
-                    note.Pin = pinned;
-                    Manager.SaveNote(note);
-                    Load();
-                    Toast.MakeText(this, "Saved", ToastLength.Short).Show();
-                })
-                .SetNegativeButton("Cancel", (s, e) => { })
-                .Show();
+            Common.Common.ShowSaveDialog(this, note.ID == 0 ? "New Note" : "Edit Note", view, () =>
+            {
+                if (name.Text.Trim() == "" && body.Text.Trim() == "")
+                    return "Nothing to save.";
+                note.Name = name.Text.Trim();
+                note.Body = body.Text.Trim();
+                note.Color = chosen;
+                note.Pin = pinned;
+                Manager.SaveNote(note);
+                Load();
+                return null;
+            });
         }
 
         private void Delete(Note note)

@@ -69,28 +69,20 @@ namespace Miratix
                 priority.Text = high == "1" ? "Priority: High" : "Priority: Normal";
             };
 
-            new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle)
-                .SetTitle(watch.ID == 0 ? "Add to Watchlist" : "Edit")
-                .SetView(view)
-                .SetPositiveButton("Save", (s, e) =>
-                {
-                    if (code.Text.Trim() == "")
-                    {
-                        Toast.MakeText(this, "Stock Code is required.", ToastLength.Short).Show();
-                        return;
-                    }
-                    watch.Stockode = code.Text.Trim().ToUpper();
-                    watch.Buyprice1 = price.Text.Trim();
-                    watch.Buyshare1 = shares.Text.Trim();
-                    watch.Strategyname = setup.Text.Trim();
-                    watch.Notes = plan.Text.Trim();
-                    watch.Priority = high;
-                    Manager.SaveWatch(watch);
-                    Load();
-                    Toast.MakeText(this, "Saved", ToastLength.Short).Show();
-                })
-                .SetNegativeButton("Cancel", (s, e) => { })
-                .Show();
+            Common.Common.ShowSaveDialog(this, watch.ID == 0 ? "Add to Watchlist" : "Edit", view, () =>
+            {
+                if (code.Text.Trim() == "")
+                    return "Stock Code is required.";
+                watch.Stockode = code.Text.Trim().ToUpper();
+                watch.Buyprice1 = price.Text.Trim();
+                watch.Buyshare1 = shares.Text.Trim();
+                watch.Strategyname = setup.Text.Trim();
+                watch.Notes = plan.Text.Trim();
+                watch.Priority = high;
+                Manager.SaveWatch(watch);
+                Load();
+                return null;
+            });
         }
 
         private void Delete(Watch watch)

@@ -30,6 +30,24 @@ namespace Miratix.Common
                 .SetNegativeButton("Cancel", (s, e) => { })
                 .Show();
         }
+
+        /// <summary>
+        /// Shows a list entry's add or edit dialog. Save runs save, which answers an error to show
+        /// and keeps nothing, or null once it has stored the entry (and reloaded the list).
+        /// </summary>
+        public static void ShowSaveDialog(Android.App.Activity activity, string title, Android.Views.View view, System.Func<string> save)
+        {
+            new Android.App.AlertDialog.Builder(activity, Resource.Style.MyAlertDialogStyle)
+                .SetTitle(title)
+                .SetView(view)
+                .SetPositiveButton("Save", (s, e) =>
+                {
+                    string error = save();
+                    Android.Widget.Toast.MakeText(activity, error ?? "Saved", Android.Widget.ToastLength.Short).Show();
+                })
+                .SetNegativeButton("Cancel", (s, e) => { })
+                .Show();
+        }
         public static string GetAppPath(Context context)
         {
             // Builds a folder named after the app at the root of external storage; the
