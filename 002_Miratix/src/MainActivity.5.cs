@@ -575,7 +575,7 @@ namespace Miratix
 
             if (!hasfocus)
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     // Share counts of 999 or less are left exactly as typed.
@@ -592,7 +592,7 @@ namespace Miratix
             {
                 // Removes the separators again while the field is being edited. For example,
                 // "12,000" becomes "12000".
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     sellshares1.Text = (num.ToString());
@@ -607,7 +607,7 @@ namespace Miratix
 
             if (!hasfocus)
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     if (num > 999)
@@ -618,7 +618,7 @@ namespace Miratix
             }
             else
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     sellshares2.Text = (num.ToString());
@@ -633,7 +633,7 @@ namespace Miratix
 
             if (!hasfocus)
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     if (num > 999)
@@ -644,7 +644,7 @@ namespace Miratix
             }
             else
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     sellshares3.Text = (num.ToString());
@@ -659,7 +659,7 @@ namespace Miratix
 
             if (!hasfocus)
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     if (num > 999)
@@ -670,7 +670,7 @@ namespace Miratix
             }
             else
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     sellshares4.Text = (num.ToString());
@@ -685,7 +685,7 @@ namespace Miratix
 
             if (!hasfocus)
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     if (num > 999)
@@ -696,7 +696,7 @@ namespace Miratix
             }
             else
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     sellshares5.Text = (num.ToString());
@@ -711,7 +711,7 @@ namespace Miratix
 
             if (!hasfocus)
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     if (num > 999)
@@ -722,7 +722,7 @@ namespace Miratix
             }
             else
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     sellshares6.Text = (num.ToString());
@@ -737,7 +737,7 @@ namespace Miratix
 
             if (!hasfocus)
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     if (num > 999)
@@ -748,7 +748,7 @@ namespace Miratix
             }
             else
             {
-                if (iText != "" && iText != "0" && iText != "00")
+                if (iText != "." && iText != "" && iText != "0" && iText != "00")
                 {
                     double num = Convert.ToDouble(iText);
                     sellshares7.Text = (num.ToString());

@@ -350,9 +350,9 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                // "", "0" and "00" are left alone so a blank or zero entry is not turned into "0"
+                // ".", "", "0" and "00" are left alone so a lone dot, blank or zero entry is not turned into "0"
                 // or parsed.
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -366,7 +366,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares1.Text = buyshares.ToString();
@@ -384,7 +384,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -397,7 +397,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares2.Text = buyshares.ToString();
@@ -415,7 +415,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -428,7 +428,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares3.Text = buyshares.ToString();
@@ -446,7 +446,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -459,7 +459,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares4.Text = buyshares.ToString();
@@ -477,7 +477,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -490,7 +490,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares5.Text = buyshares.ToString();
@@ -508,7 +508,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -521,7 +521,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares6.Text = buyshares.ToString();
@@ -539,7 +539,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -552,7 +552,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares7.Text = buyshares.ToString();
@@ -570,7 +570,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -583,7 +583,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares8.Text = buyshares.ToString();
@@ -601,7 +601,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -614,7 +614,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares9.Text = buyshares.ToString();
@@ -632,7 +632,7 @@ namespace Miratix
 
             if (!gotFocus)
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
 
@@ -645,7 +645,7 @@ namespace Miratix
             }
             else
             {
-                if (buyshareString != "" && buyshareString != "0" && buyshareString != "00")
+                if (buyshareString != "." && buyshareString != "" && buyshareString != "0" && buyshareString != "00")
                 {
                     double buyshares = Convert.ToDouble(buyshareString);
                     buyshares10.Text = buyshares.ToString();

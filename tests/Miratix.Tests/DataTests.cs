@@ -42,6 +42,12 @@ namespace Miratix.Tests
             Assert.DoesNotContain(Manager.GetStocksOpen(), s => s.Filename == "MON1");
             Assert.Equal(new[] { "MON1" }, Manager.GetStocksMonthly("202302").Select(s => s.Filename).ToArray());
             Assert.Contains(Manager.GetStocksMonthlyPDF("202302"), s => s.Filename == "MON1");
+            Assert.Empty(Manager.GetStocksMonthly("2023-02"));
+            Assert.Empty(Manager.GetStocksMonthlyPDF("2023-02"));
+
+            Manager.SaveStock(new Stock { Filename = "BRK1", Broker = "COL Financial", Gainlossstatus = "open" });
+            Assert.Contains(Manager.GetStocksStartFromBroker("2000-01-01", "COL Financial"), s => s.Filename == "BRK1");
+            Assert.Contains(Manager.GetStocksStartFrom("2000-01-01"), s => s.Filename == "BRK1");
         }
 
         [Fact]
@@ -86,6 +92,8 @@ namespace Miratix.Tests
             Manager.SaveStock(Trade("KEEP1", "open", null));
             var again = new StockDatabase(Manager.DatabaseFilePath);
             Assert.Contains(again.GetStocks(), s => s.Filename == "KEEP1");
+            // An empty file at the path, as an interrupted first run leaves, still gets every table.
+            Assert.Empty(new StockDatabase(System.IO.Path.GetTempFileName()).GetStocks());
         }
     }
 }

@@ -98,6 +98,9 @@ namespace Miratix.Tests
             Host.Type("buyprice1", "10");
             Host.Tap("btnsellpaste1");
             Assert.Equal("1,000", Host.Text("sellshares1"));
+            Host.Type("sellshares1", ".");
+            Host.Type("sellprice1", "11");
+            Assert.Equal(".", Host.Text("sellshares1"));
             Host.Type("sellshares1", "400");
             Host.Type("sellprice1", "11");
             Assert.Equal(new[] { "10.029500", "4,350.5400", "10.8764 / share", "338.7400", "8.44%", "Gain" },

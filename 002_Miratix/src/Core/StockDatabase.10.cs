@@ -132,7 +132,7 @@ namespace Miratix.Core
                     // LIMIT 1 yields at most one row; the break below stops after the first read
                     // in any case.
                     command.CommandText = "SELECT * from [JTable] ORDER BY [Date] DESC LIMIT 1";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         yus = FromReaderExtraa(r);
@@ -158,7 +158,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [JTable] ORDER BY [Date] ASC LIMIT 1";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         yus = FromReaderExtraa(r);
@@ -249,7 +249,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [HTable] ORDER BY [ExtraC] DESC, [Date] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         myda.Add(FromReaderNotepad(r));
@@ -275,7 +275,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [HTable] WHERE [ExtraB] = 'Blue' ORDER BY [ExtraC] DESC, [Date] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         myda.Add(FromReaderNotepad(r));
@@ -300,7 +300,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [HTable] WHERE [ExtraB] = 'Green' ORDER BY [ExtraC] DESC, [Date] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         myda.Add(FromReaderNotepad(r));
@@ -324,7 +324,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [HTable] WHERE [ExtraB] = 'Orange' ORDER BY [ExtraC] DESC, [Date] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         myda.Add(FromReaderNotepad(r));
@@ -348,7 +348,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [HTable] WHERE [ExtraB] = 'Purple' ORDER BY [ExtraC] DESC, [Date] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         myda.Add(FromReaderNotepad(r));
@@ -372,7 +372,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [HTable] WHERE [ExtraB] = 'Red' ORDER BY [ExtraC] DESC, [Date] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         myda.Add(FromReaderNotepad(r));
@@ -401,7 +401,7 @@ namespace Miratix.Core
                     // order.
                     command.CommandText = "SELECT [_id], [Name], [ExtraA], [Date], [ExtraB], [ExtraC] from [HTable] WHERE [_id] = ?";
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = id });
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     // Only the first matching row is converted; the loop ends after one read.
                     while (r.Read())
                     {

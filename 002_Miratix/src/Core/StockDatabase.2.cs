@@ -1,12 +1,13 @@
 /*
  * Opens a SQLite database file at a caller-given path and makes sure its tables exist, keeping the
  * open connection on the instance for the other members of this partial class. The constructor
- * checks for the file before opening it, and that single check decides between two paths. On the
- * first-run path it creates every table, one CREATE TABLE statement at a time, each held in an
- * array and run by a loop that gives every statement its own command. On the later-run path it
- * ensures only JTable and XTable, so a table added after first release reaches existing installs
- * only if it appears on both paths. Every statement uses IF NOT EXISTS, so running one against a
- * database that already has the table changes nothing, not even its columns.
+ * checks for the file and its last first-run table before opening it, and that check decides
+ * between two paths. On the first-run path it creates every table, one CREATE TABLE statement at
+ * a time, each held in an array and run by a loop that gives every statement its own command. On
+ * the later-run path it ensures only JTable and XTable, so a table added after first release
+ * reaches existing installs only if it appears on both paths. Every statement uses IF NOT EXISTS,
+ * so running one against a database that already has the table changes nothing, not even its
+ * columns.
  */
 using System;
 using System.IO;
@@ -38,12 +39,27 @@ namespace Miratix.Core
             // and the tables would never be created. File.Exists returns false for null and for a
             // path it cannot check, which sends such input down the first-run path.
             bool exists = File.Exists(dbPath);
+            // A file without HTable, the last table that only the first-run path creates (an empty
+            // file, or one left by an interrupted first run), takes the first-run path as well.
+            if (exists)
+            {
+                using (var check = new SqliteConnection("Data Source=" + dbPath))
+                {
+                    check.Open();
+                    using (SqliteCommand command = check.CreateCommand())
+                    {
+                        command.CommandText = "SELECT count(*) FROM sqlite_master WHERE type = ? AND name = ?";
+                        command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = "table" });
+                        command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = "HTable" });
+                        exists = Convert.ToInt32(command.ExecuteScalar()) > 0;
+                    }
+                }
+            }
 
             // First-run path. The tables are created in the order they are written, each as its
             // own statement with no wrapping transaction. A statement that throws therefore leaves
-            // the earlier tables on disk and the later ones missing. Because the file now exists,
-            // the next construction takes the later-run path, which ensures only JTable and
-            // XTable.
+            // the earlier tables on disk and the later ones missing; HTable is then missing too, so
+            // the next construction takes this path again and creates the rest.
             if (!exists)
             {
 
@@ -794,8 +810,8 @@ namespace Miratix.Core
             else {
 
 
-                // Later-run path. It is taken whenever the file is already there, whatever it
-                // holds, so even a file with no tables gets only JTable and XTable here.
+                // Later-run path. It is taken when the file already holds HTable, so the earlier
+                // tables are there and only JTable and XTable are ensured here.
                 connection = new SqliteConnection("Data Source=" + dbPath);
                 // Opens the database the same way as the first-run path. This connection also
                 // stays open after the constructor returns.

@@ -202,7 +202,7 @@ namespace Miratix.Core
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Strategy], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] ORDER BY [ModifiedDate] DESC";
                     // The loop reads the reader to the end and turns each row into one list item.
                     // An empty table gives an empty list, not null.
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -228,7 +228,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT * from [StocksOne] ORDER BY [Filename]";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStock(r));
@@ -256,8 +256,8 @@ namespace Miratix.Core
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Strategy], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] WHERE [ClosedDateYearMonth] = ? ORDER BY [_id] ";
                     // The single ? placeholder is bound by position, so this one parameter
                     // supplies the compared value.
-                    command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = yearmonth });
-                    var r = command.ExecuteReader();
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = yearmonth });
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -284,8 +284,8 @@ namespace Miratix.Core
                     // The rows come out in close-date order only if the stored ClosedDateString
                     // values sort in date order.
                     command.CommandText = "SELECT * from [StocksOne] WHERE [ClosedDateYearMonth] = ? ORDER BY [ClosedDateString] ";
-                    command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = yearmonth });
-                    var r = command.ExecuteReader();
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = yearmonth });
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStock(r));
@@ -311,7 +311,7 @@ namespace Miratix.Core
                 {
                     command.CommandText = "SELECT * from [StocksOne] WHERE [ExtraC] = ? ORDER BY [ModifiedDateString] ";
                     command.Parameters.Add(new SqliteParameter(DbType.String) { Value = pagecode });
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStock(r));
@@ -336,8 +336,8 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Strategy], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1]  from [StocksOne] WHERE [ClosedDateYear] = ? ORDER BY [_id] ";
-                    command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = year });
-                    var r = command.ExecuteReader();
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = year });
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -363,7 +363,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] ORDER BY [Buydate1] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -387,7 +387,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] ORDER BY [Filename]";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -412,7 +412,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] WHERE [Gainlossstatus] = 'win' ORDER BY [ModifiedDate] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -436,7 +436,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] WHERE [Gainlossstatus] = 'loss' ORDER BY [ModifiedDate] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -460,7 +460,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] WHERE [Gainlossstatus] = 'open' ORDER BY [ModifiedDate] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -485,7 +485,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne]  ORDER BY [Broker]";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -511,7 +511,7 @@ namespace Miratix.Core
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = "SELECT [_id], [Stockcode]  from [StocksOne] ORDER BY [ModifiedDate] DESC";
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));
@@ -540,8 +540,8 @@ namespace Miratix.Core
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] WHERE [CreateDateString] >= ? ORDER BY [CreateDateString] ASC";
                     // Bound to the single ?, so start is the lower bound. Because the test is >=,
                     // a row equal to start is included.
-                    command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = start });
-                    var r = command.ExecuteReader();
+                    command.Parameters.Add(new SqliteParameter(DbType.String) { Value = start });
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnCollection.Add(FromReaderStocklist(r));

@@ -38,9 +38,9 @@ namespace Miratix.Core
                     // The ? placeholders are bound by position: the first parameter added fills
                     // the date test and the second the broker test, so the Add order must match
                     // the SQL.
-                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = start });
-                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = broker });
-                    SqliteDataReader results = command.ExecuteReader();
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = start });
+                    command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = broker });
+                    using SqliteDataReader results = command.ExecuteReader();
                     while (results.Read())
                     {
                         list.Add(FromReaderStocklist(results));
@@ -67,7 +67,7 @@ namespace Miratix.Core
                     // returned list.
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Strategy], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] where [Broker] = ? ORDER BY [ModifiedDate] DESC";
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = number });
-                    SqliteDataReader results = command.ExecuteReader();
+                    using SqliteDataReader results = command.ExecuteReader();
                     while (results.Read())
                     {
                         list.Add(FromReaderStocklist(results));
@@ -93,7 +93,7 @@ namespace Miratix.Core
                 {
                     command.CommandText = "SELECT [_id], [Filename], [Sign], [Stockcode], [Broker], [CreateDate], [CreateDateString], [CreateDateYear], [CreateDateMonth], [CreateDateYearMonth], [ModifiedDate], [ModifiedDateString], [ModifiedDateYear], [ModifiedDateMonth], [ModifiedDateYearMonth], [ClosedDate], [ClosedDateString], [ClosedDateYear], [ClosedDateMonth], [ClosedDateYearMonth], [Notes], [Strategy], [Openclose], [Strategy], [Gainlossstatus], [Gainlossamount], [Gainlossperc], [Sharesonhand], [Totalbuyave], [Totalbuyamount], [Totalsellamount], [Fees], [Brokername], [Strategyname], [ExtraA], [ExtraB], [ExtraC], [ExtraD], [Buydate1] from [StocksOne] where [Strategy] = ? ORDER BY [ModifiedDate] DESC";
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = number });
-                    SqliteDataReader results = command.ExecuteReader();
+                    using SqliteDataReader results = command.ExecuteReader();
                     while (results.Read())
                     {
                         list.Add(FromReaderStocklist(results));
@@ -120,7 +120,7 @@ namespace Miratix.Core
                 {
                     command.CommandText = "SELECT * from [StocksOne] WHERE [_id] = ?";
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = id });
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     // Only the first row is mapped; the break ends the loop after it even if more
                     // rows matched.
                     while (results.Read())
@@ -153,7 +153,7 @@ namespace Miratix.Core
                     // ORDER BY ModifiedDate DESC with LIMIT 1 makes the database return just the
                     // newest row.
                     command.CommandText = "SELECT * from [StocksOne] ORDER BY [ModifiedDate] DESC LIMIT 1";
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     while (results.Read())
                     {
                         item = FromReaderStock(results);
@@ -185,7 +185,7 @@ namespace Miratix.Core
                     // a recorded close date are considered; ascending order plus LIMIT 1 picks the
                     // earliest of them.
                     command.CommandText = "SELECT * from [StocksOne] WHERE [ClosedDateString] IS NOT NULL AND [ClosedDateString] != '' ORDER BY [ClosedDateString] ASC LIMIT 1";
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     while (results.Read())
                     {
                         item = FromReaderStock(results);

@@ -118,19 +118,20 @@ namespace Miratix.Core
 						// Ordinal 6 sets ModifiedDate to the local clock at the moment of saving,
 						// whatever the item's own value. Every successful update therefore
 						// refreshes the modification time.
-						command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = DateTime.Now });
+						DateTime now = DateTime.Now;
+						command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = now });
 						// Ordinals 7 to 9 store separate text forms of the modification moment:
 						// eight digits with no separators, the four-digit year, and the two-digit
-						// month. Each form is produced by its own DateTime.Now call under the
+						// month. All forms are taken from the one now value under the
 						// current culture's calendar, so these values are text, not DateTime
 						// parameters.
-						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyyMMdd") });
-						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyy") });
-						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("MM") });
+						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyyMMdd") });
+						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyy") });
+						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("MM") });
 						// Ordinal 10 is the six-digit year-and-month key for
 						// ModifiedDateYearMonth. It is built the same way as the three text values
 						// above it.
-						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyyMM") });
+						command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyyMM") });
 						// Ordinal 11: unlike the modification time, the closed date comes from the
 						// item. Whatever the caller set, including a default value, is written to
 						// ClosedDate.
@@ -476,22 +477,23 @@ namespace Miratix.Core
                 command.Parameters.Add(new SqliteParameter(DbType.String) { Value = item.Broker });
                 // Ordinal 5: a new row's CreateDate is always the local time of saving. Any
                 // CreateDate already set on the item is not read on this path.
-                command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = DateTime.Now });
+                DateTime now = DateTime.Now;
+                command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = now });
 				// Ordinals 6 to 9 fill CreateDateString, CreateDateYear, CreateDateMonth and
 				// CreateDateYearMonth with the eight-digit, year, month and year-month text forms
 				// of the current time.
-				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyyMMdd") });
-                command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyy") });
-				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("MM") });
-                command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyyMM") });
+				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyyMMdd") });
+                command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyy") });
+				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("MM") });
+                command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyyMM") });
 				// Ordinals 10 to 14 repeat the same five current-time values for the modification
 				// columns, so a freshly inserted row shows creation and modification at the same
 				// moment.
-				command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = DateTime.Now });
-				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyyMMdd") });
-				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyy") });
-				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("MM") });
-                command.Parameters.Add(new SqliteParameter(DbType.String) { Value = DateTime.Now.ToString("yyyyMM") });
+				command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = now });
+				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyyMMdd") });
+				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyy") });
+				command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("MM") });
+                command.Parameters.Add(new SqliteParameter(DbType.String) { Value = now.ToString("yyyyMM") });
 				// Ordinals 15 to 19 take the closed date and its four text forms from the item
 				// unchanged, just as the update does.
 				command.Parameters.Add(new SqliteParameter(DbType.DateTime) { Value = item.ClosedDate });

@@ -129,7 +129,7 @@ namespace Miratix.Core
                     // Sorting by Date in descending order puts the newest entry first.
                     command.CommandText = "SELECT * from [MoneyTable] ORDER BY [Date] DESC";
 
-                    var reader = command.ExecuteReader();
+                    using var reader = command.ExecuteReader();
                     while (reader.Read())
                     {
                         moneys.Add(FromReaderMoney(reader));
@@ -159,7 +159,7 @@ namespace Miratix.Core
                 {
                     command.CommandText = "SELECT * from [MoneyTable] WHERE [_id] = ?";
                     command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = id });
-                    var reader = command.ExecuteReader();
+                    using var reader = command.ExecuteReader();
                     // Only the first row read is kept, because the break stops the loop after it.
                     while (reader.Read())
                     {

@@ -157,7 +157,7 @@ namespace Miratix.Core
                     // Only rows whose Type is exactly 'Deposit' count; SQLite matches the [TYPE]
                     // column name case-insensitively against the Type column written by SaveMoney.
                     command.CommandText = "SELECT * from [MoneyTable] WHERE [TYPE] = \'Deposit\' ORDER BY [Date] ASC LIMIT 1";
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     // LIMIT 1 already caps the result, and the break makes sure only the first row
                     // is ever converted.
                     while (results.Read())
@@ -186,7 +186,7 @@ namespace Miratix.Core
                 {
                     command.CommandText = "SELECT * from [MonthlyTable] WHERE [_id] = ?";
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = id });
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     while (results.Read())
                     {
                         item = FromReaderMonthly(results);
@@ -214,7 +214,7 @@ namespace Miratix.Core
                     // most recently saved rows first, not the latest calendar month.
                     string ae = "SELECT * from [MonthlyTable] ORDER BY [Date] DESC";
                     command.CommandText = ae;
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     while (results.Read())
                     {
                         items.Add(FromReaderMonthly(results));
@@ -346,7 +346,7 @@ namespace Miratix.Core
                 {
                     command.CommandText = "SELECT * from [YearlyTable] WHERE [_id] = ?";
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = id });
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     while (results.Read())
                     {
                         item = FromReaderYearly(results);
@@ -374,7 +374,7 @@ namespace Miratix.Core
                     // by that value rather than by any year number held in the row.
                     string ae = "SELECT * from [YearlyTable] ORDER BY [Date] DESC";
                     command.CommandText = ae;
-                    var results = command.ExecuteReader();
+                    using var results = command.ExecuteReader();
                     while (results.Read())
                     {
                         items.Add(FromReaderYearly(results));

@@ -52,7 +52,7 @@ namespace Miratix.Core
                     // position, so the order of Add calls decides which value lands where.
                     command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = id });
 
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     // Only the first row is converted; the break stops reading even if more rows
                     // share the id.
                     while (r.Read())
@@ -93,7 +93,7 @@ namespace Miratix.Core
 
                     // LIMIT 1 means at most one row comes back, so the loop body runs at most
                     // once.
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnitem = FromReaderBroker(r);
@@ -220,7 +220,7 @@ namespace Miratix.Core
 
                     // Every row is read; results come back in ascending Date order, with TypeA
                     // deciding ties.
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnItems.Add(FromReaderType(r));
@@ -255,7 +255,7 @@ namespace Miratix.Core
                     command.CommandText = "SELECT * from [TypeTable] WHERE [_id] = ?";
                     command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = id });
 
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnItem = FromReaderType(r);
@@ -398,7 +398,7 @@ namespace Miratix.Core
                     command.CommandText = "SELECT * from [StrategyTable] WHERE [_id] = ?";
                     command.Parameters.Add(new SqliteParameter(DbType.Int32) { Value = id });
 
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         item = FromReaderStrategy(r);
@@ -434,7 +434,7 @@ namespace Miratix.Core
                     command.CommandText = "SELECT * from [StrategyTable] ORDER BY [Date] DESC LIMIT 1";
 
                     // With LIMIT 1, the loop converts at most one row before the break.
-                    var r = command.ExecuteReader();
+                    using var r = command.ExecuteReader();
                     while (r.Read())
                     {
                         returnitem = FromReaderStrategy(r);
