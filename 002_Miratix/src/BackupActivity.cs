@@ -191,6 +191,7 @@ namespace Miratix
                     catch (System.Exception e1)
                     {
                         Console.WriteLine(e1.Message);
+                        RunOnUiThread(() => Toast.MakeText(this, e1.Message, ToastLength.Long).Show());
                     }
                 }).Start();
             }
@@ -210,6 +211,7 @@ namespace Miratix
                     catch (System.Exception e1)
                     {
                         Console.WriteLine(e1.Message);
+                        RunOnUiThread(() => Toast.MakeText(this, e1.Message, ToastLength.Long).Show());
                     }
                 }).Start();
             }
@@ -245,7 +247,7 @@ namespace Miratix
 
         protected override void OnNewIntent(Intent intent)
         {
-            if (intent.Categories.Contains(Intent.CategoryBrowsable))
+            if (intent.Categories?.Contains(Intent.CategoryBrowsable) == true)
             {
                 CloudRail.AuthenticationResponse = intent;
             }
@@ -281,7 +283,8 @@ namespace Miratix
                         // CopyDatabaseCloud runs on the UI thread and refreshes the local backup
                         // file before its stream is opened below, so the cloud copy always matches
                         // a fresh local copy.
-                        CopyDatabaseCloud();
+                        if (!CopyDatabaseCloud())
+                            return;
 
                         string dbName = "MiratixDB.db3";
                         string extstoragedir = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
@@ -307,9 +310,9 @@ namespace Miratix
                                 LoadService();
 
                                 
-                                // Exceptions on this thread only go to the console, so a failed
-                                // upload shows the user nothing past the "Wait..." toast.
-                                service.Upload("/MiratixDB.db3", stream, 1024L, true);
+                                // The declared size is the local backup file's, so the whole file
+                                // is sent.
+                                service.Upload("/MiratixDB.db3", stream, new System.IO.FileInfo(System.IO.Path.Combine(dirpath, dbName)).Length, true);
 
                                 // Views and preferences for the success path are updated on the UI
                                 // thread, because this code runs on a background thread.
@@ -330,6 +333,7 @@ namespace Miratix
                             catch (System.Exception e1)
                             {
                                 Console.WriteLine(e1.Message);
+                                this.RunOnUiThread(() => Toast.MakeText(this, e1.Message, ToastLength.Long).Show());
                             }
                         }).Start();
 
@@ -378,7 +382,7 @@ namespace Miratix
                                 // file is never overwritten when no cloud file exists.
                                 if (service.Exists("/MiratixDB.db3"))
                                 {
-                                    Stream stream = service.Download("/MiratixDB.db3");
+                                    using Stream stream = service.Download("/MiratixDB.db3");
 
                                     // The whole download is buffered in memory by ReadFully before
                                     // it is written, so memory use grows with the database size.
@@ -421,6 +425,7 @@ namespace Miratix
                             catch (System.Exception e1)
                             {
                                 Console.WriteLine(e1.Message);
+                                this.RunOnUiThread(() => Toast.MakeText(this, e1.Message, ToastLength.Long).Show());
                             }
                         }).Start();
 
@@ -545,7 +550,7 @@ namespace Miratix
 
 
         // This copies the live database over the external backup file and records the local backup
-        // time. It only catches SQLiteException, so I/O errors from the file streams get past it.
+        // time. A failed copy is shown to the user in a toast.
         public void CopyDatabaseToExternal()
         {
             App._dirr = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "Miratix_Backup");
@@ -568,12 +573,19 @@ namespace Miratix
                 File extfile = new File(dirpath2, dbName1);
 
                 FileChannel src = new FileInputStream(myfile).Channel;
-                FileChannel dst = new FileOutputStream(extfile).Channel;
-                // TransferFrom copies src.Size() bytes from position 0, so the destination ends up
-                // the same size as the source.
-                dst.TransferFrom(src, 0, src.Size());
-                src.Close();
-                dst.Close();
+                FileChannel dst = null;
+                try
+                {
+                    dst = new FileOutputStream(extfile).Channel;
+                    // TransferFrom copies src.Size() bytes from position 0, so the destination
+                    // ends up the same size as the source.
+                    dst.TransferFrom(src, 0, src.Size());
+                }
+                finally
+                {
+                    src.Close();
+                    dst?.Close();
+                }
 
                 Toast.MakeText(this, "Backup database file saved to Local Storage.", ToastLength.Long).Show();
                 localrestore.Enabled = true;
@@ -585,16 +597,17 @@ namespace Miratix
                 lastbackuplocal.Visibility = ViewStates.Visible;
                 lastbackuplocal.Text = "Last Backup: " + lastbackup;
             }
-            catch (SQLiteException dbe)
+            catch (System.Exception dbe)
             {
                 Android.Util.Log.Error("CopyDatabase", dbe.Message);
                 Android.Util.Log.Error("CopyDatabase", dbe.ToString());
+                Toast.MakeText(this, dbe.Message, ToastLength.Long).Show();
             }
 
         }
-        // This works like CopyDatabaseToExternal without the toast; it is used before a cloud
-        // upload.
-        public void CopyDatabaseCloud()
+        // This works like CopyDatabaseToExternal without the success toast; it is used before a
+        // cloud upload, which goes ahead only when it returns true.
+        public bool CopyDatabaseCloud()
         {
             App._dirr = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "Miratix_Backup");
             if (!App._dirr.Exists())
@@ -614,10 +627,17 @@ namespace Miratix
                 File extfile = new File(dirpath2, dbName1);
 
                 FileChannel src = new FileInputStream(myfile).Channel;
-                FileChannel dst = new FileOutputStream(extfile).Channel;
-                dst.TransferFrom(src, 0, src.Size());
-                src.Close();
-                dst.Close();
+                FileChannel dst = null;
+                try
+                {
+                    dst = new FileOutputStream(extfile).Channel;
+                    dst.TransferFrom(src, 0, src.Size());
+                }
+                finally
+                {
+                    src.Close();
+                    dst?.Close();
+                }
 
 
                 localrestore.Enabled = true;
@@ -628,11 +648,14 @@ namespace Miratix
                 edit.Apply();
                 lastbackuplocal.Visibility = ViewStates.Visible;
                 lastbackuplocal.Text = "Last Backup: " + lastbackup;
+                return true;
             }
-            catch (SQLiteException dbe)
+            catch (System.Exception dbe)
             {
                 Android.Util.Log.Error("CopyDatabase", dbe.Message);
                 Android.Util.Log.Error("CopyDatabase", dbe.ToString());
+                Toast.MakeText(this, dbe.Message, ToastLength.Long).Show();
+                return false;
             }
 
         }
@@ -653,10 +676,17 @@ namespace Miratix
                 File myfile = new File(dirpath, dbName);
 
                 FileChannel src = new FileInputStream(extfile).Channel;
-                FileChannel dst = new FileOutputStream(myfile).Channel;
-                dst.TransferFrom(src, 0, src.Size());
-                src.Close();
-                dst.Close();
+                FileChannel dst = null;
+                try
+                {
+                    dst = new FileOutputStream(myfile).Channel;
+                    dst.TransferFrom(src, 0, src.Size());
+                }
+                finally
+                {
+                    src.Close();
+                    dst?.Close();
+                }
 
 
                 RelativeLayout Layout = FindViewById<RelativeLayout>(Resource.Id.settingsactivity);
@@ -668,10 +698,11 @@ namespace Miratix
                     OverridePendingTransition(Resource.Animation.refresh, Resource.Animation.push_out_to_left);
                 }).Show();
             }
-            catch (SQLiteException dbe)
+            catch (System.Exception dbe)
             {
                 Android.Util.Log.Error("CopyDatabase", dbe.Message);
                 Android.Util.Log.Error("CopyDatabase", dbe.ToString());
+                Toast.MakeText(this, dbe.Message, ToastLength.Long).Show();
             }
 
         }
@@ -693,10 +724,17 @@ namespace Miratix
                 File myfile = new File(dirpath, dbName);
 
                 FileChannel src = new FileInputStream(extfile).Channel;
-                FileChannel dst = new FileOutputStream(myfile).Channel;
-                dst.TransferFrom(src, 0, src.Size());
-                src.Close();
-                dst.Close();
+                FileChannel dst = null;
+                try
+                {
+                    dst = new FileOutputStream(myfile).Channel;
+                    dst.TransferFrom(src, 0, src.Size());
+                }
+                finally
+                {
+                    src.Close();
+                    dst?.Close();
+                }
 
                
             }

@@ -98,9 +98,11 @@ namespace Com.Cloudrail.SI.Services
             {
                 if (!overwrite && File.Exists(full))
                     throw new ArgumentException("File already exists: " + path);
+                // The upload sends the declared size: fewer bytes in the stream fail, more are cut.
+                var body = new byte[size];
+                stream.ReadExactly(body);
                 Directory.CreateDirectory(Path.GetDirectoryName(full));
-                using (var file = new FileStream(full, FileMode.Create, FileAccess.Write))
-                    stream.CopyTo(file);
+                File.WriteAllBytes(full, body);
             }
         }
 

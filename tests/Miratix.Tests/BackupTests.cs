@@ -45,6 +45,26 @@ namespace Miratix.Tests
             Assert.Contains(Manager.GetStocks(), s => s.Filename == "BKLOCAL");
             Host.Snackbar();
             Assert.IsType<SettingsActivity>(Host.Top);
+
+            // A backup file that cannot be written or read is reported, not restored.
+            string backup = Path.Combine(Host.ExternalDir, "Miratix_Backup", "MiratixDB.db3");
+            File.Delete(backup);
+            Directory.CreateDirectory(backup);
+            try
+            {
+                OpenBackupScreen();
+                Host.Tap("localbackup");
+                Host.Button("positive");
+                Host.Tap("localrestore");
+                Host.Button("positive");
+                string screen = Host.Screen();
+                Assert.Equal(2, screen.Split("toast: ").Count(t => t.Contains("MiratixDB.db3")));
+                Assert.DoesNotContain("snackbar:", screen);
+            }
+            finally
+            {
+                Directory.Delete(backup);
+            }
         }
 
         [Fact]
