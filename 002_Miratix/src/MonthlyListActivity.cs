@@ -553,6 +553,13 @@ namespace Miratix
                 {
                     Log.Debug("Miratix", ioEx.Message);
                 }
+                catch (System.Exception anyEx)
+                {
+                    // The file stream and the PDF library throw .NET exceptions, such as a file
+                    // that cannot be created or a font that cannot be read.
+                    Log.Debug("Miratix", anyEx.Message);
+                    Toast.MakeText(this, anyEx.Message, ToastLength.Long).Show();
+                }
 
             });
             alert.SetCancelable(true);
@@ -843,6 +850,13 @@ namespace Miratix
                 {
                     Log.Debug("Miratix", ioEx.Message);
                 }
+                catch (System.Exception anyEx)
+                {
+                    // The file stream and the PDF library throw .NET exceptions, such as a file
+                    // that cannot be created or a font that cannot be read.
+                    Log.Debug("Miratix", anyEx.Message);
+                    Toast.MakeText(this, anyEx.Message, ToastLength.Long).Show();
+                }
 
             });
             alert.SetNegativeButton("Closed Trades", (senderAlert, EventArgs) => {
@@ -1059,6 +1073,13 @@ namespace Miratix
                 catch (Java.IO.IOException ioEx)
                 {
                     Log.Debug("Miratix", ioEx.Message);
+                }
+                catch (System.Exception anyEx)
+                {
+                    // The file stream and the PDF library throw .NET exceptions, such as a file
+                    // that cannot be created or a font that cannot be read.
+                    Log.Debug("Miratix", anyEx.Message);
+                    Toast.MakeText(this, anyEx.Message, ToastLength.Long).Show();
                 }
 
             });

@@ -93,6 +93,20 @@ namespace Miratix.Tests
             Assert.Contains("-1,110.0500    -11.07%", closed);
             Assert.Contains("Sell:    Jul 20, 2011    1,000 shares  @ 12", closed);
             Assert.True(File.Exists(Path.Combine(Host.DataDir, "print", "Miratix 2011 July (Closed trades).pdf")));
+
+            // A file that cannot be created is reported.
+            string blocked = Path.Combine(folder, "Miratix 2011 August (Closed trades).pdf");
+            Directory.CreateDirectory(Path.Combine(blocked, "in the way"));
+            try
+            {
+                Host.Row("recyclerView", Row("2011", "August"));
+                Host.Button("negative");
+                Assert.Contains("toast: Access to the path '" + blocked + "' is denied.", Host.Screen());
+            }
+            finally
+            {
+                Directory.Delete(blocked, true);
+            }
         }
     }
 }
