@@ -50,7 +50,7 @@ namespace Miratix
                 var d = DateTime.Now.ToString("yyyyMMdd");
                 double DateNow = Convert.ToDouble(d);
                 // With 20240101 stored, the prompt needs today's number to be at least 20240111.
-                if (DateNow >= date_firstlaunch + DAYS_UNTIL_PROMPT)
+                if (DateNow >= Convert.ToDouble(DateTime.ParseExact(date_firstlaunch_string, "yyyyMMdd", null).AddDays(DAYS_UNTIL_PROMPT).ToString("yyyyMMdd")))
                 {
                     showRateDialog(mContext, editor);
                 }

@@ -30,9 +30,9 @@ namespace Miratix.Adapters
             Money item = moneys[position];
 
             view.itemdate.SetText(item.Date.ToString("yyyy MMM d"), TextView.BufferType.Normal);
-            // Notes are only ever made visible here, never hidden again, so a recycled row whose
-            // item has no notes keeps its old visibility.
+            // A recycled row is hidden again when its item has no notes.
             if(item.Notes != "") { view.itemnotes.Visibility = ViewStates.Visible; }
+            else { view.itemnotes.Visibility = ViewStates.Gone; }
             view.itembroker.SetText(item.Brokername, TextView.BufferType.Normal);
 
             double conv = 0;

@@ -98,10 +98,13 @@ namespace Miratix.Common
             catch (FileNotFoundException ex)
             {
                 ex.PrintStackTrace();
+                outputFile.Delete();
             }
             catch (IOException ex)
             {
                 ex.PrintStackTrace();
+                // A partial copy is removed, so the next call copies the asset again.
+                outputFile.Delete();
             }
         }
 

@@ -16,7 +16,9 @@ namespace Android.Content.Res
     {
         public Stream Open(string fileName)
         {
-            return File.OpenRead(Path.Combine(Path.GetDirectoryName(Android.App.Host.AppAssembly.Location), "Assets", fileName));
+            string path = Path.Combine(Path.GetDirectoryName(Android.App.Host.AppAssembly.Location), "Assets", fileName);
+            if (!File.Exists(path)) throw new Java.IO.FileNotFoundException(fileName);
+            return File.OpenRead(path);
         }
     }
 
