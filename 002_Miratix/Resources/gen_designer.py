@@ -14,7 +14,7 @@ VALUES = {'string': 'String', 'style': 'Style', 'color': 'Color', 'dimen': 'Dime
 TYPE_IDS = {'Animation': 0x01, 'Animator': 0x02, 'Array': 0x03, 'Attribute': 0x04, 'Boolean': 0x05, 'Color': 0x06,
             'Drawable': 0x07, 'Font': 0x08, 'Id': 0x09, 'Integer': 0x0a, 'Dimension': 0x0b, 'Layout': 0x0c,
             'Menu': 0x0d, 'Mipmap': 0x0e, 'Raw': 0x0f, 'String': 0x10, 'Style': 0x11, 'Xml': 0x12}
-# Literal numbers in src/Adapters and the names they stand for.
+# Ids the adapters once wrote as literal numbers; their values stay fixed.
 PINNED = {
     'Layout': {'recyclerview': 2131492918, 'recyclerviewmoney': 2131492920, 'recyclerviewmonthly': 2131492923,
                'recyclerviewwatch': 2131492957, 'recyclerviewyearly': 2131492960},

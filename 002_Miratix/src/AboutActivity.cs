@@ -54,7 +54,7 @@ namespace Miratix
             version.Text = "Version " + AppVersion;
 
             // Donate
-            donate.Click += Dnate_Click;
+            donate.Click += Donate_Click;
 
 
             // Share
@@ -71,7 +71,7 @@ namespace Miratix
         /// <summary>
         /// Donate
         /// </summary>
-        private void Dnate_Click(object sender, EventArgs e)
+        private void Donate_Click(object sender, EventArgs e)
         {
             Intent balato = new Intent(this, typeof(BalatoActivity));
             StartActivity(balato);

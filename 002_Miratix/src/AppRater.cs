@@ -19,7 +19,7 @@ namespace Miratix
         /// </summary>
         public static void app_launched(Context mContext)
         {
-            ISharedPreferences prefs = mContext.GetSharedPreferences("apprater", 0);
+            ISharedPreferences prefs = mContext.GetSharedPreferences("apprater", FileCreationMode.Private);
             // Once the user rates or declines, nothing is counted or shown again.
             if (prefs.GetBoolean("dontshowagainx", false))
             {

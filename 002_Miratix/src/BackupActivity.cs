@@ -112,7 +112,7 @@ namespace Miratix
             localrestore.Click += Localrestore_Click;
             btncloudrail.Click += Btncloudrail_Click;
             btnupload.Click += Upload_Click;
-            btndownload.Click += Download_Click1;
+            btndownload.Click += Download_Click;
 
             // Download is disabled without a token, and it is disabled again below when the
             // Dropbox Core API session is not linked, so it needs both.
@@ -356,7 +356,7 @@ namespace Miratix
 
 
         }
-        private void Download_Click1(object sender, EventArgs e)
+        private void Download_Click(object sender, EventArgs e)
         {
             string dbName = "MiratixDB.db3";
             string extstoragedir = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
@@ -802,7 +802,7 @@ namespace Miratix
             {
                 if (remind != "")
                 {
-                    double intb = System.Convert.ToDouble(remind, CultureInfo.CurrentCulture);
+                    System.Convert.ToDouble(remind, CultureInfo.CurrentCulture);
                     ISharedPreferencesEditor prefseditor = prefs.Edit();
                     prefseditor.PutString("remindtobackup", remind.Trim());
                     prefseditor.Apply();
@@ -915,9 +915,9 @@ namespace Miratix
                 edit.Commit();
             }
 
-            string h = GetString(Resource.String.exashopph);
-            string i = GetString(Resource.String.exashopah);
-            string auth = h + secret + i;
+            string prefix = GetString(Resource.String.exashopph);
+            string suffix = GetString(Resource.String.exashopah);
+            string auth = prefix + secret + suffix;
             ISharedPreferencesEditor edit1 = prefs.Edit();
             edit1.PutString("token", auth);
             edit1.Apply();

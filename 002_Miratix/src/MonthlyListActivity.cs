@@ -172,7 +172,6 @@ namespace Miratix
                     // The trade count is wins plus losses only, from the same filtered lists used
                     // for the sums.
                     var total = (double)store.Count + (double)storel.Count;
-                    var totalf = total.ToString();
                     // With no closed trades total is 0 and this divides 0 by 0, giving NaN; such a
                     // month has res equal to 0 and is not saved. Example: 3 wins and 1 loss give 3
                     // / 4 * 100 = 75, shown as "75.00%".
@@ -291,8 +290,8 @@ namespace Miratix
                 rv.ScheduleLayoutAnimation();
                 // Both a tap and a long press open the three-choice export dialog;
                 // Stocklistadaptermonthly_ItemClick is not subscribed here.
-                stocklistadaptermonthly.ItemClick += Stocklistadaptermonthly_ItemLongClick1;
-                stocklistadaptermonthly.ItemLongClick += Stocklistadaptermonthly_ItemLongClick1;
+                stocklistadaptermonthly.ItemClick += Stocklistadaptermonthly_ItemLongClick;
+                stocklistadaptermonthly.ItemLongClick += Stocklistadaptermonthly_ItemLongClick;
 
                 chart.SetBackgroundColor(Android.Graphics.Color.ParseColor("#cde7f0"));
                 chart.ExtraTopOffset = 10;
@@ -329,8 +328,8 @@ namespace Miratix
                 chart.Legend.Enabled = false;
 
                 //add colors
-                int betw = Android.Graphics.Color.ParseColor("#238A23");
-                int bet = Android.Graphics.Color.ParseColor("#F84A47");
+                int profitcolor = Android.Graphics.Color.ParseColor("#238A23");
+                int losscolor = Android.Graphics.Color.ParseColor("#F84A47");
                 var colorLists = new List<Java.Lang.Integer>();
                 var count = monthlystemp.Count;
                 values = new List<BarEntry>();
@@ -350,11 +349,11 @@ namespace Miratix
                     // negative net profit, green otherwise.
                     if (Convert.ToDouble(month.NetProfit) < 0)
                     {
-                        colorLists.Add((Java.Lang.Integer)bet);
+                        colorLists.Add((Java.Lang.Integer)losscolor);
                     }
                     else
                     {
-                        colorLists.Add((Java.Lang.Integer)betw);
+                        colorLists.Add((Java.Lang.Integer)profitcolor);
                     }
                     xval += 1.0f;
                 }
@@ -577,7 +576,7 @@ namespace Miratix
         /// Offers two exports for the chosen month: a day-by-day ledger of all buys and sells, or a
         /// list of that month's closed trades with their legs.
         /// </summary>
-        private void Stocklistadaptermonthly_ItemLongClick1(object sender, int e)
+        private void Stocklistadaptermonthly_ItemLongClick(object sender, int e)
         {
             string month = monthlystemp[e].Year + " " + monthlystemp[e].Month;
             AlertDialog.Builder alert = new AlertDialog.Builder(this, Resource.Style.MyDialogTheme);

@@ -19,13 +19,11 @@ namespace Miratix.Adapters
         {
             itemCard = itemView.FindViewById<LinearLayout>(Resource.Id.transcard);
             itemBroker = itemView.FindViewById<TextView>(Resource.Id.transbroker);
-            // These ids are literal resource values rather than Resource.Id names, so they only
-            // hold as long as the generated resource ids don't change.
-            itemStockcode = itemView.FindViewById<TextView>(2131296820);
-            itemFirst = itemView.FindViewById<TextView>(2131297242);
-            itemSecond = itemView.FindViewById<TextView>(2131297247);
+            itemStockcode = itemView.FindViewById<TextView>(Resource.Id.transstockcode);
+            itemFirst = itemView.FindViewById<TextView>(Resource.Id.transfirst);
+            itemSecond = itemView.FindViewById<TextView>(Resource.Id.transsecond);
             itemDate = itemView.FindViewById<TextView>(Resource.Id.transdate);
-            itemPage = itemView.FindViewById<TextView>(2131296835);
+            itemPage = itemView.FindViewById<TextView>(Resource.Id.transpage);
 
             itemView.SetOnClickListener(this);
             itemView.SetOnLongClickListener(this);

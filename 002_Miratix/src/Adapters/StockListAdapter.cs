@@ -35,7 +35,6 @@ namespace Miratix.Adapters
             string updated = "Updated: " + item.ModifiedDate.ToString("MMM d yyyy");
             view.itemDate.SetText(updated, TextView.BufferType.Normal);
 
-            string page = item.Page;
             string pagecode = item.Pagecode;
 
             // A closed trade (win or loss) shows its percent and peso result. Open, page and
@@ -52,7 +51,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.ForestGreen);
                     view.itemSecond.SetTextColor(Color.ForestGreen);
 
-                    view.itemCard.SetBackgroundResource(2131165286);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardwin);
                     break;
 
                 case "loss":
@@ -65,7 +64,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.Red);
                     view.itemSecond.SetTextColor(Color.Red);
 
-                    view.itemCard.SetBackgroundResource(2131165297);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardloss);
                     break;
 
                 case "open":
@@ -78,7 +77,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.SteelBlue);
                     view.itemSecond.SetTextColor(Color.SteelBlue);
 
-                    view.itemCard.SetBackgroundResource(2131165283);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardopen);
                     break;
 
                 case "page":
@@ -92,7 +91,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.DimGray);
                     view.itemSecond.SetTextColor(Color.DimGray);
 
-                    view.itemCard.SetBackgroundResource(2131165278);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardpage);
                     break;
 
                 // Unknown or empty statuses are displayed the same way as "open".
@@ -106,7 +105,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.SteelBlue);
                     view.itemSecond.SetTextColor(Color.SteelBlue);
 
-                    view.itemCard.SetBackgroundResource(2131165283);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardopen);
                     break;
             }
 
@@ -126,7 +125,7 @@ namespace Miratix.Adapters
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            View itemView = LayoutInflater.From(parent.Context).Inflate(2131492918, parent, false);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.recyclerview, parent, false);
 
             RecyclerHolder viewHolder = new RecyclerHolder(itemView);
 

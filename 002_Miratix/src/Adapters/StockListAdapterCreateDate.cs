@@ -36,7 +36,6 @@ namespace Miratix.Adapters
             string updated = "Entry: " + item.Buydate1.ToString("MMM d yyyy");
             view.itemDate.SetText(updated, TextView.BufferType.Normal);
 
-            string page = item.Page;
             string pagecode = item.Pagecode;
 
             // Each status sets text, colour and background together, so a recycled row never mixes
@@ -53,7 +52,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.ForestGreen);
                     view.itemSecond.SetTextColor(Color.ForestGreen);
 
-                    view.itemCard.SetBackgroundResource(2131165286);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardwin);
                     break;
 
                 case "loss":
@@ -66,7 +65,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.Red);
                     view.itemSecond.SetTextColor(Color.Red);
 
-                    view.itemCard.SetBackgroundResource(2131165297);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardloss);
                     break;
 
                 case "open":
@@ -79,7 +78,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.SteelBlue);
                     view.itemSecond.SetTextColor(Color.SteelBlue);
 
-                    view.itemCard.SetBackgroundResource(2131165283);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardopen);
                     break;
 
                 case "page":
@@ -91,7 +90,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.DimGray);
                     view.itemSecond.SetTextColor(Color.DimGray);
 
-                    view.itemCard.SetBackgroundResource(2131165278);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardpage);
                     break;
 
                 // Any status that isn't win, loss, open or page falls back to the open-position
@@ -106,7 +105,7 @@ namespace Miratix.Adapters
                     view.itemFirst.SetTextColor(Color.SteelBlue);
                     view.itemSecond.SetTextColor(Color.SteelBlue);
 
-                    view.itemCard.SetBackgroundResource(2131165283);
+                    view.itemCard.SetBackgroundResource(Resource.Drawable.cardopen);
                     break;
             }
 
@@ -126,7 +125,7 @@ namespace Miratix.Adapters
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            View itemView = LayoutInflater.From(parent.Context).Inflate(2131492918, parent, false);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.recyclerview, parent, false);
 
             RecyclerHolder viewHolder = new RecyclerHolder(itemView);
 

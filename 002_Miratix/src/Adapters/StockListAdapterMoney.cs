@@ -56,7 +56,7 @@ namespace Miratix.Adapters
                     view.itemcredit.SetText("₱" + conv.ToString("0.00"), TextView.BufferType.Normal);
                 }
                 
-                view.itemcard.SetBackgroundResource(2131165286);
+                view.itemcard.SetBackgroundResource(Resource.Drawable.cardwin);
                 view.itemnotes.SetText(item.Notes, TextView.BufferType.Normal);
                 // The unused column is cleared explicitly so that a recycled row doesn't show the
                 // previous item's amount.
@@ -74,7 +74,7 @@ namespace Miratix.Adapters
                     view.itemdebit.SetText("₱" + conv.ToString("0.00"), TextView.BufferType.Normal);
                 }
                 
-                view.itemcard.SetBackgroundResource(2131165297);
+                view.itemcard.SetBackgroundResource(Resource.Drawable.cardloss);
                 view.itemnotes.SetText(item.Notes, TextView.BufferType.Normal);
                 view.itemcredit.SetText("", TextView.BufferType.Normal);
             }
@@ -90,7 +90,7 @@ namespace Miratix.Adapters
                     view.itemcredit.SetText("₱" + conv.ToString("0.00"), TextView.BufferType.Normal);
                 }
                 
-                view.itemcard.SetBackgroundResource(2131165295);
+                view.itemcard.SetBackgroundResource(Resource.Drawable.carddividend);
                 view.itemnotes.SetText(item.Notes, TextView.BufferType.Normal);
                 view.itemdebit.SetText("", TextView.BufferType.Normal);
             }
@@ -100,7 +100,7 @@ namespace Miratix.Adapters
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            View itemView = LayoutInflater.From(parent.Context).Inflate(2131492920, parent, false);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.recyclerviewmoney, parent, false);
 
             RecyclerHolderMoney viewHolder = new RecyclerHolderMoney(itemView);
 

@@ -48,12 +48,12 @@ namespace Miratix.Adapters
             if (conv > 0)
             {
                 view.itemnetprofit.SetTextColor(Color.ForestGreen);
-                view.itemcard.SetBackgroundResource(2131165286);
+                view.itemcard.SetBackgroundResource(Resource.Drawable.cardwin);
             }
             else
             {
                 view.itemnetprofit.SetTextColor(Color.Red);
-                view.itemcard.SetBackgroundResource(2131165297);
+                view.itemcard.SetBackgroundResource(Resource.Drawable.cardloss);
             }
 
             // The listener is reattached on every bind because holders are recycled between rows.
@@ -62,7 +62,7 @@ namespace Miratix.Adapters
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            View itemView = LayoutInflater.From(parent.Context).Inflate(2131492923, parent, false);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.recyclerviewmonthly, parent, false);
 
             RecyclerHolderMonthly viewHolder = new RecyclerHolderMonthly(itemView);
 

@@ -49,11 +49,11 @@ namespace Miratix.Adapters
             // gets the other background.
             if(item.Priority == "1")
             {
-                view._imagecolor.SetBackgroundResource(2131165294);
+                view._imagecolor.SetBackgroundResource(Resource.Drawable.watchpriority);
             }
             else
             {
-                view._imagecolor.SetBackgroundResource(2131165293);
+                view._imagecolor.SetBackgroundResource(Resource.Drawable.watchnormal);
             }
 
             view.SetItemClickListener(this);
@@ -63,7 +63,7 @@ namespace Miratix.Adapters
         {
             // Inflating with attachToRoot false lets the RecyclerView attach the row and still
             // apply the parent's layout params.
-            View itemView = LayoutInflater.From(parent.Context).Inflate(2131492957, parent, false);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.recyclerviewwatch, parent, false);
 
             RecyclerHolderWatch viewHolder = new RecyclerHolderWatch(itemView);
 

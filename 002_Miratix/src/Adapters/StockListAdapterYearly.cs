@@ -46,19 +46,19 @@ namespace Miratix.Adapters
             if (conv > 0)
             {
                 view.itemnetprofit.SetTextColor(Color.ForestGreen);
-                view.itemcard.SetBackgroundResource(2131165286);
+                view.itemcard.SetBackgroundResource(Resource.Drawable.cardwin);
             }
             else
             {
                 view.itemnetprofit.SetTextColor(Color.Red);
-                view.itemcard.SetBackgroundResource(2131165297);
+                view.itemcard.SetBackgroundResource(Resource.Drawable.cardloss);
             }
 
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            View itemView = LayoutInflater.From(parent.Context).Inflate(2131492960, parent, false);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.recyclerviewyearly, parent, false);
 
             RecyclerHolderYearly viewHolder = new RecyclerHolderYearly(itemView);
 

@@ -54,9 +54,7 @@ namespace Miratix.Core
                 // database is removed when the app is uninstalled.
                 var personalFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 
-                var path = System.IO.Path.Combine(personalFolder, sqliteFilename);
-
-                return path;
+                return System.IO.Path.Combine(personalFolder, sqliteFilename);
             }
         }
 

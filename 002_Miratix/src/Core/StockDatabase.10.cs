@@ -59,9 +59,9 @@ namespace Miratix.Core
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Winrate });
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Number });
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = item.ID });
-                        var numberreowsupdated = command.ExecuteNonQuery();
+                        var written = command.ExecuteNonQuery();
                         connection.Close();
-                        return numberreowsupdated;
+                        return written;
                     }
                 }
                 else
@@ -86,9 +86,9 @@ namespace Miratix.Core
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Trades });
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Winrate });
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Number });
-                        var numberreowsupdated = command.ExecuteNonQuery();
+                        var written = command.ExecuteNonQuery();
                         connection.Close();
-                        return numberreowsupdated;
+                        return written;
                     }
                 }
             }
@@ -241,7 +241,7 @@ namespace Miratix.Core
         /// </summary>
         public IEnumerable<Note> NGetItems()
         {
-            List<Note> myda = new List<Note>();
+            List<Note> items = new List<Note>();
             lock (locker)
             {
                 connection = new SqliteConnection("Data Source=" + path);
@@ -252,11 +252,11 @@ namespace Miratix.Core
                     using var r = command.ExecuteReader();
                     while (r.Read())
                     {
-                        myda.Add(FromReaderNotepad(r));
+                        items.Add(FromReaderNotepad(r));
                     }
                 }
                 connection.Close();
-                return myda;
+                return items;
             }
         }
 
@@ -267,7 +267,7 @@ namespace Miratix.Core
         /// </summary>
         public IEnumerable<Note> NGetItemsBlue()
         {
-            List<Note> myda = new List<Note>();
+            List<Note> items = new List<Note>();
             lock (locker)
             {
                 connection = new SqliteConnection("Data Source=" + path);
@@ -278,11 +278,11 @@ namespace Miratix.Core
                     using var r = command.ExecuteReader();
                     while (r.Read())
                     {
-                        myda.Add(FromReaderNotepad(r));
+                        items.Add(FromReaderNotepad(r));
                     }
                 }
                 connection.Close();
-                return myda;
+                return items;
             }
         }
 
@@ -292,7 +292,7 @@ namespace Miratix.Core
         /// </summary>
         public IEnumerable<Note> NGetItemsGreen()
         {
-            List<Note> myda = new List<Note>();
+            List<Note> items = new List<Note>();
             lock (locker)
             {
                 connection = new SqliteConnection("Data Source=" + path);
@@ -303,11 +303,11 @@ namespace Miratix.Core
                     using var r = command.ExecuteReader();
                     while (r.Read())
                     {
-                        myda.Add(FromReaderNotepad(r));
+                        items.Add(FromReaderNotepad(r));
                     }
                 }
                 connection.Close();
-                return myda;
+                return items;
             }
         }
 
@@ -316,7 +316,7 @@ namespace Miratix.Core
         /// </summary>
         public IEnumerable<Note> NGetItemsOrange()
         {
-            List<Note> myda = new List<Note>();
+            List<Note> items = new List<Note>();
             lock (locker)
             {
                 connection = new SqliteConnection("Data Source=" + path);
@@ -327,11 +327,11 @@ namespace Miratix.Core
                     using var r = command.ExecuteReader();
                     while (r.Read())
                     {
-                        myda.Add(FromReaderNotepad(r));
+                        items.Add(FromReaderNotepad(r));
                     }
                 }
                 connection.Close();
-                return myda;
+                return items;
             }
         }
 
@@ -340,7 +340,7 @@ namespace Miratix.Core
         /// </summary>
         public IEnumerable<Note> NGetItemsPurple()
         {
-            List<Note> myda = new List<Note>();
+            List<Note> items = new List<Note>();
             lock (locker)
             {
                 connection = new SqliteConnection("Data Source=" + path);
@@ -351,11 +351,11 @@ namespace Miratix.Core
                     using var r = command.ExecuteReader();
                     while (r.Read())
                     {
-                        myda.Add(FromReaderNotepad(r));
+                        items.Add(FromReaderNotepad(r));
                     }
                 }
                 connection.Close();
-                return myda;
+                return items;
             }
         }
 
@@ -364,7 +364,7 @@ namespace Miratix.Core
         /// </summary>
         public IEnumerable<Note> NGetItemsRed()
         {
-            List<Note> myda = new List<Note>();
+            List<Note> items = new List<Note>();
             lock (locker)
             {
                 connection = new SqliteConnection("Data Source=" + path);
@@ -375,11 +375,11 @@ namespace Miratix.Core
                     using var r = command.ExecuteReader();
                     while (r.Read())
                     {
-                        myda.Add(FromReaderNotepad(r));
+                        items.Add(FromReaderNotepad(r));
                     }
                 }
                 connection.Close();
-                return myda;
+                return items;
             }
         }
 
@@ -389,7 +389,7 @@ namespace Miratix.Core
         /// </summary>
         public Note NGetItem(int id)
         {
-            Note myda = new Note();
+            Note item = new Note();
             lock (locker)
             {
                 connection = new SqliteConnection("Data Source=" + path);
@@ -405,12 +405,12 @@ namespace Miratix.Core
                     // Only the first matching row is converted; the loop ends after one read.
                     while (r.Read())
                     {
-                        myda = FromReaderNotepad(r);
+                        item = FromReaderNotepad(r);
                         break;
                     }
                 }
                 connection.Close();
-                return myda;
+                return item;
             }
         }
 
@@ -436,9 +436,9 @@ namespace Miratix.Core
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Pin });
                     if (item.ID != 0)
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = item.ID });
-                    var numberreowsupdated = command.ExecuteNonQuery();
+                    var written = command.ExecuteNonQuery();
                     connection.Close();
-                    return numberreowsupdated;
+                    return written;
                 }
             }
         }

@@ -198,7 +198,7 @@ namespace Miratix.Core
                         command.CommandText = query;
                         // Runs the DDL at once. No transaction is open, so SQLite commits the
                         // statement by itself, and the table is on disk when this returns.
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -313,7 +313,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -426,7 +426,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -448,7 +448,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -469,7 +469,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -491,7 +491,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -511,7 +511,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -533,7 +533,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -558,7 +558,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -581,7 +581,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -603,7 +603,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -624,7 +624,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -642,7 +642,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -661,7 +661,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -680,7 +680,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -698,7 +698,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -718,7 +718,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -738,7 +738,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -757,7 +757,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -780,7 +780,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -801,7 +801,7 @@ namespace Miratix.Core
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
@@ -820,29 +820,28 @@ namespace Miratix.Core
 
 
                 //  JTable
-                String[] xTableQuery = new String[]{
+                String[] jTableQuery = new String[]{
                 "CREATE TABLE IF NOT EXISTS [JTable] (" +
                     "_id INTEGER PRIMARY KEY ASC, Date NTEXT, Name NTEXT, " +
                     "ExtraA NTEXT, ExtraB NTEXT, ExtraC NTEXT, ExtraD NTEXT, ExtraE NTEXT, ExtraF NTEXT, ExtraG NTEXT, ExtraH NTEXT, ExtraI NTEXT, " +
                     "ExtraJ NTEXT, ExtraK NTEXT, ExtraL NTEXT, ExtraM NTEXT, ExtraN NTEXT, ExtraO NTEXT, ExtraP NTEXT, ExtraQ NTEXT, ExtraR NTEXT);"
                  };
 
-                // The array here is named xTableQuery, but its statement creates JTable. On a
-                // database made before JTable existed this adds the table; on any other it changes
-                // nothing, and a JTable already on disk keeps whatever columns it has.
-                foreach (String query in xTableQuery)
+                // On a database made before JTable existed this adds the table; on any other it
+                // changes nothing, and a JTable already on disk keeps whatever columns it has.
+                foreach (String query in jTableQuery)
                 {
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 
 
 
                 // XTable
-                String[] zTableQuery = new String[]{
+                String[] xTableQuery = new String[]{
                 "CREATE TABLE IF NOT EXISTS [XTable] (" +
                 "_id INTEGER PRIMARY KEY ASC, Date NTEXT, Name NTEXT, " +
                 "ExtraA NTEXT, ExtraB NTEXT, ExtraC NTEXT, ExtraD NTEXT, ExtraE NTEXT, ExtraF NTEXT, ExtraG NTEXT, ExtraH NTEXT, ExtraI NTEXT, " +
@@ -850,15 +849,15 @@ namespace Miratix.Core
 
                 };
 
-                // zTableQuery creates XTable with the same 21 columns as the first-run definition.
+                // xTableQuery creates XTable with the same 21 columns as the first-run definition.
                 // It runs after JTable on every later start, so each start costs these two
                 // statements and nothing more.
-                foreach (String query in zTableQuery)
+                foreach (String query in xTableQuery)
                 {
                     using (SqliteCommand command = connection.CreateCommand())
                     {
                         command.CommandText = query;
-                        int num_rows = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                 }
 

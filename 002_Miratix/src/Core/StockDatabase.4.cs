@@ -170,14 +170,14 @@ namespace Miratix.Core
         /// </summary>
         private Note FromReaderNotepad(SqliteDataReader r)
         {
-            Note nopad = new Note();
-            nopad.ID = Convert.ToInt32(r["_id"]);
-            nopad.Name = r["Name"].ToString();
-            nopad.Body = r["ExtraA"].ToString();
-            nopad.Date = Convert.ToDateTime(r["Date"]);
-            nopad.Color = r["ExtraB"].ToString();
-            nopad.Pin = r["ExtraC"].ToString();
-            return nopad;
+            Note note = new Note();
+            note.ID = Convert.ToInt32(r["_id"]);
+            note.Name = r["Name"].ToString();
+            note.Body = r["ExtraA"].ToString();
+            note.Date = Convert.ToDateTime(r["Date"]);
+            note.Color = r["ExtraB"].ToString();
+            note.Pin = r["ExtraC"].ToString();
+            return note;
         }
         #endregion
 

@@ -33,7 +33,7 @@ namespace Miratix.Core
                 {
                     connection = new SqliteConnection("Data Source=" + path);
                     connection.Open();
-                    int ae;
+                    int written;
                     using (var command = connection.CreateCommand())
                     {
                         // The ? placeholders are positional, so the Parameters.Add calls below
@@ -70,12 +70,12 @@ namespace Miratix.Core
 
                         // For an UPDATE, the returned count is 0 when no row has this _id, and
                         // that 0 is passed straight back to the caller.
-                        ae = command.ExecuteNonQuery();
+                        written = command.ExecuteNonQuery();
                     }
 
                     connection.Close();
 
-                    return ae;
+                    return written;
                 }
                 else
                 {
@@ -83,7 +83,7 @@ namespace Miratix.Core
                     // same open, execute and close order applies.
                     connection = new SqliteConnection("Data Source=" + path);
                     connection.Open();
-                    int ae;
+                    int written;
                     using (var command = connection.CreateCommand())
                     {
                         // The column list and the seventeen ? placeholders must match the
@@ -108,12 +108,12 @@ namespace Miratix.Core
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Broker });
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Brokername });
 
-                        ae = command.ExecuteNonQuery();
+                        written = command.ExecuteNonQuery();
                     }
 
                     connection.Close();
 
-                    return ae;
+                    return written;
                 }
             }
         }
@@ -127,16 +127,16 @@ namespace Miratix.Core
             {
                 connection = new SqliteConnection("Data Source=" + path);
                 connection.Open();
-                int ae;
+                int deleted;
                 using (var command = connection.CreateCommand())
                 {
                     // The id is bound as a parameter rather than concatenated into the SQL text.
                     command.CommandText = "DELETE FROM [MoneyTable] WHERE [_id] = ?;";
                     command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = id });
-                    ae = command.ExecuteNonQuery();
+                    deleted = command.ExecuteNonQuery();
                 }
                 connection.Close();
-                return ae;
+                return deleted;
             }
         }
         /// <summary>
@@ -212,8 +212,7 @@ namespace Miratix.Core
                 {
                     // Because SaveMonthly stores the moment of saving in Date, this order puts the
                     // most recently saved rows first, not the latest calendar month.
-                    string ae = "SELECT * from [MonthlyTable] ORDER BY [Date] DESC";
-                    command.CommandText = ae;
+                    command.CommandText = "SELECT * from [MonthlyTable] ORDER BY [Date] DESC";
                     using var results = command.ExecuteReader();
                     while (results.Read())
                     {
@@ -238,7 +237,7 @@ namespace Miratix.Core
                 {
                     connection = new SqliteConnection("Data Source=" + path);
                     connection.Open();
-                    int ae;
+                    int written;
                     using (var command = connection.CreateCommand())
                     {
                         // Twelve SET placeholders plus the _id in the WHERE clause; the thirteen
@@ -266,18 +265,18 @@ namespace Miratix.Core
                         // the row with this ID.
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.Int32) { Value = item.ID });
 
-                        ae = command.ExecuteNonQuery();
+                        written = command.ExecuteNonQuery();
                     }
 
                     connection.Close();
 
-                    return ae;
+                    return written;
                 }
                 else
                 {
                     connection = new SqliteConnection("Data Source=" + path);
                     connection.Open();
-                    int ae;
+                    int written;
                     using (var command = connection.CreateCommand())
                     {
                         // Twelve columns and twelve placeholders, matched in order by the
@@ -298,12 +297,12 @@ namespace Miratix.Core
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.MonthNum });
                         command.Parameters.Add(new SqliteParameter(System.Data.DbType.String) { Value = item.Number });
 
-                        ae = command.ExecuteNonQuery();
+                        written = command.ExecuteNonQuery();
                     }
 
                     connection.Close();
 
-                    return ae;
+                    return written;
                 }
             }
         }
@@ -317,16 +316,16 @@ namespace Miratix.Core
             {
                 connection = new SqliteConnection("Data Source=" + path);
                 connection.Open();
-                int ae;
+                int deleted;
                 using (var command = connection.CreateCommand())
                 {
                     // Without a WHERE clause this clears the whole table, so any monthly summary
                     // still needed must be saved again afterwards with ID 0 so it is inserted.
                     command.CommandText = "DELETE FROM [MonthlyTable]";
-                    ae = command.ExecuteNonQuery();
+                    deleted = command.ExecuteNonQuery();
                 }
                 connection.Close();
-                return ae;
+                return deleted;
             }
         }
         /// <summary>
@@ -372,8 +371,7 @@ namespace Miratix.Core
                 {
                     // Ordering relies only on the stored Date column, so the order is newest-first
                     // by that value rather than by any year number held in the row.
-                    string ae = "SELECT * from [YearlyTable] ORDER BY [Date] DESC";
-                    command.CommandText = ae;
+                    command.CommandText = "SELECT * from [YearlyTable] ORDER BY [Date] DESC";
                     using var results = command.ExecuteReader();
                     while (results.Read())
                     {
