@@ -201,7 +201,7 @@ namespace Miratix
         {
             userInput.RequestFocus();
             InputMethodManager imm = (InputMethodManager)GetSystemService(Context.InputMethodService);
-            imm.ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced, 0);
+            imm.ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced, HideSoftInputFlags.None);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Miratix
         void Hidekeyboard(EditText userInput)
         {
             InputMethodManager imm = (InputMethodManager)GetSystemService(Context.InputMethodService);
-            imm.HideSoftInputFromWindow(userInput.WindowToken, 0);
+            imm.HideSoftInputFromWindow(userInput.WindowToken, HideSoftInputFlags.None);
         }
 
 

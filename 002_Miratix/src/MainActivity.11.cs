@@ -363,7 +363,7 @@ namespace Miratix
                         var alert = new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle);
                         alert.SetTitle("Trading Journal");
                         alert.SetMessage("\nUnsaved changes on the current trade will be lost.\n");
-                        alert.SetPositiveButton("Continue", uk);
+                        alert.SetPositiveButton("Continue", OpenTradingJournal);
                         alert.SetNegativeButton("Cancel", (ss, ee) => { });
                         alert.SetCancelable(true);
                         RunOnUiThread(() => alert.Show());
@@ -378,7 +378,7 @@ namespace Miratix
                         var alert6 = new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle);
                         alert6.SetTitle("Buying Power");
                         alert6.SetMessage("\nA slight delay may be experienced during report generation.\n");
-                        alert6.SetPositiveButton("Proceed", ul);
+                        alert6.SetPositiveButton("Proceed", OpenBuyingPower);
                         alert6.SetCancelable(true);
                         RunOnUiThread(() => alert6.Show());
                         break;
@@ -450,8 +450,8 @@ namespace Miratix
                         var alert2 = new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle);
                         alert2.SetTitle("Select report format");
                         alert2.SetMessage("\nA slight delay may be experienced during report generation.\n");
-                        alert2.SetPositiveButton("   Monthly Report", um);
-                        alert2.SetNegativeButton("   Annual Report", un);
+                        alert2.SetPositiveButton("   Monthly Report", OpenMonthlyReport);
+                        alert2.SetNegativeButton("   Annual Report", OpenAnnualReport);
                         alert2.SetNeutralButton("Cancel", (ss, ee) => { });
                         alert2.SetCancelable(true);
                         RunOnUiThread(() => alert2.Show());
@@ -460,7 +460,7 @@ namespace Miratix
                         var alert8 = new AlertDialog.Builder(this, Resource.Style.MyAlertDialogStyle);
                         alert8.SetTitle("PSE Edge Portal");
                         alert8.SetMessage("\nThis will open PSE Edge mobile website on your web browser.\n\nDisclaimer: All materials on PSE Edge website are property of The Philippine Stock Exchange, Inc.\n");
-                        alert8.SetPositiveButton("Proceed", uo);
+                        alert8.SetPositiveButton("Proceed", OpenPseEdge);
                         alert8.SetCancelable(true);
                         RunOnUiThread(() => alert8.Show());
                         break;

@@ -293,8 +293,8 @@ namespace Miratix
                             // Both read and write must be granted. If either is missing,
                             // RequestStoragePermission is called and the backup screen is not
                             // opened in this click.
-                            if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != (int)Android.Content.PM.Permission.Granted
-                            || ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage) != (int)Android.Content.PM.Permission.Granted)
+                            if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Android.Content.PM.Permission.Granted
+                            || ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage) != Android.Content.PM.Permission.Granted)
                             {
                                 RequestStoragePermission();
                             }
@@ -351,8 +351,8 @@ namespace Miratix
                         {
                             if ((int)Build.VERSION.SdkInt >= 23)
                             {
-                                if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != (int)Android.Content.PM.Permission.Granted
-                                || ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage) != (int)Android.Content.PM.Permission.Granted)
+                                if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Android.Content.PM.Permission.Granted
+                                || ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage) != Android.Content.PM.Permission.Granted)
                                 {
                                     RequestStoragePermission();
                                 }
@@ -496,7 +496,7 @@ namespace Miratix
         /// Dialog click handler that opens the stock list and passes the current nachecknaba value
         /// as an extra.
         /// </summary>
-        void uk(object senderAlert, DialogClickEventArgs EventArgs)
+        void OpenTradingJournal(object senderAlert, DialogClickEventArgs EventArgs)
         {
             Intent nextActivity = new Intent(this, typeof(ListActivity));
             nextActivity.PutExtra("nachecknaba", nachecknaba);
@@ -504,7 +504,7 @@ namespace Miratix
             OverridePendingTransition(Resource.Animation.abc_fade_in, Resource.Animation.abc_fade_out);
         }
 
-        void ul(object senderAlert, DialogClickEventArgs EventArgs)
+        void OpenBuyingPower(object senderAlert, DialogClickEventArgs EventArgs)
         {
             Intent nextActivity = new Intent(this, typeof(MoneyListActivity));
             StartActivity(nextActivity);
@@ -515,12 +515,12 @@ namespace Miratix
         /// The monthly list needs storage access, so on API 23 and above it is gated the same way
         /// as backup, but it uses the RequestStoragePermissionM request path.
         /// </summary>
-        void um(object senderAlert, DialogClickEventArgs EventArgs)
+        void OpenMonthlyReport(object senderAlert, DialogClickEventArgs EventArgs)
         {
             if ((int)Build.VERSION.SdkInt >= 23)
             {
-                if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != (int)Android.Content.PM.Permission.Granted
-                || ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage) != (int)Android.Content.PM.Permission.Granted)
+                if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Android.Content.PM.Permission.Granted
+                || ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage) != Android.Content.PM.Permission.Granted)
                 {
                     RequestStoragePermissionM();
                 }
@@ -541,14 +541,14 @@ namespace Miratix
             }
         }
 
-        void un(object senderAlert, DialogClickEventArgs EventArgs)
+        void OpenAnnualReport(object senderAlert, DialogClickEventArgs EventArgs)
         {
             Intent nextActivity = new Intent(this, typeof(YearlyListActivity));
             StartActivity(nextActivity);
             OverridePendingTransition(Resource.Animation.abc_fade_in, Resource.Animation.abc_fade_out);
         }
 
-        void uo(object senderAlert, DialogClickEventArgs EventArgs)
+        void OpenPseEdge(object senderAlert, DialogClickEventArgs EventArgs)
         {
             Android.Net.Uri uri = Android.Net.Uri.Parse("https://edge.pse.com.ph/mobile/");
             var intent = new Intent(Intent.ActionView, uri);

@@ -1439,11 +1439,11 @@ namespace Miratix
                 miratix.Text = "MIRATIX PRO";
 
                 //BACKUP THIS PHONE
-                string emlknarooh = prefs.GetString("lastbackuplocal", string.Empty);
+                string lastbackup = prefs.GetString("lastbackuplocal", string.Empty);
                 // An empty "lastbackuplocal" means no local backup has been recorded, so the
                 // no-backup reminder is shown. Otherwise the reminder for an existing backup is
                 // shown.
-                if (emlknarooh == "")
+                if (lastbackup == "")
                 {
                     //SET REMINDER FOR AUTO LOCAL BACKUP RESTORE AND REINSTALL
                     Showremindernobackup();

@@ -781,7 +781,7 @@ namespace Miratix
             string aveString = aveprice.Text;
             double avePrice = 0;
             string posString = sharesonhand.Text;
-            double posSize = 0;
+            double shares = 0;
 
             try
             {
@@ -791,25 +791,25 @@ namespace Miratix
                 }
                 if (posString != "")
                 {
-                    posSize = Convert.ToDouble(posString);
+                    shares = Convert.ToDouble(posString);
                 }
 
-                var score = avePrice * posSize;
+                var positionvalue = avePrice * shares;
 
                 // Separators are added only above 999, so 1234.5 shows as "1,234.5000" and 999
                 // shows as "999.0000".
-                if (score > 999)
+                if (positionvalue > 999)
                 {
-                    positionsize.Text = score.ToString("0,0.0000");
+                    positionsize.Text = positionvalue.ToString("0,0.0000");
                 }
                 else
                 {
-                    positionsize.Text = score.ToString("0.0000");
+                    positionsize.Text = positionvalue.ToString("0.0000");
                 }
 
-                volumed = score;
+                volumed = positionvalue;
 
-                if (score > 0)
+                if (positionvalue > 0)
                 {
                     alloclinear1.Visibility = ViewStates.Visible;
                     alloclinear2.Visibility = ViewStates.Visible;

@@ -399,10 +399,10 @@ namespace Miratix
                     txbuy.SetTextColor(new Android.Content.Res.ColorStateList(new int[][] { new int[] { } },
                                             new int[] { Android.Graphics.Color.ParseColor("#228b22") }));
 
-                    double lcommcalc2 = Convert.ToDouble(buyshares);
-                    double lcommcalc3 = Convert.ToDouble(buyprices);
+                    double lshares = Convert.ToDouble(buyshares);
+                    double lprice = Convert.ToDouble(buyprices);
 
-                    double resultB = lcommcalc2 * lcommcalc3;
+                    double resultB = lshares * lprice;
                     double commcalc2 = resultB * commission;
 
                     // commission min 20 pesos
@@ -417,7 +417,7 @@ namespace Miratix
                         // Average cost per share includes fees, so it is always above the entered
                         // price when the fees are positive. Example: gross 10000 and fees 40 over
                         // 1000 shares give 10.0400.
-                        double ave = netamt / lcommcalc2;
+                        double ave = netamt / lshares;
 
                         // ave price
                         if (ave > 999)
@@ -483,7 +483,7 @@ namespace Miratix
 
                         double totfees = commcalc4 + vatcalc + psecalc + sccpcalc;
                         double netamt = resultB + totfees;
-                        double ave = netamt / lcommcalc2;
+                        double ave = netamt / lshares;
 
                         // ave price
                         if (ave > 999)
@@ -604,20 +604,20 @@ namespace Miratix
                     tvpse.Text = "0.0000";
                     tvsccp.Text = "0.0000";
 
-                    double lcommcalc2 = Convert.ToDouble(buyshares);
-                    double lcommcalc3 = Convert.ToDouble(buyprices);
+                    double lshares = Convert.ToDouble(buyshares);
+                    double lprice = Convert.ToDouble(buyprices);
 
-                    double resultB = lcommcalc2 * lcommcalc3;
+                    double resultB = lshares * lprice;
 
                     string mfee = buymfee.Text;
-                    double lcommcalc4 = Convert.ToDouble(mfee);
+                    double lmfee = Convert.ToDouble(mfee);
 
                     // The manual fee is the whole fee; no commission floor, VAT or exchange fees
                     // are added. Example: 1000 shares at 10 with a fee of 50 give a net of 10050
                     // and an average of 10.0500.
-                    double totfees = lcommcalc4;
-                    double netamt2 = resultB + lcommcalc4;
-                    double ave = netamt2 / lcommcalc2;
+                    double totfees = lmfee;
+                    double netamt2 = resultB + lmfee;
+                    double ave = netamt2 / lshares;
 
                     // ave price
                     if (ave > 999)
@@ -674,10 +674,10 @@ namespace Miratix
             // through and leaves every field as it is.
             if ((buyshares != "") && (buyshares != "0") && (buyshares != ".") && (buyhprices != "") && (buyhprices != "0") && (buyhprices != ".") && (buyhprices != "0.") && (buyhprices != "00"))
             {
-                double lcommcalc2 = Convert.ToDouble(buyshares);
-                double lcommcalc3 = Convert.ToDouble(buyhprices);
+                double lshares = Convert.ToDouble(buyshares);
+                double lprice = Convert.ToDouble(buyhprices);
 
-                double resultB = lcommcalc2 * lcommcalc3;
+                double resultB = lshares * lprice;
                 double commcalc2 = resultB * commission;
 
                 // commission min 20 pesos
@@ -689,7 +689,7 @@ namespace Miratix
 
                     double totfees = commcalc2 + vatcalc + psecalc + sccpcalc;
                     double netamt = resultB + totfees;
-                    double ave = netamt / lcommcalc2;
+                    double ave = netamt / lshares;
 
                     // ave price
                     if (ave > 999)
@@ -753,7 +753,7 @@ namespace Miratix
 
                     double totfees = commcalc4 + vatcalc + psecalc + sccpcalc;
                     double netamt = resultB + totfees;
-                    double ave = netamt / lcommcalc2;
+                    double ave = netamt / lshares;
 
                     // ave price
                     if (ave > 999)
@@ -945,14 +945,14 @@ namespace Miratix
                 if ((sellshares != "") && (sellshares != "0") && (sellshares != ".") && (sellprices != "") && (sellprices != "0") && (sellprices != ".") && (sellprices != "0.") && (sellbuyprices != "") && (sellbuyprices != "0") && (sellbuyprices != "."))
                 {
                     // other "total" needed conversion
-                    double lcommcalc2 = Convert.ToDouble(sellshares, System.Globalization.CultureInfo.CurrentCulture);
-                    double lcommcalc3 = Convert.ToDouble(sellprices, System.Globalization.CultureInfo.CurrentCulture);
-                    double lcommcalc5 = Convert.ToDouble(sellbuyprices, System.Globalization.CultureInfo.CurrentCulture);
+                    double lshares = Convert.ToDouble(sellshares, System.Globalization.CultureInfo.CurrentCulture);
+                    double lprice = Convert.ToDouble(sellprices, System.Globalization.CultureInfo.CurrentCulture);
+                    double lbuyave = Convert.ToDouble(sellbuyprices, System.Globalization.CultureInfo.CurrentCulture);
 
                     sellbuyave.Text = sellbuyprices;
 
                     // amount
-                    double result1S = lcommcalc2 * lcommcalc3;
+                    double result1S = lshares * lprice;
                     double commcalcS = result1S * commission;
 
                     // commission
@@ -966,7 +966,7 @@ namespace Miratix
 
                         double totfees1S = commcalcS + vatcalc1S + psecalc1S + sccpcalc1S + stcalc1S;
                         double netamt1S = result1S - totfees1S;
-                        double ave1S = netamt1S / lcommcalc2;
+                        double ave1S = netamt1S / lshares;
 
                         // ave price
                         if (ave1S > 999)
@@ -1024,12 +1024,12 @@ namespace Miratix
                         }
 
                         // GainLoss calculation
-                        double lgainloss1S = (ave1S - lcommcalc5) / lcommcalc5;
+                        double lgainloss1S = (ave1S - lbuyave) / lbuyave;
                         double lgainlosspercentage1S = lgainloss1S * 100;
                         sellgainperc.Text = lgainlosspercentage1S.ToString("0.00") + "%";
 
                         // Total Gain Loss
-                        double gainlosstot1S = lgainloss1S * lcommcalc5 * lcommcalc2;
+                        double gainlosstot1S = lgainloss1S * lbuyave * lshares;
                         // The sign decides colour and label. Zero counts as a gain and is shown in
                         // green.
                         if (lgainloss1S < 0)
@@ -1077,7 +1077,7 @@ namespace Miratix
 
                         double totfees1S = commcalc4S + vatcalc1S + psecalc1S + sccpcalc1S + stcalc1S;
                         double netamt1S = result1S - totfees1S;
-                        double ave1S = netamt1S / lcommcalc2;
+                        double ave1S = netamt1S / lshares;
 
                         // ave price
                         if (ave1S > 999)
@@ -1135,12 +1135,12 @@ namespace Miratix
                         }
 
                         // GainLoss calculation
-                        double lgainloss1S = (ave1S - lcommcalc5) / lcommcalc5;
+                        double lgainloss1S = (ave1S - lbuyave) / lbuyave;
                         double lgainlosspercentage1S = lgainloss1S * 100;
                         sellgainperc.Text = lgainlosspercentage1S.ToString("0.00") + "%";
 
                         // Total Gain Loss
-                        double gainlosstot1S = lgainloss1S * lcommcalc5 * lcommcalc2;
+                        double gainlosstot1S = lgainloss1S * lbuyave * lshares;
                         if (lgainloss1S < 0)
                         {
                             sellgain.SetTextColor(Android.Graphics.Color.Red);
@@ -1176,13 +1176,13 @@ namespace Miratix
                 else if ((sellshares != "") && (sellshares != "0") && (sellshares != ".") && (sellprices != "") && (sellprices != "0") && (sellprices != ".") && (sellprices != "0.") && (sellbuyprices == "0"))
                 {
                     // other "total" needed conversion
-                    double lcommcalc2 = Convert.ToDouble(sellshares, System.Globalization.CultureInfo.CurrentCulture);
-                    double lcommcalc3 = Convert.ToDouble(sellprices, System.Globalization.CultureInfo.CurrentCulture);
-                    double lcommcalc5 = Convert.ToDouble(sellbuyprices, System.Globalization.CultureInfo.CurrentCulture);
+                    double lshares = Convert.ToDouble(sellshares, System.Globalization.CultureInfo.CurrentCulture);
+                    double lprice = Convert.ToDouble(sellprices, System.Globalization.CultureInfo.CurrentCulture);
+                    double lbuyave = Convert.ToDouble(sellbuyprices, System.Globalization.CultureInfo.CurrentCulture);
 
                     sellbuyave.Text = sellbuyprices;
 
-                    double result1S = lcommcalc2 * lcommcalc3;
+                    double result1S = lshares * lprice;
                     double commcalcS = result1S * commission;
 
                     // commission
@@ -1196,7 +1196,7 @@ namespace Miratix
 
                         double totfees1S = commcalcS + vatcalc1S + psecalc1S + sccpcalc1S + stcalc1S;
                         double netamt1S = result1S - totfees1S;
-                        double ave1S = netamt1S / lcommcalc2;
+                        double ave1S = netamt1S / lshares;
 
                         // ave price
                         if (ave1S > 999)
@@ -1265,7 +1265,7 @@ namespace Miratix
 
                         double totfees1S = commcalc4S + vatcalc1S + psecalc1S + sccpcalc1S + stcalc1S;
                         double netamt1S = result1S - totfees1S;
-                        double ave1S = netamt1S / lcommcalc2;
+                        double ave1S = netamt1S / lshares;
 
                         // ave price
                         if (ave1S > 999)

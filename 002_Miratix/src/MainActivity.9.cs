@@ -226,18 +226,18 @@ namespace Miratix
 
                 double a = shares * dsellprice;
                 // The commission is the gross sale times the rate held in the commission field.
-                double gross = a * commission;
+                double commcalc = a * commission;
                 // The commission has a floor of 20. At or below 20 the fixed 20 is charged, and
                 // VAT is taken on 20 instead of on the computed amount.
-                if (gross > 20)
+                if (commcalc > 20)
                 {
-                    double vatcom = gross * vat;
-                    double sec = a * psefee;
-                    double sdarat = a * sccp;
+                    double vatcom = commcalc * vat;
+                    double psecalc = a * psefee;
+                    double sccpcalc = a * sccp;
                     double salestaxval = a * salestax;
                     // Total fees are commission, VAT on commission, and the three rate-based
                     // charges on the gross sale. Net proceeds are the gross sale minus this total.
-                    double total = gross + vatcom + sec + sdarat + salestaxval;
+                    double total = commcalc + vatcom + psecalc + sccpcalc + salestaxval;
                     double net = a - total;
                     // The net average sell price is per share after fees. For example, a 10,000
                     // gross sale with 100 in fees over 1,000 shares gives 9.9000.
@@ -262,10 +262,10 @@ namespace Miratix
                     {
                         netamount.Text = net.ToString("0.0000");
                     }
-                    tvcomm.Text = gross.ToString("0.0000");
+                    tvcomm.Text = commcalc.ToString("0.0000");
                     tvvat.Text = vatcom.ToString("0.0000");
-                    tvpse.Text = sec.ToString("0.0000");
-                    tvsccp.Text = sdarat.ToString("0.0000");
+                    tvpse.Text = psecalc.ToString("0.0000");
+                    tvsccp.Text = sccpcalc.ToString("0.0000");
                     tvsalestax.Text = salestaxval.ToString("0.0000");
 
                     if (a > 999)
@@ -329,11 +329,11 @@ namespace Miratix
                 else
                 {
                     // Below the floor, VAT is charged on the fixed 20 commission.
-                    double gross1 = 20 * vat;
-                    double sec = a * psefee;
-                    double sdarat = a * sccp;
+                    double vatcom = 20 * vat;
+                    double psecalc = a * psefee;
+                    double sccpcalc = a * sccp;
                     double salestaxval = a * salestax;
-                    double total = 20 + gross1 + sec + sdarat + salestaxval;
+                    double total = 20 + vatcom + psecalc + sccpcalc + salestaxval;
                     double net = a - total;
                     double totalave = net / shares;
 
@@ -358,9 +358,9 @@ namespace Miratix
                     // The floor commission is shown as a fixed string with two decimals, unlike
                     // the four-decimal computed values.
                     tvcomm.Text = "20.00";
-                    tvvat.Text = gross1.ToString("0.0000");
-                    tvpse.Text = sec.ToString("0.0000");
-                    tvsccp.Text = sdarat.ToString("0.0000");
+                    tvvat.Text = vatcom.ToString("0.0000");
+                    tvpse.Text = psecalc.ToString("0.0000");
+                    tvsccp.Text = sccpcalc.ToString("0.0000");
                     tvsalestax.Text = salestaxval.ToString("0.0000");
 
                     if (a > 999)
@@ -423,14 +423,14 @@ namespace Miratix
                 double dsellprice = Convert.ToDouble(tvsellprice, System.Globalization.CultureInfo.CurrentCulture);
 
                 double a = shares * dsellprice;
-                double gross = a * commission;
-                if (gross > 20)
+                double commcalc = a * commission;
+                if (commcalc > 20)
                 {
-                    double vatcom = gross * vat;
-                    double sec = a * psefee;
-                    double sdarat = a * sccp;
+                    double vatcom = commcalc * vat;
+                    double psecalc = a * psefee;
+                    double sccpcalc = a * sccp;
                     double salestaxval = a * salestax;
-                    double total = gross + vatcom + sec + sdarat + salestaxval;
+                    double total = commcalc + vatcom + psecalc + sccpcalc + salestaxval;
                     double net = a - total;
                     double totalave = net / shares;
 
@@ -451,10 +451,10 @@ namespace Miratix
                     {
                         netamount.Text = net.ToString("0.0000");
                     }
-                    tvcomm.Text = gross.ToString("0.0000");
+                    tvcomm.Text = commcalc.ToString("0.0000");
                     tvvat.Text = vatcom.ToString("0.0000");
-                    tvpse.Text = sec.ToString("0.0000");
-                    tvsccp.Text = sdarat.ToString("0.0000");
+                    tvpse.Text = psecalc.ToString("0.0000");
+                    tvsccp.Text = sccpcalc.ToString("0.0000");
                     tvsalestax.Text = salestaxval.ToString("0.0000");
 
                     if (a > 999)
@@ -481,11 +481,11 @@ namespace Miratix
                 }
                 else
                 {
-                    double gross1 = 20 * vat;
-                    double sec = a * psefee;
-                    double sdarat = a * sccp;
+                    double vatcom = 20 * vat;
+                    double psecalc = a * psefee;
+                    double sccpcalc = a * sccp;
                     double salestaxval = a * salestax;
-                    double total = 20 + gross1 + sec + sdarat + salestaxval;
+                    double total = 20 + vatcom + psecalc + sccpcalc + salestaxval;
                     double net = a - total;
                     double totalave = net / shares;
 
@@ -508,9 +508,9 @@ namespace Miratix
                     }
 
                     tvcomm.Text = "20.00";
-                    tvvat.Text = gross1.ToString("0.0000");
-                    tvpse.Text = sec.ToString("0.0000");
-                    tvsccp.Text = sdarat.ToString("0.0000");
+                    tvvat.Text = vatcom.ToString("0.0000");
+                    tvpse.Text = psecalc.ToString("0.0000");
+                    tvsccp.Text = sccpcalc.ToString("0.0000");
                     tvsalestax.Text = salestaxval.ToString("0.0000");
 
                     if (a > 999)
@@ -690,8 +690,8 @@ namespace Miratix
                 // Shares on hand start from the row-0 on-hand field instead of buy row 0, add buy
                 // rows 1–10 and subtract sell rows 1–7. For example, 100 on hand + 50 bought − 30
                 // sold = 120.
-                double totalsold = sharesoh0 + sharesb1 + sharesb2 + sharesb3 + sharesb4 + sharesb5 + sharesb6 + sharesb7 + sharesb8 + sharesb9 + sharesb10 - ssharesoh1 - ssharesoh2 - ssharesoh3 - ssharesoh4 - ssharesoh5 - ssharesoh6 - ssharesoh7;
-                totalsharesonhand.Text = totalsold.ToString("0,0");
+                double totalonhand = sharesoh0 + sharesb1 + sharesb2 + sharesb3 + sharesb4 + sharesb5 + sharesb6 + sharesb7 + sharesb8 + sharesb9 + sharesb10 - ssharesoh1 - ssharesoh2 - ssharesoh3 - ssharesoh4 - ssharesoh5 - ssharesoh6 - ssharesoh7;
+                totalsharesonhand.Text = totalonhand.ToString("0,0");
             }
             catch (System.FormatException fe)
             {
@@ -725,17 +725,17 @@ namespace Miratix
             // price becomes N/A.
             double net = damount - dsellamount;
 
-            double sharsollhand = 0;
+            double sharesonhand = 0;
             string tvshareonhand = totalsharesonhand.Text;
             if (tvshareonhand != "" && tvshareonhand != "0")
             {
-                sharsollhand = Convert.ToDouble(tvshareonhand);
+                sharesonhand = Convert.ToDouble(tvshareonhand);
             }
 
             // The break-even price adds 22.4 to the amount still to recover and divides by the
             // shares held times 0.99385. For example, net 10,000 and 1,000 shares give 10,022.4 /
             // 993.85 ≈ 10.0844 per share.
-            double calc = (22.4 + net) / (sharsollhand * 0.99385);
+            double calc = (22.4 + net) / (sharesonhand * 0.99385);
 
             string be;
             if (calc > 999)
@@ -753,11 +753,11 @@ namespace Miratix
 
             // This second candidate uses no fixed add-on and a factor of 0.99105. With the same
             // 10,000 and 1,000 shares it gives 10,000 / 991.05 ≈ 10.0903.
-            double calc1 = net / (sharsollhand * 0.99105);
+            double calc1 = net / (sharesonhand * 0.99105);
             // calc1 times the shares always equals net / 0.99105, whatever the share count. So the
             // 8,000 test below depends only on the amount to recover: 10,000 / 0.99105 ≈ 10,090.3,
             // which picks be2.
-            double calc2 = calc1 * sharsollhand;
+            double calc2 = calc1 * sharesonhand;
             string be2;
             if (calc1 > 999)
             {
@@ -785,7 +785,7 @@ namespace Miratix
 
             // This runs after the candidate is chosen, so having no shares on hand (or a negative
             // count) always overrides it with N/A.
-            if (sharsollhand <= 0)
+            if (sharesonhand <= 0)
             {
                 breakeven.Text = "N/A";
             }

@@ -590,7 +590,7 @@ namespace Miratix
             sellgainperc7 = FindViewById<TextView>(Resource.Id.sellgainperc7);
 
             layout = FindViewById<LinearLayout>(Resource.Id.layout);
-            ImageButton cl = FindViewById<ImageButton>(Resource.Id.climage);
+            ImageButton climage = FindViewById<ImageButton>(Resource.Id.climage);
 
             youwin = this.LayoutInflater.Inflate(Resource.Layout.dialog_youwin, null);
             youlose = this.LayoutInflater.Inflate(Resource.Layout.dialog_youlose, null);
@@ -1138,7 +1138,7 @@ namespace Miratix
 
             sellprice7.FocusChange += Sellprice7_FocusChange;
 
-            cl.Click += new EventHandler(Btnmenu_Click);
+            climage.Click += new EventHandler(Btnmenu_Click);
 
             tvsetup.Click += (object e, EventArgs h) =>
             {
