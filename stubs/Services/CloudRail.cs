@@ -152,9 +152,3 @@ namespace Com.Cloudrail.SI.Services
         }
     }
 }
-
-namespace Cloudrail.SI
-{
-    // The app imports this namespace and calls nothing in it.
-    internal static class NamespaceMarker { }
-}

@@ -69,7 +69,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J01_BuyOrdersFillFeesNetAndTotals()
+        public void BuyOrdersFillFeesNetAndTotals()
         {
             Start();
             Host.Tap("btnbuyplus1");
@@ -90,7 +90,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J02_SellOrdersGainBreakEvenRefreshAndPaste()
+        public void SellOrdersGainBreakEvenRefreshAndPaste()
         {
             Start();
             Host.Tap("btnbuyplus1");
@@ -116,7 +116,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J03_ManualFeeFeeBreakdownAndFeeTotals()
+        public void ManualFeeFeeBreakdownAndFeeTotals()
         {
             Start();
             Host.Type("buyshares1", "1000");
@@ -141,7 +141,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J04_TargetAndCutConvertWithRiskRewardAndAllocation()
+        public void TargetAndCutConvertWithRiskRewardAndAllocation()
         {
             Start();
             Host.Tap("btnbuyplus1");
@@ -162,7 +162,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J05_OrderCardsAreAddedAndRemoved()
+        public void OrderCardsAreAddedAndRemoved()
         {
             Start();
             Host.Tap("btnbuyplus1");
@@ -180,7 +180,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J06_NotesAreSavedAndShownAgain()
+        public void NotesAreSavedAndShownAgain()
         {
             Start();
             Host.Tap("btnnotes");
@@ -200,7 +200,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J07_PickedDatesShowInTheRows()
+        public void PickedDatesShowInTheRows()
         {
             Start();
             Host.Tap("btnbuydate1");
@@ -212,7 +212,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J08_SetUpIsPickedAndShowsItsDetails()
+        public void SetUpIsPickedAndShowsItsDetails()
         {
             Start();
             Settings("setsetup1", "", "setsetup2", "");
@@ -242,7 +242,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J09_SaveAsksBrokerThenUpdatesAndKeepsClosedTradesClosed()
+        public void SaveAsksBrokerThenUpdatesAndKeepsClosedTradesClosed()
         {
             FewerThanThreeClosed();
             Start();
@@ -286,7 +286,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J10_ClearAllBlanksTheScreenAndNotes()
+        public void ClearAllBlanksTheScreenAndNotes()
         {
             Start();
             Host.Tap("btnnotes");
@@ -305,7 +305,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J11_FreeUsersGetTheUpsellAndPaidUsersANewPage()
+        public void FreeUsersGetTheUpsellAndPaidUsersANewPage()
         {
             FewerThanThreeClosed();
             for (int i = 0; i < 3; i++) Manager.SaveStock(new Stock { Filename = "JNLC" + i, Gainlossstatus = "win", Openclose = "closed" });
@@ -358,7 +358,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J12_ScreenSurvivesPauseAndSavedTradeOpensFromItsId()
+        public void ScreenSurvivesPauseAndSavedTradeOpensFromItsId()
         {
             FewerThanThreeClosed();
             Start();
@@ -390,7 +390,7 @@ namespace Miratix.Tests
         }
 
         [Fact]
-        public void J13_BackTwiceLeavesAndCardBarFollowsScrollAndDrag()
+        public void BackTwiceLeavesAndCardBarFollowsScrollAndDrag()
         {
             Start();
             Host.Scroll("scrollview", 300);

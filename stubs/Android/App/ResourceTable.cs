@@ -13,7 +13,7 @@ namespace Android.App
 {
     public static class ResourceTable
     {
-        static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
+        static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         static readonly XNamespace AppNs = "http://schemas.android.com/apk/res-auto";
         static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
         static readonly Dictionary<(string kind, int value), string> names = new Dictionary<(string, int), string>();
@@ -120,22 +120,22 @@ namespace Android.App
 
         static void Apply(View view, XElement e)
         {
-            string id = (string)e.Attribute(A + "id");
+            string id = (string)e.Attribute(AndroidNs + "id");
             if (id != null) view.Id = IdFor(id.Substring(id.IndexOf('/') + 1));
-            string vis = (string)e.Attribute(A + "visibility");
+            string vis = (string)e.Attribute(AndroidNs + "visibility");
             if (vis == "gone") view.Visibility = ViewStates.Gone;
             if (vis == "invisible") view.Visibility = ViewStates.Invisible;
-            if ((string)e.Attribute(A + "enabled") == "false") view.Enabled = false;
-            string height = (string)e.Attribute(A + "layout_height");  // no layout pass: a fixed height in dp is the view's height
+            if ((string)e.Attribute(AndroidNs + "enabled") == "false") view.Enabled = false;
+            string height = (string)e.Attribute(AndroidNs + "layout_height");  // no layout pass: a fixed height in dp is the view's height
             if (height != null && height.EndsWith("dp")) view.Height = int.Parse(height.Substring(0, height.Length - 2));
             if (view is TextView tv)
             {
-                string text = (string)e.Attribute(A + "text");
+                string text = (string)e.Attribute(AndroidNs + "text");
                 if (text != null) tv.SetTextSilently(Resolve(text));
             }
             if (view is Google.Android.Material.Navigation.NavigationView nav)
             {
-                string menu = (string)e.Attribute(AppNs + "menu") ?? (string)e.Attribute(A + "menu");
+                string menu = (string)e.Attribute(AppNs + "menu") ?? (string)e.Attribute(AndroidNs + "menu");
                 if (menu != null) Fill(LoadNamed("menu", menu.Substring(menu.IndexOf('/') + 1)), nav.MenuItems);
             }
         }
@@ -173,9 +173,9 @@ namespace Android.App
             {
                 if (c.Name.LocalName == "group") { Fill(c, menu); continue; }
                 if (c.Name.LocalName != "item") continue;
-                string id = (string)c.Attribute(A + "id");
-                var item = new MenuItem(id == null ? 0 : IdFor(id.Substring(id.IndexOf('/') + 1)), Resolve((string)c.Attribute(A + "title")));
-                if ((string)c.Attribute(A + "visible") == "false") item.IsVisible = false;
+                string id = (string)c.Attribute(AndroidNs + "id");
+                var item = new MenuItem(id == null ? 0 : IdFor(id.Substring(id.IndexOf('/') + 1)), Resolve((string)c.Attribute(AndroidNs + "title")));
+                if ((string)c.Attribute(AndroidNs + "visible") == "false") item.IsVisible = false;
                 menu.Items.Add(item);
                 foreach (var sub in c.Elements().Where(x => x.Name.LocalName == "menu")) Fill(sub, menu);
             }
