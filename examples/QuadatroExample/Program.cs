@@ -7,7 +7,7 @@ using Com.Quadatro.Api.Entity.Containers;
 using Com.Quadatro.Utils;
 using Kotlin.Jvm.Functions;
 
-// The binding library's jobs in the order an app calls them, each answer printed.
+// The binding library's calls in the order an app makes them, each answer printed.
 class Program
 {
 	static void Main ()
@@ -62,18 +62,18 @@ class Program
 	/// </summary>
 	class Callback : Java.Lang.Object, IFunction1, IFunction2, IFunction3, IFunction4
 	{
-		readonly string job;
+		readonly string call;
 		readonly Action<Java.Lang.Object []> then;
 
-		public Callback (string job, Action<Java.Lang.Object []> then = null)
+		public Callback (string call, Action<Java.Lang.Object []> then = null)
 		{
-			this.job = job;
+			this.call = call;
 			this.then = then;
 		}
 
 		Java.Lang.Object Answer (params Java.Lang.Object [] args)
 		{
-			Console.WriteLine (job + ": " + string.Join (", ", Array.ConvertAll (args, a => a == null ? "null" : a.ToString ())));
+			Console.WriteLine (call + ": " + string.Join (", ", Array.ConvertAll (args, a => a == null ? "null" : a.ToString ())));
 			then?.Invoke (args);
 			return null;
 		}

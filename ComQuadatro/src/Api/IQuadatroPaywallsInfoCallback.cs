@@ -11,7 +11,7 @@ namespace Com.Quadatro.Api {
 	public interface IQuadatroPaywallsInfoCallback : global::Com.Quadatro.Api.IQuadatroCallback {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadatro.api']/interface[@name='QuadatroPaywallsInfoCallback']/method[@name='onResult' and count(parameter)=2 and parameter[1][@type='java.util.List&lt;java.lang.Object&gt;'] and parameter[2][@type='java.lang.String']]"
-		[Register ("onResult", "(Ljava/util/ArrayList;Ljava/lang/String;)V", "GetOnResult_Ljava_util_ArrayList_Ljava_lang_String_Handler:Com.Quadatro.Api.IQuadatroPaywallsInfoCallbackInvoker, GalmeVel")]
+		[Register ("onResult", "(Ljava/util/ArrayList;Ljava/lang/String;)V", "GetOnResult_Ljava_util_ArrayList_Ljava_lang_String_Handler:Com.Quadatro.Api.IQuadatroPaywallsInfoCallbackInvoker, ComQuadatro")]
 		void OnResult (global::System.Collections.Generic.IList<global::Java.Lang.Object> data, string? error);
 	}
 	

@@ -10,7 +10,7 @@ namespace Com.Quadatro.Api {
 	public interface IQuadatroProfileCallback : global::Com.Quadatro.Api.IQuadatroCallback {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadatro.api']/interface[@name='QuadatroProfileCallback']/method[@name='onResult' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[Register ("onResult", "(Ljava/lang/String;)V", "GetOnResult_Ljava_lang_String_Handler:Com.Quadatro.Api.IQuadatroProfileCallbackInvoker, GalmeVel")]
+		[Register ("onResult", "(Ljava/lang/String;)V", "GetOnResult_Ljava_lang_String_Handler:Com.Quadatro.Api.IQuadatroProfileCallbackInvoker, ComQuadatro")]
 		void OnResult (string? error);
 	}
 }

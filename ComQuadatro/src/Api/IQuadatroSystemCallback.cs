@@ -11,11 +11,11 @@ namespace Com.Quadatro.Api {
 	public interface IQuadatroSystemCallback : global::Com.Quadatro.Api.IQuadatroCallback {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadatro.api']/interface[@name='QuadatroSystemCallback']/method[@name='fail' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int']]"
-		[Register ("fail", "(Ljava/lang/String;I)V", "GetFail_Ljava_lang_String_IHandler:Com.Quadatro.Api.IQuadatroSystemCallbackInvoker, GalmeVel")]
+		[Register ("fail", "(Ljava/lang/String;I)V", "GetFail_Ljava_lang_String_IHandler:Com.Quadatro.Api.IQuadatroSystemCallbackInvoker, ComQuadatro")]
 		void Fail (string? msg, int reqID);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadatro.api']/interface[@name='QuadatroSystemCallback']/method[@name='success' and count(parameter)=2 and parameter[1][@type='java.lang.Object'] and parameter[2][@type='int']]"
-		[Register ("success", "(Ljava/lang/Object;I)V", "GetSuccess_Ljava_lang_Object_IHandler:Com.Quadatro.Api.IQuadatroSystemCallbackInvoker, GalmeVel")]
+		[Register ("success", "(Ljava/lang/Object;I)V", "GetSuccess_Ljava_lang_Object_IHandler:Com.Quadatro.Api.IQuadatroSystemCallbackInvoker, ComQuadatro")]
 		void Success (global::Java.Lang.Object? response, int reqID);
 	}
 }

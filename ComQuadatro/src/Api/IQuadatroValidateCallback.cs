@@ -11,7 +11,7 @@ namespace Com.Quadatro.Api {
 	public interface IQuadatroValidateCallback : global::Com.Quadatro.Api.IQuadatroCallback {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadatro.api']/interface[@name='QuadatroValidateCallback']/method[@name='onResult' and count(parameter)=2 and parameter[1][@type='com.quadatro.api.responses.ValidateReceiptResponse'] and parameter[2][@type='java.lang.String']]"
-		[Register ("onResult", "(Lcom/quadatro/api/responses/ValidateReceiptResponse;Ljava/lang/String;)V", "GetOnResult_Lcom_quadatro_api_responses_ValidateReceiptResponse_Ljava_lang_String_Handler:Com.Quadatro.Api.IQuadatroValidateCallbackInvoker, GalmeVel")]
+		[Register ("onResult", "(Lcom/quadatro/api/responses/ValidateReceiptResponse;Ljava/lang/String;)V", "GetOnResult_Lcom_quadatro_api_responses_ValidateReceiptResponse_Ljava_lang_String_Handler:Com.Quadatro.Api.IQuadatroValidateCallbackInvoker, ComQuadatro")]
 		void OnResult (global::Com.Quadatro.Api.Responses.ValidateReceiptResponse response, string? error);
 	}
 }

@@ -11,7 +11,7 @@ namespace Com.Quadatro.Api.Entity.PurchaserInfo {
 	public interface IOnPurchaserInfoUpdatedListener : global::Android.Runtime.IJavaObject {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadatro.api.entity.purchaserInfo']/interface[@name='OnPurchaserInfoUpdatedListener']/method[@name='didReceiveUpdatedPurchaserInfo' and count(parameter)=1 and parameter[1][@type='com.quadatro.api.entity.purchaserInfo.model.PurchaserInfoModel']]"
-		[Register ("didReceiveUpdatedPurchaserInfo", "(Lcom/quadatro/api/entity/purchaserInfo/model/PurchaserInfoModel;)V", "GetDidReceiveUpdatedPurchaserInfo_Lcom_quadatro_api_entity_purchaserInfo_model_PurchaserInfoModel_Handler:Com.Quadatro.Api.Entity.PurchaserInfo.IOnPurchaserInfoUpdatedListenerInvoker, GalmeVel")]
+		[Register ("didReceiveUpdatedPurchaserInfo", "(Lcom/quadatro/api/entity/purchaserInfo/model/PurchaserInfoModel;)V", "GetDidReceiveUpdatedPurchaserInfo_Lcom_quadatro_api_entity_purchaserInfo_model_PurchaserInfoModel_Handler:Com.Quadatro.Api.Entity.PurchaserInfo.IOnPurchaserInfoUpdatedListenerInvoker, ComQuadatro")]
 		void DidReceiveUpdatedPurchaserInfo (global::Com.Quadatro.Api.Entity.PurchaserInfo.Model.PurchaserInfoModel? purchaserInfo);
 	}
 }

@@ -12,7 +12,7 @@ namespace Com.Quadatro.Api.Entity.PurchaserInfo {
 	public interface IQuadatroListener : global::Android.Runtime.IJavaObject {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.quadatro.api.entity.purchaserInfo']/interface[@name='QuadatroListener']/method[@name='didReceiveUpdatedPurchaserInfo' and count(parameter)=1 and parameter[1][@type='com.quadatro.api.entity.purchaserInfo.AttributePurchaserInfoRes']]"
-		[Register ("didReceiveUpdatedPurchaserInfo", "(Lcom/quadatro/api/entity/purchaserInfo/AttributePurchaserInfoRes;)V", "GetDidReceiveUpdatedPurchaserInfo_Lcom_quadatro_api_entity_purchaserInfo_AttributePurchaserInfoRes_Handler:Com.Quadatro.Api.Entity.PurchaserInfo.IQuadatroListenerInvoker, GalmeVel")]
+		[Register ("didReceiveUpdatedPurchaserInfo", "(Lcom/quadatro/api/entity/purchaserInfo/AttributePurchaserInfoRes;)V", "GetDidReceiveUpdatedPurchaserInfo_Lcom_quadatro_api_entity_purchaserInfo_AttributePurchaserInfoRes_Handler:Com.Quadatro.Api.Entity.PurchaserInfo.IQuadatroListenerInvoker, ComQuadatro")]
 		void DidReceiveUpdatedPurchaserInfo (global::Com.Quadatro.Api.Entity.PurchaserInfo.AttributePurchaserInfoRes purchaserInfo);
 	}
 }
