@@ -29,8 +29,7 @@ namespace Miratix
 				{
 					// The record id comes from the screen text, so a non-numeric value throws
 					// here, before any page state has been changed.
-					int i = Convert.ToInt32(stockkid.Text);
-					stockk.ID = i;
+					stockk.ID = Convert.ToInt32(stockkid.Text);
 					stockk.Broker = brokerhidden.Text;
 					stockk.Brokername = tvbroker.Text;
 					string scode = tvstockcode.Text;
@@ -485,8 +484,7 @@ namespace Miratix
 					// current id, so later saves and splits act on the new page.
 					stockkid.Text = stocklatest.ID.ToString();
 					datecreateupdate.Visibility = ViewStates.Visible;
-					string MODDATE = stocklatest.ModifiedDate.ToString("ddd, MMMM d, yyyy");
-					datemodified.Text = "Updated: " + MODDATE;
+					datemodified.Text = "Updated: " + stocklatest.ModifiedDate.ToString("ddd, MMMM d, yyyy");
 				});
 				alert.SetNegativeButton("Cancel", (senderAlert, e) =>
 				{

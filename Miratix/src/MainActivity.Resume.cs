@@ -84,83 +84,47 @@ namespace Miratix
 
                 // The pattern gives a short day name, the full month name and an unpadded day,
                 // followed by the four-digit year.
-                var dateFormat5 = stockk.ModifiedDate.ToString("ddd, MMMM d, yyyy");
-                datemodified.Text = "Updated: " + dateFormat5;
+                datemodified.Text = "Updated: " + stockk.ModifiedDate.ToString("ddd, MMMM d, yyyy");
 
                 // The trade's notes and emotion fields are copied into the same "laman" store that
                 // the else branch reads from. They then stay in step with the trade just loaded.
                 ISharedPreferencesEditor editor5 = preflaman.Edit();
 
-                string create1 = stockk.Notes;
-                editor5.PutString("notes", create1);
-                string create2 = stockk.Buynotes1;
-                editor5.PutString("buynotes1", create2);
-                string create3 = stockk.Buyemo1;
-                editor5.PutString("buyemo1", create3);
-                string create4 = stockk.Buynotes2;
-                editor5.PutString("buynotes2", create4);
-                string create5 = stockk.Buyemo2;
-                editor5.PutString("buyemo2", create5);
-                string create6 = stockk.Buynotes3;
-                editor5.PutString("buynotes3", create6);
-                string create7 = stockk.Buyemo3;
-                editor5.PutString("buyemo3", create7);
-                string create8 = stockk.Buynotes4;
-                editor5.PutString("buynotes4", create8);
-                string create9 = stockk.Buyemo4;
-                editor5.PutString("buyemo4", create9);
-                string create10 = stockk.Buynotes5;
-                editor5.PutString("buynotes5", create10);
-                string create11 = stockk.Buyemo5;
-                editor5.PutString("buyemo5", create11);
-                string create12 = stockk.Buynotes6;
-                editor5.PutString("buynotes6", create12);
-                string create13 = stockk.Buyemo6;
-                editor5.PutString("buyemo6", create13);
-                string create14 = stockk.Buynotes7;
-                editor5.PutString("buynotes7", create14);
-                string create15 = stockk.Buyemo7;
-                editor5.PutString("buyemo7", create15);
-                string create16 = stockk.Buynotes8;
-                editor5.PutString("buynotes8", create16);
-                string create17 = stockk.Buyemo8;
-                editor5.PutString("buyemo8", create17);
-                string create18 = stockk.Buynotes9;
-                editor5.PutString("buynotes9", create18);
-                string create19 = stockk.Buyemo9;
-                editor5.PutString("buyemo9", create19);
-                string create20 = stockk.Buynotes10;
-                editor5.PutString("buynotes10", create20);
-                string create21 = stockk.Buyemo10;
-                editor5.PutString("buyemo10", create21);
-                string create22 = stockk.Sellnotes1;
-                editor5.PutString("sellnotes1", create22);
-                string create23 = stockk.Sellemo1;
-                editor5.PutString("sellemo1", create23);
-                string create24 = stockk.Sellnotes2;
-                editor5.PutString("sellnotes2", create24);
-                string create25 = stockk.Sellemo2;
-                editor5.PutString("sellemo2", create25);
-                string create26 = stockk.Sellnotes3;
-                editor5.PutString("sellnotes3", create26);
-                string create27 = stockk.Sellemo3;
-                editor5.PutString("sellemo3", create27);
-                string create28 = stockk.Sellnotes4;
-                editor5.PutString("sellnotes4", create28);
-                string create29 = stockk.Sellemo4;
-                editor5.PutString("sellemo4", create29);
-                string create30 = stockk.Sellnotes5;
-                editor5.PutString("sellnotes5", create30);
-                string create31 = stockk.Sellemo5;
-                editor5.PutString("sellemo5", create31);
-                string create32 = stockk.Sellnotes6;
-                editor5.PutString("sellnotes6", create32);
-                string create33 = stockk.Sellemo6;
-                editor5.PutString("sellemo6", create33);
-                string create34 = stockk.Sellnotes7;
-                editor5.PutString("sellnotes7", create34);
-                string create35 = stockk.Sellemo7;
-                editor5.PutString("sellemo7", create35);
+                editor5.PutString("notes", stockk.Notes);
+                editor5.PutString("buynotes1", stockk.Buynotes1);
+                editor5.PutString("buyemo1", stockk.Buyemo1);
+                editor5.PutString("buynotes2", stockk.Buynotes2);
+                editor5.PutString("buyemo2", stockk.Buyemo2);
+                editor5.PutString("buynotes3", stockk.Buynotes3);
+                editor5.PutString("buyemo3", stockk.Buyemo3);
+                editor5.PutString("buynotes4", stockk.Buynotes4);
+                editor5.PutString("buyemo4", stockk.Buyemo4);
+                editor5.PutString("buynotes5", stockk.Buynotes5);
+                editor5.PutString("buyemo5", stockk.Buyemo5);
+                editor5.PutString("buynotes6", stockk.Buynotes6);
+                editor5.PutString("buyemo6", stockk.Buyemo6);
+                editor5.PutString("buynotes7", stockk.Buynotes7);
+                editor5.PutString("buyemo7", stockk.Buyemo7);
+                editor5.PutString("buynotes8", stockk.Buynotes8);
+                editor5.PutString("buyemo8", stockk.Buyemo8);
+                editor5.PutString("buynotes9", stockk.Buynotes9);
+                editor5.PutString("buyemo9", stockk.Buyemo9);
+                editor5.PutString("buynotes10", stockk.Buynotes10);
+                editor5.PutString("buyemo10", stockk.Buyemo10);
+                editor5.PutString("sellnotes1", stockk.Sellnotes1);
+                editor5.PutString("sellemo1", stockk.Sellemo1);
+                editor5.PutString("sellnotes2", stockk.Sellnotes2);
+                editor5.PutString("sellemo2", stockk.Sellemo2);
+                editor5.PutString("sellnotes3", stockk.Sellnotes3);
+                editor5.PutString("sellemo3", stockk.Sellemo3);
+                editor5.PutString("sellnotes4", stockk.Sellnotes4);
+                editor5.PutString("sellemo4", stockk.Sellemo4);
+                editor5.PutString("sellnotes5", stockk.Sellnotes5);
+                editor5.PutString("sellemo5", stockk.Sellemo5);
+                editor5.PutString("sellnotes6", stockk.Sellnotes6);
+                editor5.PutString("sellemo6", stockk.Sellemo6);
+                editor5.PutString("sellnotes7", stockk.Sellnotes7);
+                editor5.PutString("sellemo7", stockk.Sellemo7);
 
                 // Apply writes asynchronously, so a read of these keys later in this method still
                 // sees the values just put.
@@ -563,58 +527,40 @@ namespace Miratix
                 // before.
                 preflaman = Android.App.Application.Context.GetSharedPreferences("laman", FileCreationMode.Private);
 
-                string stockname = preflaman.GetString("stock", string.Empty);
-                tvstockcode.Text = stockname;
+                tvstockcode.Text = preflaman.GetString("stock", string.Empty);
 
                 string pidid = preflaman.GetString("stockkid", string.Empty);
                 stockkid.Text = pidid;
 
-                string pgno = preflaman.GetString("page", string.Empty);
-                page.Text = pgno;
+                page.Text = preflaman.GetString("page", string.Empty);
 
-                string pgno1 = preflaman.GetString("page", string.Empty);
-          
-               
-                page.Text = pgno1;
+                page.Text = preflaman.GetString("page", string.Empty);
 
-                string pgcode = preflaman.GetString("pagecode", string.Empty);
-                pagecode.Text = pgcode;
+                pagecode.Text = preflaman.GetString("pagecode", string.Empty);
 
-                string pgedit = preflaman.GetString("pagenoedit", string.Empty);
-                pagenoedit.Text = pgedit;
+                pagenoedit.Text = preflaman.GetString("pagenoedit", string.Empty);
 
-                string bs0 = preflaman.GetString("buyshare0", string.Empty);
-                buyshares0.Text = bs0;
+                buyshares0.Text = preflaman.GetString("buyshare0", string.Empty);
 
-                string soh0 = preflaman.GetString("sharesonhand0", string.Empty);
-                sharesonhand0.Text = soh0;
+                sharesonhand0.Text = preflaman.GetString("sharesonhand0", string.Empty);
 
-                string bna0 = preflaman.GetString("buynetamount0", string.Empty);
-                buynetamount0.Text = bna0;
+                buynetamount0.Text = preflaman.GetString("buynetamount0", string.Empty);
 
-                string sna0 = preflaman.GetString("sellnetamount0", string.Empty);
-                sellnetamount0.Text = sna0;
+                sellnetamount0.Text = preflaman.GetString("sellnetamount0", string.Empty);
 
-                string bap0 = preflaman.GetString("buyaveprice0", string.Empty);
-                buyaveprice0.Text = bap0;
+                buyaveprice0.Text = preflaman.GetString("buyaveprice0", string.Empty);
 
-                string fee0 = preflaman.GetString("fees0", string.Empty);
-                fees0.Text = fee0;
+                fees0.Text = preflaman.GetString("fees0", string.Empty);
 
-                string comm0 = preflaman.GetString("zcomm0", string.Empty);
-                tvbuycomm0.Text = comm0;
+                tvbuycomm0.Text = preflaman.GetString("zcomm0", string.Empty);
 
-                string vat0 = preflaman.GetString("zvat0", string.Empty);
-                tvbuyvat0.Text = vat0;
+                tvbuyvat0.Text = preflaman.GetString("zvat0", string.Empty);
 
-                string pse0 = preflaman.GetString("zpse0", string.Empty);
-                tvbuypse0.Text = pse0;
+                tvbuypse0.Text = preflaman.GetString("zpse0", string.Empty);
 
-                string sccp0 = preflaman.GetString("zsccp0", string.Empty);
-                tvbuysccp0.Text = sccp0;
+                tvbuysccp0.Text = preflaman.GetString("zsccp0", string.Empty);
 
-                string sales0 = preflaman.GetString("zsale0", string.Empty);
-                tvbuysales0.Text = sales0;
+                tvbuysales0.Text = preflaman.GetString("zsale0", string.Empty);
 
                 horders = preflaman.GetString("zorders0", string.Empty);
 
@@ -623,23 +569,16 @@ namespace Miratix
                 // held before.
                 if (pidid != "")
                 {
-                    int stockID5 = Convert.ToInt32(pidid);
-
-                    stockk = Manager.GetStock(stockID5);
+                    stockk = Manager.GetStock(Convert.ToInt32(pidid));
                 }
 
                 
 
-                string broker15 = preflaman.GetString("broker", string.Empty);
-                tvbroker.Text = broker15;
-                string brokerh = preflaman.GetString("brokerh", string.Empty);
-                brokerhidden.Text = brokerh;
-                string setup15 = preflaman.GetString("setup", string.Empty);
-                tvsetup.Text = setup15;
-                string setuph = preflaman.GetString("setuph", string.Empty);
-                setuphidden.Text = setuph;
-                string closenba = preflaman.GetString("closedba", string.Empty);
-                closedba.Text = closenba;
+                tvbroker.Text = preflaman.GetString("broker", string.Empty);
+                brokerhidden.Text = preflaman.GetString("brokerh", string.Empty);
+                tvsetup.Text = preflaman.GetString("setup", string.Empty);
+                setuphidden.Text = preflaman.GetString("setuph", string.Empty);
+                closedba.Text = preflaman.GetString("closedba", string.Empty);
 
                 
 
@@ -650,20 +589,16 @@ namespace Miratix
                     datecreateupdate.Visibility = ViewStates.Visible;
                 }
                 
-                    string pdatemodified = preflaman.GetString("datemodified", string.Empty);
-                    datemodified.Text = pdatemodified;
+                    datemodified.Text = preflaman.GetString("datemodified", string.Empty);
 
                
                 // The fee box is blanked first, so a missing key leaves it empty. GetString
                 // returns the empty-string default when the key is absent.
                 buymanualfee1.Text = "";
-                string bph1 = preflaman.GetString("buyprice1", string.Empty);
-                buyprice1.Text = bph1;
-                string bsh1 = preflaman.GetString("buyshare1", string.Empty);
-                buyshares1.Text = bsh1;
+                buyprice1.Text = preflaman.GetString("buyprice1", string.Empty);
+                buyshares1.Text = preflaman.GetString("buyshare1", string.Empty);
                
-                    string bfees1 = preflaman.GetString("buymanualfee1", string.Empty);
-                    buymanualfee1.Text = bfees1;
+                    buymanualfee1.Text = preflaman.GetString("buymanualfee1", string.Empty);
 
                 string bd1 = preflaman.GetString("buydate1", string.Empty);
                 if (bd1 != "")
@@ -893,15 +828,11 @@ namespace Miratix
                 // Sell row 1 is always filled, like buy row 1. Sell rows 2 to 7 are conditional in
                 // the same way as buy rows 2 to 10.
                 sellmanualfee1.Text = "";
-                string ssh1 = preflaman.GetString("sellshare1", string.Empty);
-                sellshares1.Text = ssh1;
-                string sph1 = preflaman.GetString("sellprice1", string.Empty);
-                sellprice1.Text = sph1;
-                string sba1 = preflaman.GetString("sellbuyave1", string.Empty);
-                sellbuyave1.Text = sba1;
+                sellshares1.Text = preflaman.GetString("sellshare1", string.Empty);
+                sellprice1.Text = preflaman.GetString("sellprice1", string.Empty);
+                sellbuyave1.Text = preflaman.GetString("sellbuyave1", string.Empty);
                
-                    string sfees1 = preflaman.GetString("sellmanualfee1", string.Empty);
-                    sellmanualfee1.Text = sfees1;
+                    sellmanualfee1.Text = preflaman.GetString("sellmanualfee1", string.Empty);
                 
 
                 string sd1 = preflaman.GetString("selldate1", string.Empty);
@@ -1067,15 +998,11 @@ namespace Miratix
                     }
                 }
 
-                string targetprice = preflaman.GetString("targetprice", string.Empty);
-                targetpriceedit.Text = targetprice;
-                string targetperc = preflaman.GetString("targetperc", string.Empty);
-                targetpercedit.Text = targetperc;
+                targetpriceedit.Text = preflaman.GetString("targetprice", string.Empty);
+                targetpercedit.Text = preflaman.GetString("targetperc", string.Empty);
 
-                string cutprice = preflaman.GetString("cutprice", string.Empty);
-                cutpriceedit.Text = cutprice;
-                string cutperc = preflaman.GetString("cutperc", string.Empty);
-                cutpercedit.Text = cutperc;
+                cutpriceedit.Text = preflaman.GetString("cutprice", string.Empty);
+                cutpercedit.Text = preflaman.GetString("cutperc", string.Empty);
             }
 
 

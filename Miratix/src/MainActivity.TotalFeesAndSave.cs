@@ -232,85 +232,63 @@ namespace Miratix
             // by Saveall.
             if (tvselldate7.Text != "" && sellshares7.Text != "" && sellprice7.Text != "")
             {
-                string closedd = tvselldate7.Text;
-                DateTime closeddate = DateTime.Parse(closedd);
-                return closeddate;
+                return DateTime.Parse(tvselldate7.Text);
             }
             else if (sellshares7.Text != "" && sellprice7.Text != "")
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
             else if (tvselldate6.Text != "" && sellshares6.Text != "" && sellprice6.Text != "")
             {
-                string closedd = tvselldate6.Text;
-                DateTime closeddate = DateTime.Parse(closedd);
-                return closeddate;
+                return DateTime.Parse(tvselldate6.Text);
             }
             else if (sellshares6.Text != "" && sellprice6.Text != "")
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
             else if (tvselldate5.Text != "" && sellshares5.Text != "" && sellprice5.Text != "")
             {
-                string closedd = tvselldate5.Text;
-                DateTime closeddate = DateTime.Parse(closedd);
-                return closeddate;
+                return DateTime.Parse(tvselldate5.Text);
             }
             else if (sellshares5.Text != "" && sellprice5.Text != "")
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
             else if (tvselldate4.Text != "" && sellshares4.Text != "" && sellprice4.Text != "")
             {
-                string closedd = tvselldate4.Text;
-                DateTime closeddate = DateTime.Parse(closedd);
-                return closeddate;
+                return DateTime.Parse(tvselldate4.Text);
             }
             else if (sellshares4.Text != "" && sellprice4.Text != "")
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
             else if (tvselldate3.Text != "" && sellshares3.Text != "" && sellprice3.Text != "")
             {
-                string closedd = tvselldate3.Text;
-                DateTime closeddate = DateTime.Parse(closedd);
-                return closeddate;
+                return DateTime.Parse(tvselldate3.Text);
             }
             else if (sellshares3.Text != "" && sellprice3.Text != "")
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
             else if (tvselldate2.Text != "" && sellshares2.Text != "" && sellprice2.Text != "")
             {
-                string closedd = tvselldate2.Text;
-                DateTime closeddate = DateTime.Parse(closedd);
-                return closeddate;
+                return DateTime.Parse(tvselldate2.Text);
             }
             else if (sellshares2.Text != "" && sellprice2.Text != "")
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
             else if (tvselldate1.Text != "" && sellshares1.Text != "" && sellprice1.Text != "")
             {
-                string closedd = tvselldate1.Text;
-                DateTime closeddate = DateTime.Parse(closedd);
-                return closeddate;
+                return DateTime.Parse(tvselldate1.Text);
             }
             else if (sellshares1.Text != "" && sellprice1.Text != "")
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
             else
             {
-                DateTime tododate = DateTime.Now;
-                return tododate;
+                return DateTime.Now;
             }
 
         }
@@ -333,8 +311,7 @@ namespace Miratix
 
             // Notes, moods and per-trade notes come from preferences rather than from views. An
             // absent key stores an empty string.
-            var notes = preflaman.GetString("notes", string.Empty);
-            stockk.Notes = notes;
+            stockk.Notes = preflaman.GetString("notes", string.Empty);
 
             stockk.Gainlossperc = totalgainperc.Text;
             stockk.Gainlossamount = totalgain.Text;
@@ -474,9 +451,7 @@ namespace Miratix
             //BUYDATES//
             if (tvbuydate1.Text != "")
             {
-                string buted1 = tvbuydate1.Text;
-                DateTime buydate1 = DateTime.Parse(buted1);
-                stockk.Buydate1 = buydate1;
+                stockk.Buydate1 = DateTime.Parse(tvbuydate1.Text);
 
             }
             else if (buyshares1.Text != "" && buyprice1.Text != "")
@@ -495,9 +470,7 @@ namespace Miratix
 
             if (tvbuydate2.Text != "")
             {
-                string buted2 = tvbuydate2.Text;
-                DateTime buydate2 = DateTime.Parse(buted2);
-                stockk.Buydate2 = buydate2;
+                stockk.Buydate2 = DateTime.Parse(tvbuydate2.Text);
 
             }
             else if (buyshares2.Text != "" && buyprice2.Text != "")
@@ -513,9 +486,7 @@ namespace Miratix
 
             if (tvbuydate3.Text != "")
             {
-                string buted3 = tvbuydate3.Text;
-                DateTime buydate3 = DateTime.Parse(buted3);
-                stockk.Buydate3 = buydate3;
+                stockk.Buydate3 = DateTime.Parse(tvbuydate3.Text);
 
             }
             else if (buyshares3.Text != "" && buyprice3.Text != "")
@@ -530,9 +501,7 @@ namespace Miratix
 
             if (tvbuydate4.Text != "")
             {
-                string buted4 = tvbuydate4.Text;
-                DateTime buydate4 = DateTime.Parse(buted4);
-                stockk.Buydate4 = buydate4;
+                stockk.Buydate4 = DateTime.Parse(tvbuydate4.Text);
 
             }
             else if (buyshares4.Text != "" && buyprice4.Text != "")
@@ -548,9 +517,7 @@ namespace Miratix
 
             if (tvbuydate5.Text != "")
             {
-                string buted5 = tvbuydate5.Text;
-                DateTime buydate5 = DateTime.Parse(buted5);
-                stockk.Buydate5 = buydate5;
+                stockk.Buydate5 = DateTime.Parse(tvbuydate5.Text);
 
             }
             else if (buyshares5.Text != "" && buyprice5.Text != "")
@@ -565,9 +532,7 @@ namespace Miratix
 
             if (tvbuydate6.Text != "")
             {
-                string buted6 = tvbuydate6.Text;
-                DateTime buydate6 = DateTime.Parse(buted6);
-                stockk.Buydate6 = buydate6;
+                stockk.Buydate6 = DateTime.Parse(tvbuydate6.Text);
 
             }
             else if (buyshares6.Text != "" && buyprice6.Text != "")
@@ -583,9 +548,7 @@ namespace Miratix
 
             if (tvbuydate7.Text != "")
             {
-                string buted7 = tvbuydate7.Text;
-                DateTime buydate7 = DateTime.Parse(buted7);
-                stockk.Buydate7 = buydate7;
+                stockk.Buydate7 = DateTime.Parse(tvbuydate7.Text);
 
             }
             else if (buyshares7.Text != "" && buyprice7.Text != "")
@@ -600,9 +563,7 @@ namespace Miratix
 
             if (tvbuydate8.Text != "")
             {
-                string buted8 = tvbuydate8.Text;
-                DateTime buydate8 = DateTime.Parse(buted8);
-                stockk.Buydate8 = buydate8;
+                stockk.Buydate8 = DateTime.Parse(tvbuydate8.Text);
 
             }
             else if (buyshares8.Text != "" && buyprice8.Text != "")
@@ -618,9 +579,7 @@ namespace Miratix
 
             if (tvbuydate9.Text != "")
             {
-                string buted9 = tvbuydate9.Text;
-                DateTime buydate9 = DateTime.Parse(buted9);
-                stockk.Buydate9 = buydate9;
+                stockk.Buydate9 = DateTime.Parse(tvbuydate9.Text);
 
             }
             else if (buyshares9.Text != "" && buyprice9.Text != "")
@@ -635,9 +594,7 @@ namespace Miratix
 
             if (tvbuydate10.Text != "")
             {
-                string buted10 = tvbuydate10.Text;
-                DateTime buydate10 = DateTime.Parse(buted10);
-                stockk.Buydate10 = buydate10;
+                stockk.Buydate10 = DateTime.Parse(tvbuydate10.Text);
 
             }
             else if (buyshares10.Text != "" && buyprice10.Text != "")
@@ -655,9 +612,7 @@ namespace Miratix
             // why that method treats an undated filled row as today.
             if (tvselldate1.Text != "")
             {
-                string baseselldate1 = tvselldate1.Text;
-                DateTime selldate1 = DateTime.Parse(baseselldate1);
-                stockk.Selldate1 = selldate1;
+                stockk.Selldate1 = DateTime.Parse(tvselldate1.Text);
 
             }
             else if (sellshares1.Text != "" && sellprice1.Text != "")
@@ -672,9 +627,7 @@ namespace Miratix
 
             if (tvselldate2.Text != "")
             {
-                string baseselldate2 = tvselldate2.Text;
-                DateTime selldate2 = DateTime.Parse(baseselldate2);
-                stockk.Selldate2 = selldate2;
+                stockk.Selldate2 = DateTime.Parse(tvselldate2.Text);
 
             }
             else if (sellshares2.Text != "" && sellprice2.Text != "")
@@ -689,9 +642,7 @@ namespace Miratix
 
             if (tvselldate3.Text != "")
             {
-                string baseselldate3 = tvselldate3.Text;
-                DateTime selldate3 = DateTime.Parse(baseselldate3);
-                stockk.Selldate3 = selldate3;
+                stockk.Selldate3 = DateTime.Parse(tvselldate3.Text);
 
             }
             else if (sellshares3.Text != "" && sellprice3.Text != "")
@@ -706,9 +657,7 @@ namespace Miratix
 
             if (tvselldate4.Text != "")
             {
-                string baseselldate4 = tvselldate4.Text;
-                DateTime selldate4 = DateTime.Parse(baseselldate4);
-                stockk.Selldate4 = selldate4;
+                stockk.Selldate4 = DateTime.Parse(tvselldate4.Text);
 
             }
             else if (sellshares4.Text != "" && sellprice4.Text != "")
@@ -723,9 +672,7 @@ namespace Miratix
 
             if (tvselldate5.Text != "")
             {
-                string baseselldate5 = tvselldate5.Text;
-                DateTime selldate5 = DateTime.Parse(baseselldate5);
-                stockk.Selldate5 = selldate5;
+                stockk.Selldate5 = DateTime.Parse(tvselldate5.Text);
 
             }
             else if (sellshares5.Text != "" && sellprice5.Text != "")
@@ -740,9 +687,7 @@ namespace Miratix
 
             if (tvselldate6.Text != "")
             {
-                string baseselldate6 = tvselldate6.Text;
-                DateTime selldate6 = DateTime.Parse(baseselldate6);
-                stockk.Selldate6 = selldate6;
+                stockk.Selldate6 = DateTime.Parse(tvselldate6.Text);
 
             }
             else if (sellshares6.Text != "" && sellprice6.Text != "")
@@ -757,9 +702,7 @@ namespace Miratix
 
             if (tvselldate7.Text != "")
             {
-                string baseselldate7 = tvselldate7.Text;
-                DateTime selldate7 = DateTime.Parse(baseselldate7);
-                stockk.Selldate7 = selldate7;
+                stockk.Selldate7 = DateTime.Parse(tvselldate7.Text);
 
             }
             else if (sellshares7.Text != "" && sellprice7.Text != "")
@@ -776,80 +719,46 @@ namespace Miratix
 
 
 
-            var buynotes1 = preflaman.GetString("buynotes1", string.Empty);
-            stockk.Buynotes1 = buynotes1;
-            var buynotes2 = preflaman.GetString("buynotes2", string.Empty);
-            stockk.Buynotes2 = buynotes2;
-            var buynotes3 = preflaman.GetString("buynotes3", string.Empty);
-            stockk.Buynotes3 = buynotes3;
-            var buynotes4 = preflaman.GetString("buynotes4", string.Empty);
-            stockk.Buynotes4 = buynotes4;
-            var buynotes5 = preflaman.GetString("buynotes5", string.Empty);
-            stockk.Buynotes5 = buynotes5;
-            var buynotes6 = preflaman.GetString("buynotes6", string.Empty);
-            stockk.Buynotes6 = buynotes6;
-            var buynotes7 = preflaman.GetString("buynotes7", string.Empty);
-            stockk.Buynotes7 = buynotes7;
-            var buynotes8 = preflaman.GetString("buynotes8", string.Empty);
-            stockk.Buynotes8 = buynotes8;
-            var buynotes9 = preflaman.GetString("buynotes9", string.Empty);
-            stockk.Buynotes9 = buynotes9;
-            var buynotes10 = preflaman.GetString("buynotes10", string.Empty);
-            stockk.Buynotes10 = buynotes10;
+            stockk.Buynotes1 = preflaman.GetString("buynotes1", string.Empty);
+            stockk.Buynotes2 = preflaman.GetString("buynotes2", string.Empty);
+            stockk.Buynotes3 = preflaman.GetString("buynotes3", string.Empty);
+            stockk.Buynotes4 = preflaman.GetString("buynotes4", string.Empty);
+            stockk.Buynotes5 = preflaman.GetString("buynotes5", string.Empty);
+            stockk.Buynotes6 = preflaman.GetString("buynotes6", string.Empty);
+            stockk.Buynotes7 = preflaman.GetString("buynotes7", string.Empty);
+            stockk.Buynotes8 = preflaman.GetString("buynotes8", string.Empty);
+            stockk.Buynotes9 = preflaman.GetString("buynotes9", string.Empty);
+            stockk.Buynotes10 = preflaman.GetString("buynotes10", string.Empty);
 
 
-            var buyemo1 = preflaman.GetString("buyemo1", string.Empty);
-            stockk.Buyemo1 = buyemo1;
-            var buyemo2 = preflaman.GetString("buyemo2", string.Empty);
-            stockk.Buyemo2 = buyemo2;
-            var buyemo3 = preflaman.GetString("buyemo3", string.Empty);
-            stockk.Buyemo3 = buyemo3;
-            var buyemo4 = preflaman.GetString("buyemo4", string.Empty);
-            stockk.Buyemo4 = buyemo4;
-            var buyemo5 = preflaman.GetString("buyemo5", string.Empty);
-            stockk.Buyemo5 = buyemo5;
-            var buyemo6 = preflaman.GetString("buyemo6", string.Empty);
-            stockk.Buyemo6 = buyemo6;
-            var buyemo7 = preflaman.GetString("buyemo7", string.Empty);
-            stockk.Buyemo7 = buyemo7;
-            var buyemo8 = preflaman.GetString("buyemo8", string.Empty);
-            stockk.Buyemo8 = buyemo8;
-            var buyemo9 = preflaman.GetString("buyemo9", string.Empty);
-            stockk.Buyemo9 = buyemo9;
-            var buyemo10 = preflaman.GetString("buyemo10", string.Empty);
-            stockk.Buyemo10 = buyemo10;
+            stockk.Buyemo1 = preflaman.GetString("buyemo1", string.Empty);
+            stockk.Buyemo2 = preflaman.GetString("buyemo2", string.Empty);
+            stockk.Buyemo3 = preflaman.GetString("buyemo3", string.Empty);
+            stockk.Buyemo4 = preflaman.GetString("buyemo4", string.Empty);
+            stockk.Buyemo5 = preflaman.GetString("buyemo5", string.Empty);
+            stockk.Buyemo6 = preflaman.GetString("buyemo6", string.Empty);
+            stockk.Buyemo7 = preflaman.GetString("buyemo7", string.Empty);
+            stockk.Buyemo8 = preflaman.GetString("buyemo8", string.Empty);
+            stockk.Buyemo9 = preflaman.GetString("buyemo9", string.Empty);
+            stockk.Buyemo10 = preflaman.GetString("buyemo10", string.Empty);
 
 
-            var sellnotes1 = preflaman.GetString("sellnotes1", string.Empty);
-            stockk.Sellnotes1 = sellnotes1;
-            var sellnotes2 = preflaman.GetString("sellnotes2", string.Empty);
-            stockk.Sellnotes2 = sellnotes2;
-            var sellnotes3 = preflaman.GetString("sellnotes3", string.Empty);
-            stockk.Sellnotes3 = sellnotes3;
-            var sellnotes4 = preflaman.GetString("sellnotes4", string.Empty);
-            stockk.Sellnotes4 = sellnotes4;
-            var sellnotes5 = preflaman.GetString("sellnotes5", string.Empty);
-            stockk.Sellnotes5 = sellnotes5;
-            var sellnotes6 = preflaman.GetString("sellnotes6", string.Empty);
-            stockk.Sellnotes6 = sellnotes6;
-            var sellnotes7 = preflaman.GetString("sellnotes7", string.Empty);
-            stockk.Sellnotes7 = sellnotes7;
+            stockk.Sellnotes1 = preflaman.GetString("sellnotes1", string.Empty);
+            stockk.Sellnotes2 = preflaman.GetString("sellnotes2", string.Empty);
+            stockk.Sellnotes3 = preflaman.GetString("sellnotes3", string.Empty);
+            stockk.Sellnotes4 = preflaman.GetString("sellnotes4", string.Empty);
+            stockk.Sellnotes5 = preflaman.GetString("sellnotes5", string.Empty);
+            stockk.Sellnotes6 = preflaman.GetString("sellnotes6", string.Empty);
+            stockk.Sellnotes7 = preflaman.GetString("sellnotes7", string.Empty);
 
 
-            var sellemo1 = preflaman.GetString("sellemo1", string.Empty);
-            stockk.Sellemo1 = sellemo1;
-            var sellemo2 = preflaman.GetString("sellemo2", string.Empty);
-            stockk.Sellemo2 = sellemo2;
-            var sellemo3 = preflaman.GetString("sellemo3", string.Empty);
-            stockk.Sellemo3 = sellemo3;
-            var sellemo4 = preflaman.GetString("sellemo4", string.Empty);
-            stockk.Sellemo4 = sellemo4;
-            var sellemo5 = preflaman.GetString("sellemo5", string.Empty);
-            stockk.Sellemo5 = sellemo5;
-            var sellemo6 = preflaman.GetString("sellemo6", string.Empty);
-            stockk.Sellemo6 = sellemo6;
-            var sellemo7 = preflaman.GetString("sellemo7", string.Empty);
-            stockk.Sellemo7 = sellemo7;
+            stockk.Sellemo1 = preflaman.GetString("sellemo1", string.Empty);
+            stockk.Sellemo2 = preflaman.GetString("sellemo2", string.Empty);
+            stockk.Sellemo3 = preflaman.GetString("sellemo3", string.Empty);
+            stockk.Sellemo4 = preflaman.GetString("sellemo4", string.Empty);
+            stockk.Sellemo5 = preflaman.GetString("sellemo5", string.Empty);
+            stockk.Sellemo6 = preflaman.GetString("sellemo6", string.Empty);
+            stockk.Sellemo7 = preflaman.GetString("sellemo7", string.Empty);
 
 
             // Share, price and fee fields are stored as raw text, empty strings included, with no

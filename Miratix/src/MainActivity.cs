@@ -1445,8 +1445,7 @@ namespace Miratix
                                                 // Convert.ToInt32 throws if stockkid holds anything
                                                 // other than an integer. The field is expected to
                                                 // contain only IDs written by this screen.
-                                                int tmpstkidint = Convert.ToInt32(stockkid.Text);
-                                                stockk.ID = tmpstkidint;
+                                                stockk.ID = Convert.ToInt32(stockkid.Text);
                                                 stockk.Broker = brokerhidden.Text;
                                                 stockk.Brokername = tvbroker.Text;
                                                 Saveall();
@@ -1511,8 +1510,7 @@ namespace Miratix
                                                         var stotck = tvstockcode.Text;
                                                         brokerhidden.Text = stockk.Broker;
                                                         datecreateupdate.Visibility = ViewStates.Visible;
-                                                        var stocklatestmodifieddate = stocklatest.ModifiedDate.ToString("ddd, MMMM d, yyyy");
-                                                        datemodified.Text = "Updated: " + stocklatestmodifieddate;
+                                                        datemodified.Text = "Updated: " + stocklatest.ModifiedDate.ToString("ddd, MMMM d, yyyy");
                                                         // The first buy date shown is the one stored with
                                                         // the record, so screen and storage agree.
                                                         tvbuydate1.Text = stocklatest.Buydate1.ToString("ddd, MMMM d, yyyy");
@@ -1575,8 +1573,7 @@ namespace Miratix
                                                 // This is the same update path as above. ID, broker
                                                 // index and broker name are carried over from the
                                                 // screen.
-                                                int tmpstkidint = Convert.ToInt32(stockkid.Text);
-                                                stockk.ID = tmpstkidint;
+                                                stockk.ID = Convert.ToInt32(stockkid.Text);
                                                 stockk.Broker = brokerhidden.Text;
                                                 stockk.Brokername = tvbroker.Text;
                                                 Saveall();
@@ -2519,11 +2516,6 @@ namespace Miratix
                     Toast.MakeText(this, "This feature is available for Miratix Pro users only.", ToastLength.Long).Show();
                 }
             });
-
-            Context contextt;
-            contextt = Xamarin.Essentials.Platform.AppContext;
-            Activity cat;
-            cat = Xamarin.Essentials.Platform.CurrentActivity;
 
             var tvversion = FindViewById<TextView>(Resource.Id.tvversion);
             tvversion.Clickable = true;
