@@ -203,21 +203,21 @@ namespace Miratix
 
                 // Starts at 1 so that, when "Remind me tomorrow" was never pressed, the snooze
                 // check passes on its own.
-                int baffobamadink = 1;
+                int sincesnooze = 1;
                 if (rekordremind != "")
                 {
                     int convertedtoInt = Convert.ToInt32(rekordremind);
                     // Dates are compared as yyyyMMdd integers, so any later calendar day gives a
                     // positive difference even across month ends: 20240301 - 20240229 = 72, still
                     // greater than zero.
-                    int garagarawnako = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
-                    baffobamadink = garagarawnako - convertedtoInt;
+                    int today = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
+                    sincesnooze = today - convertedtoInt;
                 }
 
                 // Both conditions are needed: enough days since the last backup, and no snooze
                 // recorded for today. A snooze set today gives a difference of 0 and suppresses
                 // the dialog until the next day.
-                if ((epdbackup >= getdaysnabackup) && (baffobamadink > 0))
+                if ((epdbackup >= getdaysnabackup) && (sincesnooze > 0))
                 {
                     var alert = new Android.App.AlertDialog.Builder(this, Resource.Style.MyAlertDialogTheme);
 
@@ -336,11 +336,11 @@ namespace Miratix
                     // A stored value that is not a number throws FormatException, which ends in
                     // the toast below.
                     int convertedtoInt = Convert.ToInt32(datebackupremind);
-                    int garagarawnako = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
-                    int baffobamadink3 = garagarawnako - convertedtoInt;
+                    int today = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
+                    int sinceremind = today - convertedtoInt;
 
 
-                    if (baffobamadink3 > 0)
+                    if (sinceremind > 0)
                     {
                         var alert = new Android.App.AlertDialog.Builder(this, Resource.Style.MyAlertDialogTheme);
 

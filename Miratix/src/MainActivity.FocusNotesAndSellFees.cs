@@ -777,8 +777,7 @@ namespace Miratix
             EditText nowts = view1.FindViewById<EditText>(Resource.Id.addnote_edittext);
 
             // A key with no saved note gives an empty string, so the editor opens blank.
-            var familynotes = preflaman.GetString(istring, string.Empty);
-            nowts.Text = familynotes;
+            nowts.Text = preflaman.GetString(istring, string.Empty);
 
             // The dialog cannot be closed by tapping outside it or pressing back, so the only ways
             // out are Save and Cancel. Both of them hide the keyboard.
@@ -831,8 +830,7 @@ namespace Miratix
 
             EditText nowts = view1.FindViewById<EditText>(Resource.Id.addnote_edittext);
 
-            var familynotes = preflaman.GetString(istring, string.Empty);
-            nowts.Text = familynotes;
+            nowts.Text = preflaman.GetString(istring, string.Empty);
 
             alertbuilder.SetCancelable(false).SetPositiveButton("Save", (e, h) =>
             {

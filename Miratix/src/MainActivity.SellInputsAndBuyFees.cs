@@ -425,9 +425,7 @@ namespace Miratix
             EditText nowts = view.FindViewById<EditText>(Resource.Id.edittext_wts);
 
             // With no saved note the box starts empty.
-            string retrievedString = (preflaman.GetString(istring, string.Empty));
-
-            nowts.Text = retrievedString;
+            nowts.Text = preflaman.GetString(istring, string.Empty);
 
             // The dialog cannot be dismissed by tapping outside it, so it only closes through Save
             // or Cancel, and both of these hide the keyboard.
